@@ -1,0 +1,8 @@
+namespace BradaVik.Models
+{
+    public interface IProgressModel
+    {
+        void ShowProgressBar(string dialogDiscription, string stepMessage);
+        void Dispose();
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+
+using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Framework;
+using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.Geometry;
+using ESRI.ArcGIS.Carto;
+
+
+namespace BradaVik
+{
+    public class AddDamPointArcGISAddin : ESRI.ArcGIS.Desktop.AddIns.Tool
+    {
+        public AddDamPointArcGISAddin()
+        {
+        }
+
+        protected override void OnMouseDown(ESRI.ArcGIS.Desktop.AddIns.Tool.MouseEventArgs arg)
+        {
+            try
+            {
+                IPoint point = new PointClass();
+                ESRI.ArcGIS.Framework.IApplication application = ArcMap.Application;
+                IMxDocument document = ArcMap.Document;
+                IMap map = document.FocusMap;
+                point.SpatialReference = map.SpatialReference;
+
+                point = ((IMxApplication)application).Display.DisplayTransformation.ToMapPoint(arg.X, arg.Y);
+                ISpatialReference spatialReference = StudyManager.CurrentStudy.DatabaseService.SpatialReference;
+                point.Project(spatialReference);
+
+                IFeatureClass featureClass = StudyManager.CurrentStudy.DatabaseService.OpenDamPointFeatureClass();
+                IFeature feature = featureClass.CreateFeature();
+                feature.Shape = point;
+                int nidIDIndex = feature.Fields.FindField("NID_ID");
+                feature.set_Value(nidIDIndex, StudyManager.AddedDamPointProjectNIDID); 
+                int nameIndex = feature.Fields.FindField("NAME");
+                feature.set_Value(nameIndex, StudyManager.AddedDamPointProjectName); 
+                feature.Store();
+                document.ActiveView.Refresh();
+
+                StudyManager.CurrentStudy.DatabaseService.CreateDamPointDataTable();
+
+                application.CurrentTool = null;
+            }
+            catch (Exception ex)
+            {
+                StudyManager.LogService.Log(ex.Message);
+            }
+        }
+
+        protected override void OnDoubleClick()
+        {
+        }
+
+        protected override void OnMouseMove(ESRI.ArcGIS.Desktop.AddIns.Tool.MouseEventArgs arg)
+        {
+        }
+
+        protected override void OnUpdate()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace BradaVik.Models
+{
+    public interface IStructurePointModel
+    {
+        void AddLayer(string groupName);
+        void Populate();
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.IO;
+using BradaVik.Properties;
+namespace BradaVik.Helpers
+{
+    public static class PathHelper
+    {
+        public static string GetRandomFilePath(string extension = "")
+        {
+            string filePath;
+            do
+            {
+                //Path.GetRandomFileName always creates a a string that starts with (8 chars)+"." means extension is positioned on 9 char always
+                string rndFileName = Path.GetRandomFileName();
+                filePath = Path.Combine(Path.GetTempPath(), rndFileName.Substring(0, rndFileName.IndexOf(".")) + (string.IsNullOrEmpty(extension) ? "" : (extension.StartsWith(".") ? "" : ".") + extension));
+            } while (File.Exists(filePath));
+            return filePath;
+        }
+
+        public static string GetDirectoryName(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !path.Contains("\\"))
+            {
+                return "";
+            }
+
+            return path.Substring(0, path.LastIndexOf("\\"));
+        }
+
+        public static string GetBaseName(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return "";
+            }
+
+            if (!path.Contains("\\"))
+            {
+                return path;
+            }
+
+            return path.Substring(path.LastIndexOf("\\") + 1);
+        }
+    }
+}

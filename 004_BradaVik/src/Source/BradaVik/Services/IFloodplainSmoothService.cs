@@ -1,0 +1,11 @@
+using ESRI.ArcGIS.Geometry;
+
+namespace BradaVik.Services
+{
+    public interface IFloodplainSmoothService
+    {
+        IPolygon SmoothFloodplainPolygon { get; }
+
+        void CleanAndSmoothFloodplain(string temporaryOutputPath);
+    }
+}
