@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace EAP.Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void RunsUnderMono() => Assert.Equal(4, 2 + 2);
+    }
+}
