@@ -981,7 +981,7 @@ namespace uiEAP
                 {
                     ucStatus.isComplete = false;
                 }
-                if ((Strings.StrComp(latestDate.ToShortDateString(), "1/1/1900", Constants.vbBinaryCompare) != 0))
+                if ((Strings.StrComp(latestDate.ToShortDateString(), DateTime.Parse("1/1/1900").ToShortDateString(), Constants.vbBinaryCompare) != 0))
                 {
                     ucStatus.CompletedDate = latestDate.ToShortDateString();
                 }
@@ -1009,7 +1009,7 @@ namespace uiEAP
             {
                 var sqlCol = new DataColumn();
                 sqlCol.ColumnName = Convert.ToString(m_question.QuestionID);
-                sqlCol.Caption = m_question.Question;
+                sqlCol.Caption = m_question.QuestionText;
                 dt.Columns.Add(sqlCol);
             }
             Row = 0;
@@ -1521,7 +1521,7 @@ namespace uiEAP
                             DataRow dr;
                             dr = pollData.NewRow();
                             dr["QuestionID"] = m_Question.QuestionID;
-                            dr["Question"] = m_Question.Question;
+                            dr["Question"] = m_Question.QuestionText;
                             // We know this question has answers if it's not a table.  We have to go get the answer now.
                             foreach (belmetec.Result m_result in m_results)
                             {
@@ -1541,7 +1541,7 @@ namespace uiEAP
                             DataRow dr;
                             dr = pollData.NewRow();
                             dr["QuestionID"] = m_Question.QuestionID;
-                            dr["Question"] = m_Question.Question;
+                            dr["Question"] = m_Question.QuestionText;
                             //This is a Child Table.  Memo type controls should not have an Answer itself.  We get an answer from child questions.
                             dr["Answer"] = "";
                             dr["Tag"] = m_Question.Mapping;
@@ -1581,7 +1581,7 @@ namespace uiEAP
                                     DataRow dr2;
                                     dr2 = pollData.NewRow();
                                     dr2["QuestionID"] = m_childQuestion.QuestionID;
-                                    dr2["Question"] = m_childQuestion.Question;
+                                    dr2["Question"] = m_childQuestion.QuestionText;
                                     //This is a child question in a table. Lets use the zOrder of the result and the counter to find the
                                     //appropriate row and store the value in the correct place in the table.
                                     // Write the answers out to the table row as we need them for columns
