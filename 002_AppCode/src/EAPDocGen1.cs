@@ -213,7 +213,7 @@ namespace EAPDocGen
 		public void Save()
 		{
 			try {
-				Doc.Save(OutputDirectory + "\\" + OutputFilename);
+				Doc.Save(Path.Combine(OutputDirectory, OutputFilename));
 			} catch (Exception e) {
 				_Message = e.Message;
 			}

@@ -20,12 +20,12 @@ namespace BradaVik.Helpers
 
         public static string GetDirectoryName(string path)
         {
-            if (string.IsNullOrEmpty(path) || !path.Contains("\\"))
+            if (string.IsNullOrEmpty(path) || !path.Contains(Path.DirectorySeparatorChar))
             {
                 return "";
             }
 
-            return path.Substring(0, path.LastIndexOf("\\"));
+            return path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
         }
 
         public static string GetBaseName(string path)
@@ -35,12 +35,12 @@ namespace BradaVik.Helpers
                 return "";
             }
 
-            if (!path.Contains("\\"))
+            if (!path.Contains(Path.DirectorySeparatorChar))
             {
                 return path;
             }
 
-            return path.Substring(path.LastIndexOf("\\") + 1);
+            return path.Substring(path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ESRI.ArcGIS.Geodatabase;
 
 using BradaVik.Helpers;
-using EAP.Mapping;
 
 
 namespace BradaVik.Models

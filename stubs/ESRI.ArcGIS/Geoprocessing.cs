@@ -160,9 +160,15 @@ namespace ESRI.ArcGIS.Geoprocessing
         /// <summary>The names of the tools run so far, in order (what a caller asked of the plain tools).</summary>
         public static readonly List<string> Log = new List<string>();
 
+        /// <summary>Raised with a tool's name and parameters as it runs: where a test supplies what a plain tool would
+        /// have made (its output dataset), to follow it through the caller's code.</summary>
+        public static event Action<string, IList<object>> Running;
+
         public static GeoProcessorResultClass Run(string name, IList<object> parameters, bool overwrite)
         {
             lock (Log) Log.Add(name + "(" + string.Join(", ", parameters) + ")");
+            Action<string, IList<object>> running = Running;
+            if (running != null) running(name, parameters);
             GeoProcessorResultClass result = new GeoProcessorResultClass();
             result.ReturnValue = parameters.Count > 0 ? parameters[parameters.Count - 1] : null;
             if (name == "FeatureClassToGeodatabase_conversion")

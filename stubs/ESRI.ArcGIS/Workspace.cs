@@ -579,7 +579,7 @@ namespace ESRI.ArcGIS.Geodatabase
             else
                 t = new TableClass(ws, name, fields);
             t.FeatureDatasetName = (string)root.Attribute("featureDataset");
-            t.AliasName = (string)root.Attribute("alias");
+            t.AliasName = (string)root.Attribute("alias") ?? name; // ArcObjects: the alias defaults to the name
             foreach (XElement row in root.Elements("row"))
             {
                 DataRow dr = t.Data.NewRow();

@@ -2,7 +2,9 @@
 // add-in's loss-of-life windows call. A plain Word: a Document is a list of paragraphs and tables kept in memory.
 // Documents.Open reads a template written as HTML (<p>/<h1>..<h6>/<li> paragraphs, <table> rows and cells) or as
 // plain text (one paragraph a line; consecutive lines holding tabs make a table, one cell per tab-separated part).
-// Find/Replace, cell texts, fonts and alignment change that model; SaveAs/SaveAs2 write it as HTML to the given path.
+// Find/Replace, cell texts, fonts and alignment change that model; Documents.Add starts an empty one to which
+// Paragraphs.Add, Tables.Add and InlineShapes.AddPicture (the picture kept as a data URI) append; SaveAs/SaveAs2 write
+// it as HTML to the given path.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,6 +47,7 @@ namespace Microsoft.Office.Interop.Word
         public string FontName;
         public float Size;
         public WdColor? Color;
+        public string Image; // a picture's data URI
     }
 
     internal class TableData
@@ -100,6 +103,12 @@ namespace Microsoft.Office.Interop.Word
             Document doc = new Document();
             doc.Load(File.ReadAllText(path));
             return doc;
+        }
+
+        // A new empty document (the Normal template).
+        public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
+        {
+            return new Document();
         }
     }
 
@@ -295,7 +304,10 @@ namespace Microsoft.Office.Interop.Word
             sb.Append('<').Append(p.Tag);
             if (style.Length > 0)
                 sb.Append(" style=\"").Append(style).Append('"');
-            sb.Append('>').Append(WebUtility.HtmlEncode(p.Text).Replace("\r", "<br>")).Append("</").Append(p.Tag).Append('>');
+            sb.Append('>');
+            if (p.Image != null)
+                sb.Append("<img src=\"").Append(p.Image).Append("\">");
+            sb.Append(WebUtility.HtmlEncode(p.Text).Replace("\r", "<br>")).Append("</").Append(p.Tag).Append('>');
         }
     }
 
@@ -332,6 +344,25 @@ namespace Microsoft.Office.Interop.Word
                     throw new COMException("The requested member of the collection does not exist.");
                 return new Table(m_Doc, tables[Index - 1]);
             }
+        }
+
+        // A table of empty cells in place of the body paragraph the range is (or at the end of the document).
+        public Table Add(Range Range, int NumRows, int NumColumns, ref object DefaultTableBehavior, ref object AutoFitBehavior)
+        {
+            TableData table = new TableData();
+            for (int r = 0; r < NumRows; r++)
+            {
+                List<Para> row = new List<Para>();
+                for (int c = 0; c < NumColumns; c++)
+                    row.Add(new Para { Tag = "td" });
+                table.Rows.Add(row);
+            }
+            int at = Range == null || Range.Para == null ? -1 : m_Doc.Blocks.IndexOf(Range.Para);
+            if (at < 0)
+                m_Doc.Blocks.Add(table);
+            else
+                m_Doc.Blocks[at] = table;
+            return new Table(m_Doc, table);
         }
     }
 
@@ -392,6 +423,14 @@ namespace Microsoft.Office.Interop.Word
                     list.Add(new Paragraph(m_Doc, (Para)block));
             return list.GetEnumerator();
         }
+
+        // A new empty paragraph at the end of the body.
+        public Paragraph Add(ref object Range)
+        {
+            Para para = new Para();
+            m_Doc.Blocks.Add(para);
+            return new Paragraph(m_Doc, para);
+        }
     }
 
     // Only the main text story (body and tables); the template has no headers, footers or notes of its own.
@@ -422,6 +461,11 @@ namespace Microsoft.Office.Interop.Word
             m_Para = para;
             m_InCell = inCell;
             Find = new Find(this);
+        }
+
+        internal Para Para
+        {
+            get { return m_Para; }
         }
 
         internal List<Para> Paras()
@@ -460,6 +504,11 @@ namespace Microsoft.Office.Interop.Word
 
         public Find Find { get; }
 
+        public InlineShapes InlineShapes
+        {
+            get { return new InlineShapes(this); }
+        }
+
         public int Delete(ref object Unit, ref object Count)
         {
             if (m_Para == null)
@@ -469,6 +518,32 @@ namespace Microsoft.Office.Interop.Word
             else
                 m_Doc.Blocks.Remove(m_Para);
             return 1;
+        }
+    }
+
+    public class InlineShape
+    {
+    }
+
+    // Pictures in the text of a range: one is kept on the range's (first) paragraph.
+    public class InlineShapes
+    {
+        private readonly Range m_Range;
+
+        internal InlineShapes(Range range)
+        {
+            m_Range = range;
+        }
+
+        public InlineShape AddPicture(string FileName, ref object LinkToFile, ref object SaveWithDocument, ref object Range)
+        {
+            if (!File.Exists(FileName))
+                throw new COMException("The file " + FileName + " could not be found.");
+            string ext = Path.GetExtension(FileName).TrimStart('.').ToLowerInvariant();
+            List<Para> paras = m_Range.Paras();
+            if (paras.Count > 0)
+                paras[0].Image = "data:image/" + (ext == "jpg" ? "jpeg" : ext) + ";base64," + Convert.ToBase64String(File.ReadAllBytes(FileName));
+            return new InlineShape();
         }
     }
 

@@ -1,6 +1,8 @@
 // Stand-in for Microsoft.VisualBasic.PowerPacks (ShapeContainer, Shape, LineShape), which Mono lacks: the
 // members the EAP flowcharts (ucWorkFlow1/2/3) call. The container is a control over its parent that draws
-// its line shapes from (X1, Y1) to (X2, Y2) with their width and dash style, in the window-text colour.
+// its line shapes from (X1, Y1) to (X2, Y2) with their width and dash style, in the window-text colour, and scales
+// them with itself when the form auto-scales.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -15,6 +17,8 @@ namespace Microsoft.VisualBasic.PowerPacks
         public string Name { get; set; }
 
         internal abstract void Draw(Graphics g);
+
+        internal abstract void Scale(SizeF factor);
 
         protected void Changed()
         {
@@ -43,6 +47,15 @@ namespace Microsoft.VisualBasic.PowerPacks
                 pen.DashStyle = m_BorderStyle;
                 g.DrawLine(pen, m_X1, m_Y1, m_X2, m_Y2);
             }
+        }
+
+        // The line follows its container when the form scales it (font or DPI auto-scaling).
+        internal override void Scale(SizeF factor)
+        {
+            m_X1 = (int)Math.Round(m_X1 * factor.Width);
+            m_X2 = (int)Math.Round(m_X2 * factor.Width);
+            m_Y1 = (int)Math.Round(m_Y1 * factor.Height);
+            m_Y2 = (int)Math.Round(m_Y2 * factor.Height);
         }
     }
 
@@ -81,6 +94,16 @@ namespace Microsoft.VisualBasic.PowerPacks
         }
 
         public ShapeCollection Shapes { get; }
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            if ((specified & BoundsSpecified.Size) == 0)
+                return; // (Mono scales a nested container twice: its location, then its size)
+            foreach (Shape shape in Shapes.Items)
+                shape.Scale(factor);
+            Invalidate();
+        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

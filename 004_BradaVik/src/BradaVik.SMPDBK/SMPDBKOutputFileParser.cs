@@ -113,7 +113,7 @@ namespace BradaVik
         public static void IntegrateRatingCurve(ArrayList XSCollection, string ProjectFolderFullPath,
             double reservoirVolume, double nonbreachFlow, double timeOfDamFailure)
         {
-            string ratingCurveFileName = ProjectFolderFullPath + "\\SMPDBK\\CrossSections.xml";
+            string ratingCurveFileName = Path.Combine(ProjectFolderFullPath, "SMPDBK", "CrossSections.xml");
             if (File.Exists(ratingCurveFileName))
             {
                 XmlDocument xmldoc = new XmlDocument();

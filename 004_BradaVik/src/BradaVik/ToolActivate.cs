@@ -5,7 +5,6 @@ using System.Reflection;
 using ESRI.ArcGIS.Desktop.AddIns;
 using BradaVik.Forms;
 using BradaVik.Helpers;
-using BradaVik.Resources.LocalizedStrings;
 using BradaVik.Properties;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Framework;
@@ -35,7 +34,7 @@ namespace BradaVik
                 guid.Value = "{5DEB1DB8-C2A9-11D1-B9A2-080009EE4E51}";
                 IDocument document = ArcMap.Application.Document;
                 ICommandBars cmdBars = document.CommandBars;
-                ICommandBar cmdBar = cmdBars.Find(guid, false, false);
+                ICommandBar cmdBar = (ICommandBar)cmdBars.Find(guid, false, false);
                 if (cmdBar != null)
                 {
                     UIDClass uid = new UIDClass();
@@ -43,7 +42,7 @@ namespace BradaVik
                     ICommandItem cmdItem = cmdBar.Find(uid);
                     if (cmdItem == null)
                     {
-                        var pos = System.Reflection.Missing.Value;
+                        object pos = System.Reflection.Missing.Value;
                         cmdBar.Add(uid, ref pos);
                     }
                 }
@@ -58,7 +57,7 @@ namespace BradaVik
             _mainMDIParentWindow.TopMost = true;
             
             string pathToAssembly =
-                Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             pathToAssembly = pathToAssembly.Replace("file:\\", "");
             StudyManager.AssemblyPath = pathToAssembly;
             StudyManager.ResourcesPath = Path.Combine(pathToAssembly, "Resources");
@@ -71,7 +70,7 @@ namespace BradaVik
                 Path.Combine(StudyManager.EAPMappingToolPath, "preferences.xml");
 
             //the EAP Development tool is assumed to be located at the folder "Integration\EAPDevelopment" in the Dambreak tool
-            StudyManager.EAPDevelopmentToolPath = Path.Combine(pathToAssembly, @"Integration\EAPDevelopment");
+            StudyManager.EAPDevelopmentToolPath = Path.Combine(pathToAssembly, "Integration", "EAPDevelopment");
             StudyManager.EAPDevelopmentXmlTemplatePath =
                 Path.Combine(StudyManager.EAPDevelopmentToolPath, "preferences.xml");
 

@@ -7,7 +7,6 @@ using System.Xml;
 using System.IO;
 using System.Collections;
 
-using EAP.Utility;
 
 namespace BradaVik
 {
@@ -23,9 +22,9 @@ namespace BradaVik
         public XSVisualizer(ArrayList XSCollection, String ProjectFullFolderPath, bool suppressErrorMessage)
         {
 
-            if (!Directory.Exists(ProjectFullFolderPath + "\\SMPDBK"))
+            if (!Directory.Exists(Path.Combine(ProjectFullFolderPath, "SMPDBK")))
             {
-                Directory.CreateDirectory(ProjectFullFolderPath + "\\SMPDBK");
+                Directory.CreateDirectory(Path.Combine(ProjectFullFolderPath, "SMPDBK"));
             }
 
             InitializeComponent();
@@ -184,7 +183,6 @@ namespace BradaVik
 
             _loadingCrossSection = true;
             LoadCrossSection();
-            _loadingCrossSection = false;
             
             plotXS.GraphPane.CurveList.Clear();
 
@@ -196,6 +194,7 @@ namespace BradaVik
             fillManningsN(selectedXSId);
             FillOvertoppingElevation(selectedXSId);
             FillStructureName(selectedXSId);
+            _loadingCrossSection = false;
         }
 
         private void uxStructureName_TextChanged(object sender, EventArgs e)
@@ -386,7 +385,7 @@ namespace BradaVik
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
 
-            filePath = _projectPath + "\\SMPDBK\\CrossSections.xml";
+            filePath = Path.Combine(_projectPath, "SMPDBK", "CrossSections.xml");
 
             XmlElement xnRoot;
 
@@ -495,7 +494,7 @@ namespace BradaVik
         private void btnRCDelete_Click(object sender, EventArgs e)
         {
             chkIsBridgeCulvert.Checked = false;
-            string filePath = _projectPath + "\\SMPDBK\\CrossSections.xml";
+            string filePath = Path.Combine(_projectPath, "SMPDBK", "CrossSections.xml");
 
             if (System.IO.File.Exists(filePath))
             {
@@ -530,7 +529,7 @@ namespace BradaVik
         {
             this.Width = this.uxFormLeftBoundLabel.Left;
             chkIsBridgeCulvert.Checked = false;
-            string filePath = _projectPath + "\\SMPDBK\\CrossSections.xml";
+            string filePath = Path.Combine(_projectPath, "SMPDBK", "CrossSections.xml");
 
             if (System.IO.File.Exists(filePath))
             {

@@ -19,7 +19,6 @@ using ESRI.ArcGIS.Geoprocessor;
 using ESRI.ArcGIS.esriSystem;
 using BradaVik.Events;
 using BradaVik.Helpers;
-using BradaVik.Menus;
 using BradaVik.Models;
 using Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic;
@@ -99,12 +98,12 @@ namespace BradaVik.Forms
             
             LoadDataForScenario();
 
-            if (_selectedScenarioModel.RsvrCond == "Full Pool")
+            if (_selectedScenarioModel.RsvrCond == "F") // RSVR_COND holds the D_Reservoir_Cond code: Full Pool
             {
                 this.comboBoxCauseOfFaliure.DataSource = new List<string> { LossOfLifeInput.DamFailureTypeHuman, LossOfLifeInput.DamFailureTypeOvertopping };
 
             }
-            else if ((_selectedScenarioModel.RsvrCond == "Normal Pool") || (_selectedScenarioModel.RsvrCond == "Auxiliary Spillway") || (_selectedScenarioModel.RsvrCond == "Primary Spillway"))
+            else if ((_selectedScenarioModel.RsvrCond == "N") || (_selectedScenarioModel.RsvrCond == "A") || (_selectedScenarioModel.RsvrCond == "P")) // Normal Pool, Auxiliary Spillway, Primary Spillway
             {
                 this.comboBoxCauseOfFaliure.DataSource = new List<string> { LossOfLifeInput.DamFailureTypePipping, LossOfLifeInput.DamFailureTypeSeismic, LossOfLifeInput.DamFailureTypeOvertopping };
                 comboBoxCauseOfFaliure.SelectedIndex = -1;
@@ -1274,7 +1273,7 @@ namespace BradaVik.Forms
             string reportName = "LossOfLifeDSO_" + damname + "_" + scenarioName + "_Report.docx";
             string reportFullName = System.IO.Path.Combine(pathToStore, reportName);
 
-            string wordTemplate = System.IO.Path.Combine(StudyManager.AssemblyPath, @"Resources\") + "LossOfLife_Summary_template.docx";
+            string wordTemplate = System.IO.Path.Combine(StudyManager.AssemblyPath, "Resources", "LossOfLife_Summary_template.docx");
             if (!File.Exists(wordTemplate))
             {
                 MessageBox.Show("Cannot find Loss Of Life report template file.\nPlease contact your system administrator. ");
@@ -1374,9 +1373,9 @@ namespace BradaVik.Forms
             {
                 doc.Close(ref defaultValue, ref defaultValue, ref defaultValue);
                 wordApplication.Application.Quit(ref defaultValue, ref defaultValue, ref defaultValue);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(wordApplication.Application);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(wordApplication.Application)) System.Runtime.InteropServices.Marshal.ReleaseComObject(wordApplication.Application);
             }
-            string msg = pathToStore + "\\" + reportName;
+            string msg = System.IO.Path.Combine(pathToStore, reportName);
             return msg;
         }
 

@@ -100,9 +100,9 @@ namespace BradaVik
                 _activeProject.ActiveScenarioModel = _activeProject.GetScenariosModel().GetLastScenario();
 
             IDomainsModel domainsModel = new DomainsModel((IWorkspace)_activeProject.DatabaseService.damBreachWorkspace);
-            uxImportEventDescriptionComboBox.DataSource = domainsModel.EventCode;
-            uxImportReleaseTypeComboBox.DataSource = domainsModel.ReleaseTypeCode;
-            uxImportReservoirConditionComboBox.DataSource = domainsModel.ReservoirCode;
+            uxImportEventDescriptionComboBox.DataSource = domainsModel.EventDescriptions;
+            uxImportReleaseTypeComboBox.DataSource = domainsModel.ReleaseTypeDescriptions;
+            uxImportReservoirConditionComboBox.DataSource = domainsModel.ReservoirDescriptions;
 
             LayerManager.AddLayer(ptfeatureClass, _activeProject.NIDID);
             LayerManager.AddLayer(activeProject.DatabaseService.OpenUSInundationFeatureClass(), _activeProject.NIDID);
@@ -1179,23 +1179,23 @@ namespace BradaVik
         {
             if (!_isSMPDBKWorkflowEnabled)
             {
+                DamBreachDataService.FieldPopulated hasXsIdField;
+                DamBreachDataService.FieldPopulated hasXsStationField;
                 DamBreachDataService.FieldPopulated hasWaterSurfaceField;
-                DamBreachDataService.FieldPopulated hasVelocityField;
-                DamBreachDataService.FieldPopulated hasDepthField;
                 DamBreachDataService.FieldPopulated hasPeakTimeField;
                 DamBreachDataService.FieldPopulated hasArrivalTimeField;
                 DamBreachDataService.FieldPopulated hasDurationField;
 
-                _activeProject.DatabaseService.AreCrossSectionFieldsPopulated(scenarioId, out hasWaterSurfaceField, out hasVelocityField,
-                                          out hasDepthField, out hasPeakTimeField, out hasArrivalTimeField, out hasDurationField);
+                _activeProject.DatabaseService.AreCrossSectionFieldsPopulated(scenarioId, out hasXsIdField, out hasXsStationField,
+                                          out hasWaterSurfaceField, out hasPeakTimeField, out hasArrivalTimeField, out hasDurationField);
 
-                if (hasWaterSurfaceField == DamBreachDataService.FieldPopulated.Empty)
+                if (hasXsIdField == DamBreachDataService.FieldPopulated.Not)
                 {
                     ConfigureOutputControls();
                     return;
                 }
 
-                if (hasVelocityField == DamBreachDataService.FieldPopulated.Empty)
+                if (hasXsStationField == DamBreachDataService.FieldPopulated.Not)
                 {
                     DisableOutputCheckBox(uxOutputDistanceGridComboBox);
                     DisableOutputCheckBox(uxOutputVelocityGridComboBox);
@@ -1207,7 +1207,7 @@ namespace BradaVik
                 }
 
 
-                if (hasArrivalTimeField == DamBreachDataService.FieldPopulated.Empty)
+                if (hasArrivalTimeField == DamBreachDataService.FieldPopulated.Not)
                 {
                     DisableOutputCheckBox(uxOutputArrivalGridComboBox);
                 }
@@ -1217,7 +1217,7 @@ namespace BradaVik
                 }
 
 
-                if (hasDepthField == DamBreachDataService.FieldPopulated.Empty)
+                if (hasWaterSurfaceField == DamBreachDataService.FieldPopulated.Not)
                 {
                     DisableOutputCheckBox(uxOutputWaterGridComboBox);
                     DisableOutputCheckBox(uxOutputDepthGridComboBox);
@@ -1237,7 +1237,7 @@ namespace BradaVik
                     EnableOutputCheckBox(uxOutputDepthGridComboBox, false);
                 }
 
-                if (hasPeakTimeField == DamBreachDataService.FieldPopulated.Empty)
+                if (hasPeakTimeField == DamBreachDataService.FieldPopulated.Not)
                 {
                     DisableOutputCheckBox(uxOutputPeakTimeGridComboBox);
                 }
@@ -1247,7 +1247,7 @@ namespace BradaVik
                 }
 
 
-                if (hasDurationField == DamBreachDataService.FieldPopulated.Empty)
+                if (hasDurationField == DamBreachDataService.FieldPopulated.Not)
                 {
                     DisableOutputCheckBox(uxOutputDurationGridComboBox);
                 }
@@ -1378,7 +1378,7 @@ namespace BradaVik
                     _activeProject.ModelType = uxImportModelTypeTextBox.Text;
                     AddScenarioIdToScenarioTable();
                 }
-                ProductService productService;
+                IProductService productService;
                 if (WantToCreateRiskMapRasters())
                 {
                     if (_isSMPDBKWorkflowEnabled)
@@ -1633,7 +1633,7 @@ namespace BradaVik
             if (!_scenarios.Contains(scenarioId))
             {
                 _scenarios.Add(scenarioId);
-                if (_activeProject.ActiveScenarioModel != null)
+                if (_activeProject.ActiveScenarioModel != null && _activeProject.ActiveScenarioModel.ScenarID == scenarioId)
                 {
                     _activeProject.DatabaseService.GetScenariosModel().Update(_activeProject.ActiveScenarioModel);
                 }
@@ -1645,6 +1645,7 @@ namespace BradaVik
                     _activeProject.ActiveScenarioModel = _activeProject.GetScenariosModel().GetSenarioByID(scenarioId);
                 }                                
             }
+            _activeProject.ActivateScenario(scenarioId);
             return scenarioId;
         }
 

@@ -1,11 +1,14 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 namespace uiEAP
 {
     /// <summary>
-    /// The main window: an MDI shell that opens each .eap in its own frmMain, saves the active one, and holds the
+    /// The main window: an MDI shell that opens each .eap in its own frmMain, saves and exports the active one, and holds the
     /// status strip frmMain writes to.
     /// </summary>
     public class MDIMain : Form
@@ -14,6 +17,7 @@ namespace uiEAP
         public ToolStripMenuItem FileMenu;
         public ToolStripMenuItem OpenToolStripMenuItem;
         public ToolStripMenuItem SaveToolStripMenuItem;
+        public ToolStripMenuItem ExportToolStripMenuItem;
         public ToolStripMenuItem ExitToolStripMenuItem;
         public StatusStrip StatusStrip;
         public ToolStripStatusLabel ToolStripStatusLabel;
@@ -29,6 +33,7 @@ namespace uiEAP
             FileMenu = new ToolStripMenuItem();
             OpenToolStripMenuItem = new ToolStripMenuItem();
             SaveToolStripMenuItem = new ToolStripMenuItem();
+            ExportToolStripMenuItem = new ToolStripMenuItem();
             ExitToolStripMenuItem = new ToolStripMenuItem();
             StatusStrip = new StatusStrip();
             ToolStripStatusLabel = new ToolStripStatusLabel();
@@ -37,7 +42,7 @@ namespace uiEAP
             SuspendLayout();
             MenuStrip.Items.AddRange(new ToolStripItem[] { FileMenu });
             MenuStrip.Name = "MenuStrip";
-            FileMenu.DropDownItems.AddRange(new ToolStripItem[] { OpenToolStripMenuItem, SaveToolStripMenuItem, new ToolStripSeparator(), ExitToolStripMenuItem });
+            FileMenu.DropDownItems.AddRange(new ToolStripItem[] { OpenToolStripMenuItem, SaveToolStripMenuItem, ExportToolStripMenuItem, new ToolStripSeparator(), ExitToolStripMenuItem });
             FileMenu.Name = "FileMenu";
             FileMenu.Text = "&File";
             OpenToolStripMenuItem.Name = "OpenToolStripMenuItem";
@@ -48,6 +53,10 @@ namespace uiEAP
             SaveToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.S;
             SaveToolStripMenuItem.Text = "&Save";
             SaveToolStripMenuItem.Click += Save_Click;
+            ExportToolStripMenuItem.Name = "ExportToolStripMenuItem";
+            ExportToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.E;
+            ExportToolStripMenuItem.Text = "&Export to Word";
+            ExportToolStripMenuItem.Click += Export_Click;
             ExitToolStripMenuItem.Name = "ExitToolStripMenuItem";
             ExitToolStripMenuItem.Text = "E&xit";
             ExitToolStripMenuItem.Click += (sender, e) => Close();
@@ -99,6 +108,48 @@ namespace uiEAP
             if (ActiveMdiChild is frmMain)
             {
                 ((frmMain)ActiveMdiChild).Save();
+            }
+        }
+
+        // Exports the active .eap to a Word document. Where preferences.xml beside the program names the project's
+        // EAPDevelopmentOutputLocation (the add-in writes it), the report goes to its Reports folder and the map images
+        // come from the zip MDXOutputLocation; otherwise the report goes beside the .eap.
+        private void Export_Click(object sender, EventArgs e)
+        {
+            if (!(ActiveMdiChild is frmMain))
+            {
+                return;
+            }
+            var frm = (frmMain)ActiveMdiChild;
+            string WorkingDir = Path.GetDirectoryName(frm.FullFileName);
+            string ReportDir = WorkingDir;
+            string ZipFilename = "";
+            string PreferencesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "preferences.xml");
+            if (File.Exists(PreferencesFile))
+            {
+                XDocument myXML = XDocument.Load(PreferencesFile);
+                string OutputLocation = (string)myXML.Descendants("EAPDevelopmentOutputLocation").FirstOrDefault();
+                if (!string.IsNullOrEmpty(OutputLocation))
+                {
+                    WorkingDir = OutputLocation;
+                    ReportDir = Path.Combine(OutputLocation, "Reports");
+                    ZipFilename = (string)myXML.Descendants("MDXOutputLocation").FirstOrDefault() ?? "";
+                }
+            }
+            string OutputFilename = Path.Combine(ReportDir, Path.GetFileNameWithoutExtension(frm.FullFileName) + ".doc");
+            try
+            {
+                frm.buildTemplateExport(OutputFilename, WorkingDir, ZipFilename);
+                ToolStripStatusLabel.Text = File.Exists(OutputFilename) ? "Exported" : "Not exported";
+                MessageBox.Show(this, File.Exists(OutputFilename) ? "The EAP was exported to " + OutputFilename : "No document was written.", Text);
+            }
+            catch (Exception ex)
+            {
+                // buildTemplateExport leaves its wait cursor on when the export throws.
+                frm.UseWaitCursor = false;
+                Cursor.Current = Cursors.Default;
+                ToolStripStatusLabel.Text = "Export failed: " + ex.Message;
+                MessageBox.Show(this, "The EAP could not be exported." + Environment.NewLine + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

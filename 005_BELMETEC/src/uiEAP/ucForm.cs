@@ -9,8 +9,9 @@ namespace uiEAP
 {
     /// <summary>
     /// The page frmMain shows for a form: the form's questions in zOrder, each with the editor its OptionTypeID names
-    /// (1 text, 10 image, 11 table whose columns are the child questions, any other a choice from the question's
-    /// OptionValues), loaded with the saved Results; Save writes the changed answers back as Results.
+    /// (1 text, 10 image, 11 table whose columns are the child questions, 12 a notification flowchart, any other a
+    /// choice from the question's OptionValues), loaded with the saved Results; Save writes the changed answers back
+    /// as Results and has each flowchart save its boxes.
     /// </summary>
     public class ucForm : UserControl
     {
@@ -114,6 +115,9 @@ namespace uiEAP
                 {
                     ((DataGridView)editor).EndEdit();
                 }
+                if (editor is ucWorkFlow1) ((ucWorkFlow1)editor).Save();
+                if (editor is ucWorkFlow2) ((ucWorkFlow2)editor).Save();
+                if (editor is ucWorkFlow3) ((ucWorkFlow3)editor).Save();
                 string answer = AnswerOf(editor);
                 if (answer == m_Loaded[m_Question.QuestionID])
                 {
@@ -332,6 +336,11 @@ namespace uiEAP
                     }
                 default:
                     {
+                        editor = NewWorkFlow(m_Question);
+                        if (editor != null)
+                        {
+                            break;
+                        }
                         List<belmetec.OptionValue> m_Options = belmetec.OptionValue.GetAllOptionValuesForQuestion(m_Question.QuestionID, FullFileName);
                         if (m_Options == null || m_Options.Count == 0)
                         {
@@ -354,6 +363,21 @@ namespace uiEAP
             editor.Location = new Point(10, top);
             pnlQuestions.Controls.Add(editor);
             return editor;
+        }
+
+        // A notification flowchart question hosts the chart its Mapping names (the charts call themselves fl1, fl2, fl3).
+        private Control NewWorkFlow(belmetec.Question m_Question)
+        {
+            switch (m_Question.Mapping)
+            {
+                case "fl1":
+                    return new ucWorkFlow1 { m_Question = m_Question, FullFileName = FullFileName };
+                case "fl2":
+                    return new ucWorkFlow2 { m_Question = m_Question, FullFileName = FullFileName };
+                case "fl3":
+                    return new ucWorkFlow3 { m_Question = m_Question, FullFileName = FullFileName };
+            }
+            return null;
         }
 
         // A table: one column per child question (a check box for OptionTypeID 3, a choice when it has OptionValues),

@@ -45,8 +45,8 @@ namespace uiEAP
         {
             m_IsLoading = true;
             LoadLookups();
-            m_IsLoading = false;
             LoadSavedValues();
+            m_IsLoading = false;
         }
 
         public void LoadLookups()
@@ -232,6 +232,7 @@ namespace uiEAP
                             else if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(pnl.Tag)))
                             {
                                 belmetec.FlowChart.Delete(Conversions.ToInteger(pnl.Tag), FullFileName);
+                                pnl.Tag = null;
                             }
                         }
                     }
@@ -243,7 +244,7 @@ namespace uiEAP
 
         private void cbo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (m_IsLoading)
+            if (strName.Length == 0)
                 return;
             var obj = (ComboBox)sender;
             DataRowView row;
@@ -311,8 +312,8 @@ namespace uiEAP
         private void cbo_MouseWheel(object sender, MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            var mm = (HandledMouseEventArgs)e;
-            mm.Handled = true;
+            if (e is HandledMouseEventArgs mm)
+                mm.Handled = true;
         }
 
         public void isDirty()
@@ -321,7 +322,7 @@ namespace uiEAP
             {
                 var parentForm = (ucForm)this.Parent.Parent;
                 parentForm.isDirty = true;
-                var sForm = (frmEAPSingleView)this.ParentForm;
+                var sForm = (frmMain)this.ParentForm;
                 sForm.StatusStrip.Items["ToolStripStatusLabel"].Text = "Changes Made";
                 m_IsDirty = true;
             }

@@ -334,7 +334,7 @@ namespace EAPDocGen
             try
             {
                 ParseTableTemplate parseTableTemplate = new ParseTableTemplate();
-                parseTableTemplate.TemplateFilename = TemplateDirectory + "\\TblConcur.txt";
+                parseTableTemplate.TemplateFilename = Path.Combine(TemplateDirectory, "TblConcur.txt");
                 if (My.MyProject.Computer.FileSystem.FileExists(parseTableTemplate.TemplateFilename))
                 {
                     parseTableTemplate.TemplateContents = My.MyProject.Computer.FileSystem.ReadAllText(parseTableTemplate.TemplateFilename);
@@ -405,11 +405,17 @@ namespace EAPDocGen
 
         public void GenerateDocument(bool OpenCompletedDoc = false)
         {
+            EAPDocGen docGen = new EAPDocGen(TemplateFullFilename);
+            GenerateDocument(docGen, OpenCompletedDoc);
+        }
+
+        // Fills the template document docGen holds (the constructor above opens it behind the Aspose licence).
+        public void GenerateDocument(EAPDocGen docGen, bool OpenCompletedDoc = false)
+        {
             IEnumerator enumerator = default(IEnumerator);
             IEnumerator<string> fileEnumerator = default(IEnumerator<string>);
             double width;
             double height;
-            EAPDocGen docGen = new EAPDocGen(TemplateFullFilename);
             docGen.OutputDirectory = OutputDir;
             docGen.OutputFilename = OutputFile;
             try
@@ -451,7 +457,7 @@ namespace EAPDocGen
                                     width = 5.625;
                                     height = 8.0;
                                 }
-                                docGen.ReplaceRegexWithImageBytes(pattern, Conversions.ToString(resultRow["Answer"]), cdataPattern, width, height);
+                                docGen.ReplaceRegexWithImageBytes(pattern, Conversions.ToString(resultRow["Answer"]), cdataPattern, height, width);
                             }
                         }
                         else if (Operators.ConditionalCompareObjectEqual(typeValue, OptionTypeID.table, false))
@@ -459,7 +465,7 @@ namespace EAPDocGen
                             try
                             {
                                 ParseTableTemplate parseTableTemplate = new ParseTableTemplate();
-                                parseTableTemplate.TemplateFilename = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(TemplateDirectory + "\\", resultRow["Tag"]), ".txt"));
+                                parseTableTemplate.TemplateFilename = Path.Combine(TemplateDirectory, Conversions.ToString(Operators.ConcatenateObject(resultRow["Tag"], ".txt")));
                                 if (My.MyProject.Computer.FileSystem.FileExists(parseTableTemplate.TemplateFilename))
                                 {
                                     parseTableTemplate.TemplateContents = My.MyProject.Computer.FileSystem.ReadAllText(parseTableTemplate.TemplateFilename);
@@ -533,7 +539,12 @@ namespace EAPDocGen
                         }
                     }
                     int imageCount = 0;
-                    string imageDir = WorkingDir + "\\MI5_Images";
+                    string imageDir = Path.Combine(WorkingDir, "MI5_Images");
+                    Unzip unzip = new Unzip();
+                    unzip.Filename = ZipFilename;
+                    unzip.Destination = imageDir;
+                    unzip.ExtractAll();
+                    Directory.CreateDirectory(imageDir);
                     ReadOnlyCollection<string> files = My.MyProject.Computer.FileSystem.GetFiles(imageDir, Microsoft.VisualBasic.FileIO.SearchOption.SearchAllSubDirectories, "*.png");
                     try
                     {

@@ -3,6 +3,7 @@ using ESRI.ArcGIS.Geometry;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Carto;
+using ArcMap = BradaVik.ArcMap;
 
 namespace EAP.Mapping
 {

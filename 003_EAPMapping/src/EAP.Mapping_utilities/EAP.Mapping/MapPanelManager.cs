@@ -8,6 +8,7 @@ using ESRI.ArcGIS.Catalog;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geometry;
+using ArcMap = BradaVik.ArcMap;
 
 namespace EAP.Mapping
 {
@@ -357,9 +358,9 @@ namespace EAP.Mapping
                 return;
             }
 
-            double timeValue = Utilities.GetFileGDBRasterValueAtPoint(@"../GISDATA/damBreach.gdb", ("DAM_Arrival_" + scenarioId), calloutPoint);
-            double depthValue = Utilities.GetFileGDBRasterValueAtPoint(@"../GISDATA/damBreach.gdb", ("DAM_Depth_" + scenarioId), calloutPoint);
-            double durationValue = Utilities.GetFileGDBRasterValueAtPoint(@"../GISDATA/damBreach.gdb", ("DAM_FID_" + scenarioId), calloutPoint);
+            double timeValue = Utilities.GetFileGDBRasterValueAtPoint(@"../GISDATA/DamBreach.gdb", ("DAM_Arrival_" + scenarioId), calloutPoint);
+            double depthValue = Utilities.GetFileGDBRasterValueAtPoint(@"../GISDATA/DamBreach.gdb", ("DAM_Depth_" + scenarioId), calloutPoint);
+            double durationValue = Utilities.GetFileGDBRasterValueAtPoint(@"../GISDATA/DamBreach.gdb", ("DAM_FID_" + scenarioId), calloutPoint);
             string label = description + Environment.NewLine
                            + "Arrival Time <" + Convert.ToInt32(timeValue).ToString() + " minutes" + Environment.NewLine
                            + "Depth: " + Convert.ToInt32(depthValue).ToString() + " ft" + Environment.NewLine
@@ -596,7 +597,7 @@ namespace EAP.Mapping
 
                 outputMessage.AppendLine("cmdObjStr");
                 outputMessage.AppendLine(strExe);
-                using (StreamWriter writer = new StreamWriter(path + @"\eaplogfile.txt"))
+                using (StreamWriter writer = new StreamWriter(Path.Combine(path, "eaplogfile.txt")))
                 {
                     writer.Write(outputMessage.ToString());
                 }

@@ -187,7 +187,7 @@ namespace BradaVik.Forms
 
                     //Delete the selected row
                     int deletedRowID = Convert.ToInt32(selectedRow.Cells["ObjectID"].Value);
-                    dgvDams.Rows.Remove(dgvDams.SelectedRows[0]);
+                    ((DataRowView)selectedRow.DataBoundItem).Row.Delete();
                     dgvDams.Update();
                     _studyDataTable.AcceptChanges();
                     _studyDataTable = (dgvDams.DataSource as DataTable);

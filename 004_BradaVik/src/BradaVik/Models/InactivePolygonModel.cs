@@ -65,8 +65,8 @@ namespace BradaVik.Models
             // shape field
             IField shapeField = new ESRI.ArcGIS.Geodatabase.FieldClass();
             IFieldEdit fieldEdit = (IFieldEdit)shapeField;
-            fieldEdit.Name = _shapeFieldName;
-            fieldEdit.Type = ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeGeometry;
+            fieldEdit.Name_2 = _shapeFieldName;
+            fieldEdit.Type_2 = ESRI.ArcGIS.Geodatabase.esriFieldType.esriFieldTypeGeometry;
 
             // shape field's geometry definition
             IGeometryDef geoDef = new ESRI.ArcGIS.Geodatabase.GeometryDefClass();
@@ -229,8 +229,8 @@ namespace BradaVik.Models
                             double minDistFromLine = 0;
                             xs.XSGeometry.QueryPointAndDistance(esriSegmentExtension.esriNoExtension, intersectedLineSegment.FromPoint,
                                 false, fromPoint, ref distanceAlongLine, ref minDistFromLine, ref bRight);
-                            distanceOfFromPointOfIntersectedLineSegment = distanceAlongLine;
-                            distanceOfToPointOfIntersectedLineSegment = distanceOfFromPointOfIntersectedLineSegment + intersectedLineSegment.Length;
+                            distanceOfFromPointOfIntersectedLineSegment = distanceAlongLine * horizontalMeasurementUnitFactor;
+                            distanceOfToPointOfIntersectedLineSegment = distanceOfFromPointOfIntersectedLineSegment + intersectedLineSegment.Length * horizontalMeasurementUnitFactor;
                         }
 
                         double intersectedAreaPartition = CalculateUnderWaterArea(xs.DistanceAlongXSCollection, xs.ElevationCollection, distanceOfFromPointOfIntersectedLineSegment, distanceOfToPointOfIntersectedLineSegment, waterSurfaceElevation);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BradaVik.Helpers;
 using ESRI.ArcGIS.Geodatabase;
-using BradaVik.Models.SMPDBK;
 using System.IO;
 using Microsoft.Office.Interop.Word;
 using ESRI.ArcGIS.Carto;
@@ -85,7 +84,7 @@ namespace BradaVik.Models
                 {
                     _dbService = new DamBreachDataService();
                 }
-                _dbService.Connect(_gisDataFolderPath + "\\DamBreach.gdb");
+                _dbService.Connect(Path.Combine(_gisDataFolderPath, "DamBreach.gdb"));
             }
         }
 
@@ -101,7 +100,7 @@ namespace BradaVik.Models
             {
                 if (_dbService != null)
                 {
-                    _dbService.Connect(_gisDataFolderPath + "\\DamBreach.gdb");
+                    _dbService.Connect(Path.Combine(_gisDataFolderPath, "DamBreach.gdb"));
                 }
             }
 

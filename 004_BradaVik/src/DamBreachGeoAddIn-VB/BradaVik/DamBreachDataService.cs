@@ -105,7 +105,7 @@ namespace BradaVik {
             StudyManager.LogService.Log("template db path:" + dbTemplatePath);
             _damBreachRiskMapFeatureDatasetName = RiskMapFeatureDatasetName;
 
-            _damBreachDbTemplatePath = dbTemplatePath + "\\" + DamBreachGdbName;
+            _damBreachDbTemplatePath = Path.Combine(dbTemplatePath, DamBreachGdbName);
 
             _damBreachDbName = DamBreachGdbName.Replace("mdb", "gdb");
 
@@ -825,6 +825,28 @@ namespace BradaVik {
                     _tableDic = null;
                 }
                 _disposed = true;
+            }
+        }
+
+        /// <summary>
+        /// Write the SMPDBK results of the cross sections for a scenario (replacing the scenario's earlier rows)
+        /// </summary>
+        public void PopulateCrossSectionResults(string scenarioId, string damId, System.Collections.ArrayList xsCollection) {
+            ITable resultsTable = OpenDamsXsMdlResultsTable();
+            IQueryFilter qfilter = new QueryFilterClass();
+            qfilter.WhereClause = string.Format(@"{0} = '{1}'", ResultsScenarioIdFieldName, EscapeSqlValue(scenarioId));
+            resultsTable.DeleteSearchedRows(qfilter);
+            foreach (CrossSectionModel xs in xsCollection) {
+                IRow row = resultsTable.CreateRow();
+                row.set_Value(resultsTable.FindField(ResultsXsIdFieldName), xs.ID.ToString());
+                row.set_Value(resultsTable.FindField(ResultsDamIdFieldName), damId);
+                row.set_Value(resultsTable.FindField(ResultsWseFieldName), xs.FloodElevation);
+                row.set_Value(resultsTable.FindField(ResultsTimePeakFieldName), xs.TimeToMaxDepth);
+                row.set_Value(resultsTable.FindField(ResultsTimeArrivalFieldName), xs.TimeToFlood);
+                row.set_Value(resultsTable.FindField(ResultsTimeDurationFieldName), xs.InundationDuration);
+                row.set_Value(resultsTable.FindField(ResultsScenarioIdFieldName), scenarioId);
+                row.set_Value(resultsTable.FindField(ResultsTimeUnitFieldName), ResultsTimeUnitFieldValue);
+                row.Store();
             }
         }
 

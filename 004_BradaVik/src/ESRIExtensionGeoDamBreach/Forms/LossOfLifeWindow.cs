@@ -129,7 +129,21 @@ namespace BradaVik
 
             LoadDataForScenario();
             ListenToLayerAddedEvent();
-            _logoImagePath = Path.Combine(StudyManager.AssemblyPath, "Resources\\") + "LOLReport_1.png";
+            _logoImagePath = Path.Combine(StudyManager.AssemblyPath, "Resources", "LOLReport_1.png");
+        }
+
+        public void ListenToLayerAddedEvent()
+        {
+            IMxDocument desMxDocument = ArcMap.Document;
+            IMap focusMap = desMxDocument.FocusMap;
+
+            IActiveViewEvents_Event pActiveEvent = focusMap as IActiveViewEvents_Event;
+
+            _activeViewEventsItemAdded = new IActiveViewEvents_ItemAddedEventHandler(OnActiveViewEventsItemAdded);
+            pActiveEvent.ItemAdded += _activeViewEventsItemAdded;
+
+            _activeViewEventsItemDeleted = new IActiveViewEvents_ItemDeletedEventHandler(OnActiveViewEventsItemDeleted);
+            pActiveEvent.ItemDeleted += _activeViewEventsItemDeleted;
         }
 
         public void StopListeningToLayerAddedEvent()
@@ -206,7 +220,7 @@ namespace BradaVik
             LayerManager.RemoveGroupLayerFromMAP(_activeProject.NIDID);
             Models.IDamPointsModel damPointsModel = new Models.DamPointsModel(_activeProject.DatabaseService.OpenDamPointFeatureClass());
 
-            _activeProject.ActiveScenarioModel.ScenarID = scenarioId;
+            _activeProject.ActivateScenario(scenarioId);
             LayerManager.AddGroupLayer(_activeProject.NIDID);
 
             try
@@ -315,7 +329,7 @@ namespace BradaVik
                 #region Union
 
                 string lyrName = "TEMP_" + DateTime.Now.ToLongTimeString().Trim().Replace(" ", string.Empty).Replace(":", string.Empty);
-                string lyrPath = _tempScratchPath + "\\" + lyrName + ".shp";
+                string lyrPath = Path.Combine(_tempScratchPath, lyrName + ".shp");
                 unionLayer_2(_inunLoadedLayer.Name, _popLayer.Name, lyrPath);
 
                 tempPopFLayer = (IFeatureLayer)LayerManager.GetLayerHandleByLayerNameAndGroup(string.Empty, lyrName);
@@ -352,7 +366,7 @@ namespace BradaVik
                 toolStripProgressBarLOL.PerformStep();
 
                 string zonalStatTableName = "ZST_" + DateTime.Now.ToLongTimeString().Trim().Replace(" ", string.Empty).Replace(":", string.Empty);
-                string zonalStatTablePath = _tempScratchPath + "\\" + zonalStatTableName + ".dbf";
+                string zonalStatTablePath = Path.Combine(_tempScratchPath, zonalStatTableName + ".dbf");
                 MinArrivalTimeOnPopulationFootPrint_UsingZonalStat(tempPopFLayer, fLayerArrivalTime, zonalStatTablePath);
 
                 IWorkspaceFactory workspaceFactory = new ESRI.ArcGIS.DataSourcesFile.ShapefileWorkspaceFactoryClass();
@@ -608,7 +622,7 @@ namespace BradaVik
             LayerManager.RemoveGroupLayerFromMAP(_activeProject.NIDID);
             Models.IDamPointsModel damPointsModel = new Models.DamPointsModel(_activeProject.DatabaseService.OpenDamPointFeatureClass());
 
-            _activeProject.ActiveScenarioModel.ScenarID = scenarioId;
+            _activeProject.ActivateScenario(scenarioId);
 
             try
             {
@@ -1316,6 +1330,74 @@ namespace BradaVik
 
         #endregion
         #region Word Report Doc Generation
+        /// <summary>
+        /// Creat LOL Word doc after running: returns the report's path without its .docx extension
+        /// </summary>
+        private string CreateLOLWordDoc(string pathToStore)
+        {
+            string reportFilePath = Path.Combine(pathToStore, "LossOfLife_" + _projectName + "_" + _selectedScenarioModel.ScenarID + "_Report");
+            object missing = Type.Missing;
+            object fileName = reportFilePath + ".docx";
+
+            Word.Application wordApplication = new Word.Application();
+            Word.Document doc = wordApplication.Documents.Add(ref missing, ref missing, ref missing, ref missing);
+            try
+            {
+                //Title and logo
+                if (File.Exists(_logoImagePath))
+                {
+                    doc.Paragraphs.Add(ref missing).Range.InlineShapes.AddPicture(_logoImagePath, ref missing, ref missing, ref missing);
+                }
+                applyHeaderStyleTop(doc.Paragraphs.Add(ref missing).Range, "Loss of Life Estimation Report");
+                applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Dam Name: " + _projectName + "     NID ID: " + _nidID);
+                doc.Paragraphs.Add(ref missing).Range.Text = "Scenario: " + _selectedScenarioModel.ScenarID + "     Run Date: " + DateTime.Now.ToString("D");
+
+                //Model and methodology
+                applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Methodology");
+                doc.Paragraphs.Add(ref missing).Range.Text = comboBoxLOLMethod.SelectedItem + ". Breach inundation and flood arrival times from " + LossOfLifeInput.ModelDescriptionRead;
+
+                //Population
+                applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Population at Risk");
+                doc.Paragraphs.Add(ref missing).Range.Text = "Population layer: " + _popLayer.Name + " (daytime population field: " + comboBoxDayPopulationField.Text +
+                    ", nighttime population field: " + (comboBoxNighttimePopulationFieldName.Text.Trim() == string.Empty ? comboBoxDayPopulationField.Text : comboBoxNighttimePopulationFieldName.Text) + ")";
+                doc.Paragraphs.Add(ref missing).Range.Text = "Population data source: " + (_popLayerDataCitationUse == string.Empty ? "not given" : _popLayerDataCitationUse);
+
+                //Warning time assumptions
+                applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Warning Time Assumptions");
+                doc.Paragraphs.Add(ref missing).Range.Text = "Type of dam: " + comboBoxTypeOfDam.Text + "; Cause of failure: " + comboBoxCauseOfFaliure.Text +
+                    "; Drainage area at dam: " + comboBoxAreaDrainage.Text + "; Observers at dam: " + _observersAtDam;
+                doc.Paragraphs.Add(ref missing).Range.Text = "Minutes to initiate breach warning (negative minutes: warning AFTER breach): Day " + textBoxWarningInitiationTimeDay.Text.Trim() +
+                    ", Night " + textBoxWarningInitiationTimeNight.Text.Trim();
+                if (_observersAtDam != "Yes")
+                {
+                    doc.Paragraphs.Add(ref missing).Range.Text = "First populated area to flood: " + _obsPointDescription + " (Latitude " + _obsPointLat + ", Longitude " + _obsPointLong +
+                        "); flood arrival " + _obsPointArrivalTime + " minutes after breach";
+                }
+
+                //Loss of life tables
+                applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Daytime Loss of Life");
+                tableDay(doc.Tables.Add(doc.Paragraphs.Add(ref missing).Range, 5, 3, ref missing, ref missing));
+                applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Nighttime Loss of Life");
+                tableNight(doc.Tables.Add(doc.Paragraphs.Add(ref missing).Range, 5, 3, ref missing, ref missing));
+                if (checkBoxIncludeEarlyWarning.Checked)
+                {
+                    applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Daytime Loss of Life - Early Detection");
+                    tableDayEarly(doc.Tables.Add(doc.Paragraphs.Add(ref missing).Range, 5, 3, ref missing, ref missing));
+                    applyHeaderStyleSmall(doc.Paragraphs.Add(ref missing).Range, "Nighttime Loss of Life - Early Detection");
+                    tableNightEarly(doc.Tables.Add(doc.Paragraphs.Add(ref missing).Range, 5, 3, ref missing, ref missing));
+                }
+
+                doc.SaveAs(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                    ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+            }
+            finally
+            {
+                doc.Close(ref missing, ref missing, ref missing);
+                wordApplication.Quit(ref missing, ref missing, ref missing);
+            }
+            return reportFilePath;
+        }
+
         static void OpenMicrosoftWord(string f)
         {
             f = "\"" + f + "\"";

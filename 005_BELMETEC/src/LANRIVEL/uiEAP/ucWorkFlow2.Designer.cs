@@ -2514,8 +2514,8 @@ namespace uiEAP
 		{
 			m_IsLoading = true;
 			LoadLookups();
-			m_IsLoading = false;
 			LoadSavedValues();
+			m_IsLoading = false;
 		}
 
 		public void LoadLookups()
@@ -2761,6 +2761,7 @@ namespace uiEAP
 									else if (Information.IsNumeric(RuntimeHelpers.GetObjectValue(panel.Tag)))
 									{
 										belmetec.FlowChart.Delete(Conversions.ToInteger(panel.Tag), FullFileName);
+										panel.Tag = null;
 									}
 								}
 							}
@@ -2776,7 +2777,7 @@ namespace uiEAP
 			if (!m_IsLoading)
 			{
 				((ucForm)(object)base.Parent.Parent).isDirty = true;
-				frmEAPSingleView frmEAPSingleView = (frmEAPSingleView)(object)this.ParentForm;
+				frmMain frmEAPSingleView = (frmMain)(object)this.ParentForm;
 				frmEAPSingleView.StatusStrip.Items["ToolStripStatusLabel"].Text = "Changes Made";
 				m_IsDirty = true;
 			}
@@ -2784,7 +2785,7 @@ namespace uiEAP
 
 		private void cbo_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (!m_IsLoading)
+			if (strName.Length > 0)
 			{
 				ComboBox comboBox = (ComboBox)sender;
 				DataRowView dataRowView;
@@ -2858,7 +2859,7 @@ namespace uiEAP
 		private void cbo_MouseWheel(object sender, MouseEventArgs e)
 		{
 			OnMouseWheel(e);
-			((HandledMouseEventArgs)(object)e).Handled = true;
+			if (e is HandledMouseEventArgs) ((HandledMouseEventArgs)(object)e).Handled = true;
 		}
 	}
 }

@@ -873,6 +873,12 @@ namespace uiEAP
         public List<belmetec.FormSection> m_Sections;
         public List<belmetec.QuestionForm> m_Forms;
 
+        // The status strip this document window shows: the MDI shell's (the flowcharts write to it).
+        public StatusStrip StatusStrip
+        {
+            get { return ((MDIMain)MdiParent).StatusStrip; }
+        }
+
         /// <summary>
         /// Initializes a new instance of the frmMain class.
         /// </summary>
@@ -1613,6 +1619,21 @@ namespace uiEAP
             pollData.TableName = "Output";
             exportObj = new EAPDocGen.DocGenMain();
             exportObj.AllResultsDataTable = pollData;
+            // The contacts chosen in the notification flowcharts
+            var flowChartData = new DataTable();
+            flowChartData.Columns.Add("FlowChartID");
+            flowChartData.Columns.Add("FlowChartTypeID");
+            flowChartData.Columns.Add("Mapping");
+            flowChartData.Columns.Add("Title");
+            flowChartData.Columns.Add("Name");
+            flowChartData.Columns.Add("OfficePhone");
+            flowChartData.Columns.Add("HomePhone");
+            flowChartData.Columns.Add("CellPhone");
+            foreach (belmetec.FlowChart m_FlowChart in belmetec.FlowChart.GetAllFlowCharts(FullFileName))
+            {
+                flowChartData.Rows.Add(m_FlowChart.FlowChartID, m_FlowChart.FlowChartTypeID, m_FlowChart.Mapping, m_FlowChart.Title, m_FlowChart.Name, m_FlowChart.OfficePhone, m_FlowChart.HomePhone, m_FlowChart.CellPhone);
+            }
+            exportObj.FlowChartDataTable = flowChartData;
             filepath = System.IO.Path.GetDirectoryName(sOutputFilename);
             if (!Directory.Exists(filepath))
             {
@@ -1626,8 +1647,8 @@ namespace uiEAP
             exportObj.ZipFilename = sZipFilename;
             exportObj.WorkingDir = sWorkingDir;
             exportObj.OutputFile = System.IO.Path.GetFileName(sOutputFilename);
-            exportObj.OutputDir = filepath;
-            exportObj.TemplateFullFilename = System.AppDomain.CurrentDomain.BaseDirectory + @"templates\EAP_Fillable_form.doc";
+            exportObj.OutputDir = System.IO.Path.GetDirectoryName(sOutputFilename);
+            exportObj.TemplateFullFilename = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "templates", "EAP_Fillable_form.doc");
             exportObj.GenerateDocument(OpenCompletedDoc);
             this.UseWaitCursor = false;
             Cursor.Current = Cursors.Default;

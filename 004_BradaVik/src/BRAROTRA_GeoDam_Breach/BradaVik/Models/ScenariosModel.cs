@@ -1084,7 +1084,7 @@ namespace BradaVik.Models
                 }
             }
         }
-        public string ReservoirParamterSelectionFieldName
+        public string ReservoirParameterSelectionFieldName
         {
             get
             {

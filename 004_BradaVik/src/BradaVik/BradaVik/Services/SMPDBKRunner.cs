@@ -8,8 +8,6 @@ using System.Collections;
 using System.IO;
 using BradaVik.Helpers;
 using BradaVik.Models;
-using EAP.Control;
-using EAP.Control.Helpers;
 using BradaVik;
 
 #endregion
@@ -87,7 +85,7 @@ namespace BradaVik
             else
             {
                 _inputFilePath = Path.GetTempPath() + "DamBreachSmpdbkInput" + System.DateTime.Now.ToString("MMddhhmmss") + ".tmp";
-                File.Copy(_projectFolderPath + "\\SMPDBK\\smpdbk_input.txt", _inputFilePath);
+                File.Copy(Path.Combine(_projectFolderPath, "SMPDBK", "smpdbk_input.txt"), _inputFilePath, true);
             }
 
             _activeProject = activeProject;

@@ -38,7 +38,7 @@ namespace BradaVik
                     {
                         if (correctError)
                         {
-                            CurrentXS.SimplifiedActiveWidthCollection[j] = 0;
+                            CurrentXS.SimplifiedActiveWidthCollection[j] = 0.0;
                         }
                     }
                 }

@@ -52,7 +52,7 @@ namespace BradaVik.Models
 
         string DamTypeFieldName { get; set; }
 
-        string ReservoirParamterSelectionFieldName { get; set; }
+        string ReservoirParameterSelectionFieldName { get; set; }
 
         string BreachParameterSelectionFieldName { get; set; }
 

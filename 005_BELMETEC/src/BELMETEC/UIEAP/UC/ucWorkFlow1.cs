@@ -38,8 +38,8 @@ namespace uiEAP
         {
             m_IsLoading = true;
             LoadLookups();
-            m_IsLoading = false;
             LoadSavedValues();
+            m_IsLoading = false;
         }
 
         public void LoadLookups()
@@ -248,6 +248,7 @@ namespace uiEAP
                             else if (Versioned.IsNumeric(RuntimeHelpers.GetObjectValue(p.Tag)))
                             {
                                 belmetec.FlowChart.Delete(Conversions.ToInteger(p.Tag), FullFileName);
+                                p.Tag = null;
                             }
                         }
                     }
@@ -259,7 +260,7 @@ namespace uiEAP
         }
         private void cbo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.m_IsLoading)
+            if (strName.Length == 0)
             {
                 return;
             }
@@ -321,7 +322,7 @@ namespace uiEAP
         private void cbo_MouseWheel(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             base.OnMouseWheel(e);
-            ((HandledMouseEventArgs)e).Handled = true;
+            if (e is HandledMouseEventArgs) ((HandledMouseEventArgs)e).Handled = true;
         }
         public void isDirty()
         {
@@ -329,7 +330,7 @@ namespace uiEAP
             {
                 ucForm uc = (ucForm)this.Parent.Parent;
                 uc.isDirty = true;
-                uiEAP.frmEAPSingleView frm = (frmEAPSingleView)this.ParentForm;
+                uiEAP.frmMain frm = (frmMain)this.ParentForm;
                 frm.StatusStrip.Items["ToolStripStatusLabel"].Text = "Changes Made";
                 m_IsDirty = true;
             }

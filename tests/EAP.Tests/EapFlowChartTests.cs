@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using belmetec;
+using uiEAP;
+using Xunit;
+
+namespace EAP.Tests
+{
+    // EAP Development's notification flowcharts (ucWorkFlow1/2/3 hosted by ucForm) on a copy of the master .eap with two
+    // emergency contacts in TblESC, and the FlowChart records they save.
+    public class EapFlowChartTests : IDisposable
+    {
+        private readonly string m_File;
+        private readonly List<Form> m_Forms = new List<Form>();
+
+        public EapFlowChartTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            m_File = Path.Combine(Path.GetTempPath(), "eap-" + Guid.NewGuid().ToString("N") + ".eap");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "master.eap"), m_File);
+            // TblESC (question 10): columns 11 name, 12 title, 13 office, 14 home, 15 cell; one row per contact.
+            string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "555-0101", "555-0102" },
+                                    new[] { "Bob Jones", "State Engineer", "555-0200", "555-0201", "555-0202" } };
+            for (int row = 0; row < contacts.Length; row++)
+                for (int col = 0; col < 5; col++)
+                    Result.Save(new Result { QuestionID = 11 + col, ResultText = contacts[row][col], ParentQuestionID = 10, zOrder = row }, m_File);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in m_Forms) form.Dispose();
+            File.Delete(m_File);
+        }
+
+        private frmMain Open()
+        {
+            var mdi = new MDIMain();
+            m_Forms.Add(mdi);
+            mdi.Show();
+            frmMain frm = mdi.OpenFile(m_File);
+            Application.DoEvents();
+            return frm;
+        }
+
+        private static ucForm OpenForm(frmMain frm, int formID)
+        {
+            frm.LoadControl("Form", formID);
+            Application.DoEvents();
+            return frm.Controls.Find("pnlControls", true).Single().Controls.OfType<ucForm>().Single();
+        }
+
+        private static ComboBox Box(ucForm uc, string name) => (ComboBox)uc.Controls.Find(name, true).Single();
+
+        private static string Status(frmMain frm) => frm.StatusStrip.Items["ToolStripStatusLabel"].Text;
+
+        [Theory]
+        [InlineData(5, "fl1")]
+        [InlineData(6, "fl2")]
+        [InlineData(7, "fl3")]
+        public void FlowChart_ChosenContactsAreSavedAndComeBackInANewRun(int formID, string chart)
+        {
+            frmMain frm = Open();
+            ucForm uc = OpenForm(frm, formID);
+            ComboBox dr = Box(uc, "cboDamRep");
+            Assert.Equal(new[] { "Make Selection...", "Jane Smith", "Bob Jones" }, dr.Items.Cast<object>().Select(dr.GetItemText));
+            Assert.False(uc.isDirty);
+            dr.SelectedIndex = 1;
+            Box(uc, "cboSafety").SelectedIndex = 2;
+            Assert.True(uc.isDirty);
+            Assert.Equal("Changes Made", Status(frm));
+            Assert.Contains("555-0100 (Office)", dr.Parent.Controls.OfType<Label>().Select(l => l.Text));
+            frm.Save();
+            FlowChart fc = FlowChart.GetFlowChartbyMapping(chart + "_dr", m_File);
+            Assert.Equal(new[] { "Dam Operator", "Jane Smith", "555-0100", "555-0101", "555-0102" },
+                new[] { fc.Title, fc.Name, fc.OfficePhone, fc.HomePhone, fc.CellPhone });
+            Assert.Equal("Bob Jones", FlowChart.GetFlowChartbyMapping(chart + "_so", m_File).Name);
+
+            frmMain again = Open();
+            uc = OpenForm(again, formID);
+            Assert.Equal("Jane Smith", Box(uc, "cboDamRep").Text);
+            Assert.Equal("Bob Jones", Box(uc, "cboSafety").Text);
+            Assert.False(uc.isDirty);
+            Assert.Equal("Opened", Status(again));
+        }
+
+        [Fact]
+        public void FlowChartRecord_InsertGetsTheNextIDUpdateKeepsItDeleteRemovesIt()
+        {
+            Assert.Null(FlowChart.GetFlowChartbyMapping("fl1_dr", m_File));
+            FlowChart dr = FlowChart.Save(new FlowChart { FlowChartTypeID = 1, Mapping = "fl1_dr", Name = "Jane Smith" }, m_File);
+            FlowChart so = FlowChart.Save(new FlowChart { FlowChartTypeID = 1, Mapping = "fl1_so", Name = "Bob Jones" }, m_File);
+            Assert.Equal(new[] { 1, 2 }, new[] { dr.FlowChartID, so.FlowChartID });
+            Assert.Equal("", dr.Title);
+            dr.Name = "Bob Jones";
+            FlowChart.Save(dr, m_File);
+            Assert.Equal(2, XDocument.Load(m_File).Descendants("FlowChart").Count());
+            Assert.Equal("Bob Jones", FlowChart.GetFlowChartbyMapping("fl1_dr", m_File).Name);
+            FlowChart.Delete(dr.FlowChartID, m_File);
+            Assert.Null(FlowChart.GetFlowChartbyMapping("fl1_dr", m_File));
+            Assert.Equal(2, FlowChart.GetFlowChartbyMapping("fl1_so", m_File).FlowChartID);
+        }
+
+        [Fact]
+        public void ClearedBox_LosesItsRecordAndLeavesTheOthersAlone()
+        {
+            frmMain frm = Open();
+            ucForm uc = OpenForm(frm, 5);
+            Box(uc, "cboDamRep").SelectedIndex = 1;
+            frm.Save();
+            Box(uc, "cboDamRep").SelectedIndex = 0;
+            frm.Save();
+            Assert.Null(FlowChart.GetFlowChartbyMapping("fl1_dr", m_File));
+            // the next record takes the freed ID; saving again must not delete it in the cleared box's name
+            Box(uc, "cboSafety").SelectedIndex = 2;
+            frm.Save();
+            frm.Save();
+            Assert.Equal("Bob Jones", FlowChart.GetFlowChartbyMapping("fl1_so", m_File).Name);
+            Box(uc, "cboDamRep").SelectedIndex = 1;
+            frm.Save();
+            Assert.Equal("Jane Smith", FlowChart.GetFlowChartbyMapping("fl1_dr", m_File).Name);
+        }
+    }
+}

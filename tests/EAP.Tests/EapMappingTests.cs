@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BradaVik;
+using BradaVik.Internal;
+using BradaVik.Models;
+using EAP.Mapping;
+using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.DataSourcesGDB;
+using ESRI.ArcGIS.Framework;
+using ESRI.ArcGIS.Geodatabase;
+using ESRI.ArcGIS.Geometry;
+using Xunit;
+
+namespace EAP.Tests
+{
+    [CollectionDefinition("EAP Mapping", DisableParallelization = true)]
+    public class EapMappingCollection
+    {
+    }
+
+    // EAP Mapping (003_EAPMapping) through MapPanelManager, on a project folder with run results: GISDATA holds the
+    // structures shapefile and DamBreach.gdb (a scenario, its arrival/depth/duration rasters, the inundation area).
+    [Collection("EAP Mapping")]
+    public class EapMappingTests : IDisposable
+    {
+        const string Scenario = "SUNOF";
+        readonly string _root = Path.Combine(Path.GetTempPath(), "eapmapping-" + Guid.NewGuid().ToString("N"));
+        readonly string _eapFolder, _gisFolder, _xmlPath;
+        readonly string _oldToolPath = StudyManager.EAPMappingToolPath, _oldXmlPath = StudyManager.EAPMappingXmlPath, _oldAssemblyPath = StudyManager.AssemblyPath;
+        readonly CultureInfo _oldCulture = Thread.CurrentThread.CurrentCulture;
+        readonly List<string> _errors = new List<string>(), _statuses = new List<string>();
+
+        public EapMappingTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(repo, "EAP.sln")))
+                repo = Path.GetDirectoryName(repo);
+
+            // the EAP Mapping tool folder as the add-in's build lays it out: preferences.xml, MapFiles, arcpy
+            string tool = Path.Combine(_root, "tool");
+            Copy(Path.Combine(repo, "003_EAPMapping", "MapFiles"), Path.Combine(tool, "MapFiles"));
+            Copy(Path.Combine(repo, "stubs", "arcpy"), Path.Combine(tool, "arcpy"));
+            _xmlPath = Path.Combine(tool, "preferences.xml");
+            File.Copy(Path.Combine(repo, "003_EAPMapping", "preferences.xml"), _xmlPath);
+            StudyManager.EAPMappingToolPath = tool;
+            StudyManager.EAPMappingXmlPath = _xmlPath;
+            StudyManager.AssemblyPath = Path.Combine(repo, "004_BradaVik");
+
+            string project = Path.Combine(_root, "study", "MO12345");
+            _eapFolder = Path.Combine(project, ProjectModel.EAPMappingFolderName);
+            _gisFolder = Path.Combine(project, ProjectModel.GISDATAFolderName);
+            Directory.CreateDirectory(_eapFolder);
+            string gdb = Path.Combine(_gisFolder, "DamBreach.gdb");
+            Copy(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb"), gdb);
+            string scenarios = Path.Combine(gdb, "L_Scenario.xml");
+            File.WriteAllText(scenarios, File.ReadAllText(scenarios).Replace("</table>",
+                "<row OBJECTID=\"1\" SCENAR_ID=\"" + Scenario + "\" EVENT=\"SUN\" RELEA_TYP=\"O\" RSVR_COND=\"F\" /></table>"));
+            WriteGrid(Path.Combine(gdb, "DAM_Arrival_" + Scenario + ".asc"), 45);
+            WriteGrid(Path.Combine(gdb, "DAM_Depth_" + Scenario + ".asc"), 12.4);
+            WriteGrid(Path.Combine(gdb, "DAM_FID_" + Scenario + ".asc"), 90);
+            File.WriteAllText(Path.Combine(_gisFolder, "S_Structures_Pt.xml"),
+                "<table name=\"S_Structures_Pt\" shapeType=\"Point\"><spatialReference />" +
+                "<field name=\"FID\" type=\"OID\" /><field name=\"Shape\" type=\"Geometry\" />" +
+                "<field name=\"STRUC_NAME\" type=\"String\" length=\"100\" /><field name=\"DEPTH_FLOOD\" type=\"Double\" />" +
+                "<field name=\"FLOOD_TIME\" type=\"Double\" /><field name=\"INUN_DURATION\" type=\"Double\" />" +
+                "<field name=\"TIME_UNIT\" type=\"String\" length=\"10\" />" +
+                "<row FID=\"1\" Shape=\"POINT (2000 3000)\" STRUC_NAME=\"Mill Road\" DEPTH_FLOOD=\"4.2\" FLOOD_TIME=\"35.7\" INUN_DURATION=\"120.4\" TIME_UNIT=\"MINUTES\" />" +
+                "<row FID=\"2\" Shape=\"POINT (6000 7000)\" STRUC_NAME=\"Route 9\" DEPTH_FLOOD=\"2.6\" FLOOD_TIME=\"1.256\" INUN_DURATION=\"2.5\" TIME_UNIT=\"HOURS\" /></table>");
+
+            if (AddInStartupObject.GetThis() == null)
+                new AddInStartupObject().InitializeFromHost(new MxApplicationClass());
+            App.Document.Title = "study.mxd";
+            ((IGraphicsContainer)Map).DeleteAllElements();
+        }
+
+        public void Dispose()
+        {
+            MapPanelInput.Instance.Dispose();
+            StudyManager.EAPMappingToolPath = _oldToolPath;
+            StudyManager.EAPMappingXmlPath = _oldXmlPath;
+            StudyManager.AssemblyPath = _oldAssemblyPath;
+            Thread.CurrentThread.CurrentCulture = _oldCulture;
+            try { Directory.Delete(_root, true); } catch (IOException) { }
+        }
+
+        // the application the add-in's ArcMap accessor hands out
+        static IApplication App
+        {
+            get { return (IApplication)typeof(AddInStartupObject).Assembly.GetType("BradaVik.ArcMap").GetProperty("Application").GetValue(null); }
+        }
+
+        static IMap Map { get { return ((IMxDocument)App.Document).FocusMap; } }
+
+        static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                if (!file.EndsWith(".pyc"))
+                    File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        }
+
+        static void WriteGrid(string file, double value)
+        {
+            string row = string.Join(" ", Enumerable.Repeat(value.ToString(CultureInfo.InvariantCulture), 10));
+            File.WriteAllText(file, "ncols 10\nnrows 10\nxllcorner 0\nyllcorner 0\ncellsize 1000\nNODATA_value -9999\n" +
+                string.Join("\n", Enumerable.Repeat(row, 10)) + "\n");
+        }
+
+        MapPanelManager Manager(int scale = 12000, string layout = "8x11")
+        {
+            MapPanelManager manager = new MapPanelManager();
+            manager.MPErrorEvent += (o, e) => _errors.Add(e.Error.Message);
+            manager.MPStatusEvent += (o, e) => _statuses.Add(e.Status);
+            manager.SelectedMapScale = scale;
+            manager.Load(_eapFolder, layout);
+            return manager;
+        }
+
+        static List<string> CalloutTexts()
+        {
+            List<string> texts = new List<string>();
+            IGraphicsContainer gc = (IGraphicsContainer)Map;
+            gc.Reset();
+            for (IElement element = gc.Next(); element != null; element = gc.Next())
+                texts.Add(((ITextElement)element).Text);
+            return texts;
+        }
+
+        // runs a job that shows modal windows (PdfView, a message box): closes each and returns their texts
+        static List<string> ClosingDialogs(Action job)
+        {
+            List<string> shown = new List<string>();
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    shown.Add(dialog is PdfView ? ((PdfView)dialog).PdfPath : dialog.Text);
+                    dialog.Close();
+                }
+            };
+            closer.Start();
+            try { job(); }
+            finally { closer.Dispose(); }
+            return shown;
+        }
+
+        static IEnvelope Extent(double width, double height)
+        {
+            IEnvelope extent = new EnvelopeClass();
+            extent.Union(new PointClass { X = 1000, Y = 2000 }.Envelope);
+            extent.Union(new PointClass { X = 1000 + width, Y = 2000 + height }.Envelope);
+            return extent;
+        }
+
+        [Fact]
+        public void MapPanelLoader_OpensTheInputWindowOnTheSavedOutputFolder()
+        {
+            new Preferences().OutputLocation = _eapFolder;
+
+            Assert.Empty(ClosingDialogs(delegate { new MapPanelLoader().Click(); }));
+            Assert.True(MapPanelInput.Instance.Visible);
+            Assert.Equal(_eapFolder, MapPanelInput.Instance.MpManager.OutputFolder);
+            Assert.Equal("8x11M.mxd", App.Document.Title);
+        }
+
+        [Fact]
+        public void Init_RefusesAnUntitledMapDocument()
+        {
+            App.Document.Title = "Untitled";
+            MapPanelManager manager = new MapPanelManager();
+            manager.MPErrorEvent += (o, e) => _errors.Add(e.Error.Message);
+
+            manager.Init();
+
+            Assert.StartsWith("Cannot start with an 'Untitled' map document.", Assert.Single(_errors));
+            Assert.Empty(Directory.GetFiles(_eapFolder));
+        }
+
+        [Theory]
+        [InlineData(6000, "11x17L.mxd")]
+        [InlineData(12000, "11x17M.mxd")]
+        [InlineData(24000, "11x17M.mxd")]
+        [InlineData(48000, "11x17H.mxd")]
+        public void Load_CopiesTheTemplatesAndOpensTheOneForTheScale(int scale, string template)
+        {
+            Manager(scale, "11x17").MapTitle = "Clear Lake Dam";
+
+            Assert.Empty(_errors);
+            Assert.Equal(template, App.Document.Title);
+            Assert.True(File.Exists(Path.Combine(_eapFolder, "GridIndex.py")));
+            Assert.Equal(9, Directory.GetFiles(_eapFolder, "*.mxd").Length);
+            Preferences preferences = new Preferences();
+            Assert.Equal(new object[] { _eapFolder, "11x17", scale, "Clear Lake Dam" },
+                new object[] { preferences.OutputLocation, preferences.SelectedLayout, preferences.SelectedMapScale, preferences.MapTitle });
+        }
+
+        [Fact]
+        public void Load_RefusesALayoutThePreferencesDoNotOffer()
+        {
+            Manager(12000, "A4");
+
+            Assert.Equal("A4 is not supported.  Please try again.", Assert.Single(_errors));
+            Assert.Empty(Directory.GetFiles(_eapFolder));
+        }
+
+        [Theory]
+        [InlineData("8x11", 12000, 6310, 1, 2)]
+        [InlineData("11x17", 6000, 4155, 2, 3)]
+        [InlineData("24x36", 48000, 74720, 1, 1)]
+        public void PanelExtent_GridIndexCoversTheExtentWithPanelsOfTheLayoutAndScale(string layout, int scale, double panel, int rows, int cols)
+        {
+            MapPanelManager manager = Manager(scale, layout);
+
+            manager.PanelExtent = Extent(10000, 5000);
+
+            Assert.Empty(_errors);
+            Assert.Equal(new[] { "Start Map Panel creation.", "Map panels created!" }, _statuses);
+            IFeatureLayer panels = (IFeatureLayer)Map.get_Layer(0);
+            Assert.Equal("Map Panels", panels.Name);
+            List<IEnvelope> envelopes = new List<IEnvelope>();
+            IFeatureCursor cursor = panels.FeatureClass.Search(null, false);
+            for (IFeature feature = cursor.NextFeature(); feature != null; feature = cursor.NextFeature())
+                envelopes.Add(feature.Shape.Envelope);
+            Assert.Equal(rows * cols, envelopes.Count);
+            Assert.All(envelopes, e => Assert.Equal(new[] { panel, panel }, new[] { e.Width, e.Height }));
+            // the grid is centred on the extent
+            Assert.InRange(envelopes.Min(e => e.LowerLeft.X), Math.Floor(6000 - cols * panel / 2) - 1, Math.Floor(6000 - cols * panel / 2));
+            Map.DeleteLayer(panels);
+        }
+
+        [Fact]
+        public void PanelExtent_WithoutPython_ReportsIt()
+        {
+            MapPanelManager manager = Manager();
+            File.WriteAllText(_xmlPath, File.ReadAllText(_xmlPath).Replace("/usr/bin/python3", "/nowhere/python"));
+
+            manager.PanelExtent = Extent(10000, 5000);
+
+            Assert.Equal(new[] { "Python.exe not found.  Please contact system support.", "General error while running python scripts.  Please try again." }, _errors);
+            Assert.False(File.Exists(Path.Combine(_eapFolder, "PanelsGrid.xml")));
+        }
+
+        [Fact]
+        public void LoadStructures_CalloutsInTheStructuresTimeUnitReplaceOldOnesAndAreDeleted()
+        {
+            MapPanelManager manager = Manager();
+
+            manager.LoadStructures();
+            manager.LoadStructures();
+
+            Assert.Equal(new[] {
+                "Route 9\nTime to road overtopping <1.25 hours\nDepth of overtopping: 3 ft\nDuration of overtopping: 2.50 hours",
+                "Mill Road\nTime to road overtopping <36 minutes\nDepth of overtopping: 4 ft\nDuration of overtopping: 120 minutes" },
+                CalloutTexts().Select(t => t.Replace(Environment.NewLine, "\n")).OrderByDescending(t => t));
+            manager.DeleteCallouts();
+            Assert.Empty(CalloutTexts());
+        }
+
+        [Fact]
+        public void CreateNewStructure_LabelsAUsersStructureInHours()
+        {
+            MapPanelManager manager = Manager();
+
+            manager.CreateNewStructure(new PointClass { X = 500, Y = 500 }, "Farm bridge", true, 0.759, 1.5, 3);
+
+            Assert.Equal("Farm bridge\nTime to road overtopping <0.75 hours\nDepth of overtopping: 2 ft\nDuration of overtopping: 3.00 hours",
+                Assert.Single(CalloutTexts()).Replace(Environment.NewLine, "\n"));
+        }
+
+        [Fact]
+        public void CreateGraphicCallout_AtTheClickedPointReadsTheScenarioRasters()
+        {
+            MapPanelManager manager = Manager();
+            new CustomGraphicTool().MouseDown(1500, 2500);
+
+            Assert.Empty(ClosingDialogs(delegate { manager.CreateGraphicCallout(MapPanelInput.Instance.CalloutPoint, "Camp ground"); }));
+
+            Assert.Equal("Camp ground\nArrival Time <45 minutes\nDepth: 12 ft\nDuration: 90 minutes",
+                Assert.Single(CalloutTexts()).Replace(Environment.NewLine, "\n"));
+        }
+
+        [Fact]
+        public void CreateMapBook_WritesEAPMapPdfShowsItAndTheProjectReadsCompleted()
+        {
+            ProjectModel project = new ProjectModel(Path.Combine(_root, "study"), "MO12345", "Clear Lake", false);
+            MapPanelManager manager = Manager();
+            manager.PanelExtent = Extent(10000, 5000);
+            IFeatureLayer inundation = new FeatureLayerClass();
+            inundation.FeatureClass = ((IFeatureWorkspace)new FileGDBWorkspaceFactoryClass().OpenFromFile(Path.Combine(_gisFolder, "DamBreach.gdb"), 0)).OpenFeatureClass("S_DS_Inundation_Ar");
+            inundation.Name = "S_DS_Inundation_Ar";
+            Map.AddLayer(inundation);
+            Assert.Equal(WorkflowModel.WorkflowStatus.InProgress, project.CheckEAPMappingStatus());
+
+            List<string> shown = ClosingDialogs(manager.CreateMapBook);
+
+            string pdf = Path.Combine(_eapFolder, "EAPMap.pdf");
+            Assert.Equal(pdf, Assert.Single(shown));
+            Assert.StartsWith("%PDF-1.4", File.ReadAllText(pdf));
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(_eapFolder, "tmp"), "EAPMapImage*.png").Length);
+            Assert.Equal("SUN O F", inundation.Name);
+            Assert.Equal(WorkflowModel.WorkflowStatus.Completed, project.CheckEAPMappingStatus());
+            Map.DeleteLayer(inundation);
+            Map.DeleteLayer(Map.get_Layer(0));
+        }
+    }
+}
