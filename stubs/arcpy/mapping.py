@@ -1,7 +1,8 @@
 # Stand-in for arcpy.mapping (ArcGIS Desktop 10.x): MapDocument with its Data Driven Pages, ExportToPNG. Plain: a map
-# document is an EAP Mapping template (003_EAPMapping/MapFiles/*.mxd, XML naming the page size, title and the index layer
-# of the Data Driven Pages); a page of the map book shows the title, the page name, the panel's extent and a locator of
-# all panels. exportToPDF writes a small real PDF, ExportToPNG a real (blank) PNG.
+# document is an EAP Mapping template (003_EAPMapping/MapFiles/*.mxd, XML naming the page size, title, its layers and
+# the index layer of the Data Driven Pages); a page of the map book shows the title, the page name, the layers' shapes
+# within the panel, its extent and a locator of all panels. exportToPDF writes a small real PDF, ExportToPNG a real
+# (blank) PNG.
 import os
 import re
 import struct
@@ -17,6 +18,10 @@ class MapDocument(object):
         root = ET.parse(mxd).getroot()
         self.title = root.get("title", "")
         self.pageSize = (float(root.get("pageWidth", "8.5")), float(root.get("pageHeight", "11")))
+        folder = os.path.dirname(self.filePath)
+        index = root.find("DataDrivenPages")
+        self.layers = [os.path.join(folder, l.get("source")) for l in root.findall("Layer")
+                       if index is None or l.get("source") != index.get("indexLayer")]
         self.dataDrivenPages = DataDrivenPages(self, root.find("DataDrivenPages"))
 
 
@@ -76,7 +81,40 @@ class DataDrivenPages(object):
             w = (max(p[0] for p in r) - min(p[0] for p in r)) * size
             h = (max(p[1] for p in r) - min(p[1] for p in r)) * size
             ops.append("%g %g %g %g re %s" % (x, y, w, h, "B" if i == page_id - 1 else "S"))
+        # the layers within the panel, in the map frame
+        fx, fy, fw, fh = margin, margin + 100, width - 2 * margin, height - 2 * margin - 150
+        scale = min(fw / max(max(xs) - min(xs), 1e-9), fh / max(max(ys) - min(ys), 1e-9))
+        ox = fx + (fw - (max(xs) - min(xs)) * scale) / 2 - min(xs) * scale
+        oy = fy + (fh - (max(ys) - min(ys)) * scale) / 2 - min(ys) * scale
+        ops.append("q %g %g %g %g re W n 0.55 0.75 1 rg 0 0 0.6 RG" % (fx, fy, fw, fh))
+        for source in self._mxd.layers:
+            for kind, parts in _shapes(source):
+                path = ["%.2f %.2f %s" % (ox + x * scale, oy + y * scale, "m" if i == 0 else "l") for part in parts for i, (x, y) in enumerate(part)]
+                if kind == "POINT":
+                    ops.extend("%.2f %.2f 5 5 re B" % (ox + x * scale - 2.5, oy + y * scale - 2.5) for part in parts for x, y in part)
+                else:
+                    ops.append(" ".join(path) + (" h B*" if kind == "POLYGON" else " S"))
+        ops.append("Q")
         return "\n".join(["0.5 g"] + ops)
+
+
+def _shapes(source):
+    # (POINT / LINESTRING / POLYGON, [[(x, y), ...], ...]) for each shape of a feature class of the ArcObjects stand-in
+    table_file = os.path.splitext(source)[0] + ".xml"
+    if not os.path.exists(table_file):
+        return []
+    root = ET.parse(table_file).getroot()
+    shape_field = [f.get("name") for f in root.findall("field") if f.get("type") == "Geometry"]
+    shapes = []
+    for row in root.findall("row"):
+        wkt = row.get(shape_field[0], "") if shape_field else ""
+        kind = "POLYGON" if "POLYGON" in wkt else "LINESTRING" if "LINESTRING" in wkt else "POINT"
+        parts = []
+        for coords in re.findall(r"\(([^()]+)\)", wkt):
+            numbers = [c.split() for c in coords.split(",")]
+            parts.append([(float(c[0]), float(c[1])) for c in numbers if len(c) >= 2])
+        shapes.append((kind, parts))
+    return shapes
 
 
 def ExportToPNG(map_document, out_png, data_frame="PAGE_LAYOUT", df_export_width=640, df_export_height=480, resolution=96, **kwargs):

@@ -59,6 +59,7 @@ namespace EAP.Mapping
                 _calloutPoint = value;
                 uxCalloutPointLabel.Text = _calloutPoint == null ? "(none)" :
                     string.Format(CultureInfo.InvariantCulture, "{0:0.##}  {1:0.##}", _calloutPoint.X, _calloutPoint.Y);
+                ShowStatus("Callout point picked.");
             }
         }
         #endregion
@@ -75,6 +76,8 @@ namespace EAP.Mapping
             foreach (string layout in _mpManager.Layouts)
                 uxLayoutComboBox.Items.Add(layout);
             uxLayoutComboBox.SelectedItem = _mpManager.SelectedLayout;
+            if (uxLayoutComboBox.SelectedIndex < 0 && uxLayoutComboBox.Items.Count > 0)
+                uxLayoutComboBox.SelectedIndex = 0;
 
             uxMapScaleComboBox.Items.Clear();
             foreach (int scale in _mpManager.MapScales)
@@ -103,6 +106,7 @@ namespace EAP.Mapping
 
         private void ShowMapLayers()
         {
+            object selected = uxPanelLayerComboBox.SelectedItem;
             uxPanelLayerComboBox.Items.Clear();
             IMap map = ArcMap.Document.FocusMap;
             for (int i = 0; i < map.LayerCount; i++)
@@ -110,7 +114,8 @@ namespace EAP.Mapping
                 if (map.get_Layer(i) is IGeoDataset)
                     uxPanelLayerComboBox.Items.Add(map.get_Layer(i).Name);
             }
-            if (uxPanelLayerComboBox.Items.Count > 0)
+            uxPanelLayerComboBox.SelectedItem = selected;
+            if (uxPanelLayerComboBox.SelectedIndex < 0 && uxPanelLayerComboBox.Items.Count > 0)
                 uxPanelLayerComboBox.SelectedIndex = 0;
         }
 
@@ -161,7 +166,11 @@ namespace EAP.Mapping
 
         private void uxMapTitleButton_Click(object sender, EventArgs e)
         {
-            Run(delegate { _mpManager.MapTitle = uxMapTitleTextBox.Text; });
+            Run(delegate
+            {
+                _mpManager.MapTitle = uxMapTitleTextBox.Text;
+                ShowStatus("Map title set.");
+            });
         }
 
         private void uxPanelLayerComboBox_DropDown(object sender, EventArgs e)
@@ -195,7 +204,11 @@ namespace EAP.Mapping
 
         private void uxLoadStructuresButton_Click(object sender, EventArgs e)
         {
-            Run(delegate { _mpManager.LoadStructures(); });
+            Run(delegate
+            {
+                _mpManager.LoadStructures();
+                ShowStatus("Structure callouts loaded.");
+            });
         }
 
         private void uxPickPointButton_Click(object sender, EventArgs e)
@@ -229,12 +242,17 @@ namespace EAP.Mapping
                         Convert.ToDouble(uxArrivalTextBox.Text, CultureInfo.InvariantCulture),
                         Convert.ToDouble(uxDepthTextBox.Text, CultureInfo.InvariantCulture),
                         Convert.ToDouble(uxDurationTextBox.Text, CultureInfo.InvariantCulture));
+                    ShowStatus("Callout added.");
                 });
         }
 
         private void uxDeleteCalloutsButton_Click(object sender, EventArgs e)
         {
-            Run(delegate { _mpManager.DeleteCallouts(); });
+            Run(delegate
+            {
+                _mpManager.DeleteCallouts();
+                ShowStatus("Callouts deleted.");
+            });
         }
 
         private void uxMapBookButton_Click(object sender, EventArgs e)
