@@ -35,7 +35,6 @@ namespace EAP.Tests
         public void Dispose()
         {
             foreach (Form form in m_Forms) form.Dispose();
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "preferences.xml"));
             Directory.Delete(m_Dir, true);
         }
 
@@ -163,11 +162,11 @@ namespace EAP.Tests
         public void Export_WithPreferencesGoesToTheReportsFolderOfTheOutputLocation()
         {
             string location = Path.Combine(m_Dir, "EAPDevelopment");
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "preferences.xml"),
-                "<Preferences><EAPDevelopmentOutputLocation>" + location + "</EAPDevelopmentOutputLocation><MDXOutputLocation></MDXOutputLocation></Preferences>");
+            string preferences = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "preferences.xml");
+            File.WriteAllText(preferences, "<Preferences><EAPDevelopmentOutputLocation>" + location + "</EAPDevelopmentOutputLocation><MDXOutputLocation></MDXOutputLocation></Preferences>");
             (MDIMain mdi, frmMain frm, string eap) = OpenWithAnswers();
 
-            ClickOk(() => mdi.ExportToolStripMenuItem.PerformClick());
+            try { ClickOk(() => mdi.ExportToolStripMenuItem.PerformClick()); } finally { File.Delete(preferences); }
 
             Assert.True(Directory.Exists(Path.Combine(location, "Reports")));
             Assert.Contains("licence refused", mdi.ToolStripStatusLabel.Text);

@@ -19,6 +19,7 @@ using ESRI.ArcGIS.Geoprocessor;
 using ESRI.ArcGIS.esriSystem;
 using BradaVik.Events;
 using BradaVik.Helpers;
+using BradaVik.Menus;
 using BradaVik.Models;
 using Microsoft.Office.Interop.Word;
 using Microsoft.VisualBasic;

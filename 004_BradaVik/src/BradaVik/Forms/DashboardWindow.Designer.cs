@@ -33,6 +33,10 @@ namespace BradaVik.Forms
             this.uxNewStudyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxOpenStudyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxStudyWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxLossOfLifeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxSMPDBKToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxSMPDBKParametersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxRunSMPDBKToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxStatusStrip = new System.Windows.Forms.StatusStrip();
             this.uxStudyStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.uxProcessStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -43,7 +47,9 @@ namespace BradaVik.Forms
             // uxMenuStrip
             // 
             this.uxMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.uxStudyToolStripMenuItem});
+            this.uxStudyToolStripMenuItem,
+            this.uxSMPDBKToolStripMenuItem,
+            this.uxLossOfLifeToolStripMenuItem});
             this.uxMenuStrip.Location = new System.Drawing.Point(0, 0);
             this.uxMenuStrip.Name = "uxMenuStrip";
             this.uxMenuStrip.Size = new System.Drawing.Size(784, 24);
@@ -75,6 +81,32 @@ namespace BradaVik.Forms
             this.uxStudyWindowToolStripMenuItem.Name = "uxStudyWindowToolStripMenuItem";
             this.uxStudyWindowToolStripMenuItem.Text = "&Dam Projects";
             this.uxStudyWindowToolStripMenuItem.Click += new System.EventHandler(this.uxStudyWindowToolStripMenuItem_Click);
+            // 
+            // uxSMPDBKToolStripMenuItem
+            // 
+            this.uxSMPDBKToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.uxSMPDBKParametersToolStripMenuItem,
+            this.uxRunSMPDBKToolStripMenuItem});
+            this.uxSMPDBKToolStripMenuItem.Name = "uxSMPDBKToolStripMenuItem";
+            this.uxSMPDBKToolStripMenuItem.Text = "SMP&DBK";
+            // 
+            // uxSMPDBKParametersToolStripMenuItem
+            // 
+            this.uxSMPDBKParametersToolStripMenuItem.Name = "uxSMPDBKParametersToolStripMenuItem";
+            this.uxSMPDBKParametersToolStripMenuItem.Text = "&Parameters...";
+            this.uxSMPDBKParametersToolStripMenuItem.Click += new System.EventHandler(this.uxSMPDBKParametersToolStripMenuItem_Click);
+            // 
+            // uxRunSMPDBKToolStripMenuItem
+            // 
+            this.uxRunSMPDBKToolStripMenuItem.Name = "uxRunSMPDBKToolStripMenuItem";
+            this.uxRunSMPDBKToolStripMenuItem.Text = "&Run SMPDBK";
+            this.uxRunSMPDBKToolStripMenuItem.Click += new System.EventHandler(this.uxRunSMPDBKToolStripMenuItem_Click);
+            // 
+            // uxLossOfLifeToolStripMenuItem
+            // 
+            this.uxLossOfLifeToolStripMenuItem.Name = "uxLossOfLifeToolStripMenuItem";
+            this.uxLossOfLifeToolStripMenuItem.Text = "&Loss of Life";
+            this.uxLossOfLifeToolStripMenuItem.Click += new System.EventHandler(this.uxLossOfLifeToolStripMenuItem_Click);
             // 
             // uxStatusStrip
             // 
@@ -126,6 +158,10 @@ namespace BradaVik.Forms
         private System.Windows.Forms.ToolStripMenuItem uxNewStudyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxOpenStudyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxStudyWindowToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxLossOfLifeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxSMPDBKToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxSMPDBKParametersToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxRunSMPDBKToolStripMenuItem;
         private System.Windows.Forms.StatusStrip uxStatusStrip;
         private System.Windows.Forms.ToolStripStatusLabel uxStudyStatusLabel;
         private System.Windows.Forms.ToolStripStatusLabel uxProcessStatusLabel;

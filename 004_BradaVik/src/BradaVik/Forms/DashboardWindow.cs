@@ -140,6 +140,7 @@ namespace BradaVik.Forms
             if (selectedRow != null)
             {
                 uxProcessStatusLabel.Text = "Dam: " + selectedRow.Cells["NID_ID"].Value + " " + selectedRow.Cells["NAME"].Value;
+                StudyManager.CurrentStudy.Projects.CurrentProject = StudyManager.CurrentStudy.Projects[Convert.ToString(selectedRow.Cells["NID_ID"].Value)];
             }
         }
 
