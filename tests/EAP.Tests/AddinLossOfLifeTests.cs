@@ -386,13 +386,11 @@ namespace EAP.Tests
         }
 
         [Fact]
-        public void Dashboard_OpensLossOfLifeForTheSelectedProject_AndSwapsTheMethodWindows()
+        public void Dashboard_OpensLossOfLifeForTheCurrentProject_AndSwapsTheMethodWindows()
         {
             DashboardWindow dashboard = AddinHost.Start();
             dashboard.OpenStudy(_study);
-            DataGridView dams = dashboard.StudyWindow.Controls.OfType<DataGridView>().Single();
-            dams.Rows[0].Selected = true;
-            Call(dashboard.StudyWindow, "dgvDams_RowHeaderMouseClick", dams, new DataGridViewCellMouseEventArgs(-1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            StudyManager.CurrentStudy.Projects.CurrentProject = StudyManager.CurrentStudy.Projects["MO12345"]; // the dam project loaded
 
             Call(dashboard, "uxLossOfLifeToolStripMenuItem_Click", dashboard, EventArgs.Empty);
 

@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BradaVik;
-using BradaVik.Internal;
 using BradaVik.Models;
 using EAP.Mapping;
 using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesGDB;
+using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
@@ -20,14 +19,9 @@ using Xunit;
 
 namespace EAP.Tests
 {
-    [CollectionDefinition("EAP Mapping", DisableParallelization = true)]
-    public class EapMappingCollection
-    {
-    }
-
     // EAP Mapping (003_EAPMapping) through MapPanelManager, on a project folder with run results: GISDATA holds the
     // structures shapefile and DamBreach.gdb (a scenario, its arrival/depth/duration rasters, the inundation area).
-    [Collection("EAP Mapping")]
+    [Collection("Dam-break add-in")]
     public class EapMappingTests : IDisposable
     {
         const string Scenario = "SUNOF";
@@ -35,6 +29,7 @@ namespace EAP.Tests
         readonly string _eapFolder, _gisFolder, _xmlPath;
         readonly string _oldToolPath = StudyManager.EAPMappingToolPath, _oldXmlPath = StudyManager.EAPMappingXmlPath, _oldAssemblyPath = StudyManager.AssemblyPath;
         readonly CultureInfo _oldCulture = Thread.CurrentThread.CurrentCulture;
+        readonly string _oldTitle;
         readonly List<string> _errors = new List<string>(), _statuses = new List<string>();
 
         public EapMappingTests()
@@ -75,8 +70,8 @@ namespace EAP.Tests
                 "<row FID=\"1\" Shape=\"POINT (2000 3000)\" STRUC_NAME=\"Mill Road\" DEPTH_FLOOD=\"4.2\" FLOOD_TIME=\"35.7\" INUN_DURATION=\"120.4\" TIME_UNIT=\"MINUTES\" />" +
                 "<row FID=\"2\" Shape=\"POINT (6000 7000)\" STRUC_NAME=\"Route 9\" DEPTH_FLOOD=\"2.6\" FLOOD_TIME=\"1.256\" INUN_DURATION=\"2.5\" TIME_UNIT=\"HOURS\" /></table>");
 
-            if (AddInStartupObject.GetThis() == null)
-                new AddInStartupObject().InitializeFromHost(new MxApplicationClass());
+            Assert.NotNull(AddinHost.AddIn);
+            _oldTitle = App.Document.Title;
             App.Document.Title = "study.mxd";
             ((IGraphicsContainer)Map).DeleteAllElements();
         }
@@ -84,6 +79,9 @@ namespace EAP.Tests
         public void Dispose()
         {
             MapPanelInput.Instance.Dispose();
+            ((IGraphicsContainer)Map).DeleteAllElements();
+            App.CurrentTool = null;
+            App.Document.Title = _oldTitle;
             StudyManager.EAPMappingToolPath = _oldToolPath;
             StudyManager.EAPMappingXmlPath = _oldXmlPath;
             StudyManager.AssemblyPath = _oldAssemblyPath;
@@ -91,10 +89,11 @@ namespace EAP.Tests
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        // the application the add-in's ArcMap accessor hands out
-        static IApplication App
+        static IApplication App { get { return AddinHost.App; } }
+
+        static CommandItemClass Command(string id)
         {
-            get { return (IApplication)typeof(AddInStartupObject).Assembly.GetType("BradaVik.ArcMap").GetProperty("Application").GetValue(null); }
+            return AddinHost.AddIn.Commands.Single(c => c.Name == id);
         }
 
         static IMap Map { get { return ((IMxDocument)App.Document).FocusMap; } }
@@ -166,7 +165,7 @@ namespace EAP.Tests
         {
             new Preferences().OutputLocation = _eapFolder;
 
-            Assert.Empty(ClosingDialogs(delegate { new MapPanelLoader().Click(); }));
+            Assert.Empty(ClosingDialogs(delegate { ((MapPanelLoader)Command(AddinHost.MapPanelLoaderId).Command).Click(); }));
             Assert.True(MapPanelInput.Instance.Visible);
             Assert.Equal(_eapFolder, MapPanelInput.Instance.MpManager.OutputFolder);
             Assert.Equal("8x11M.mxd", App.Document.Title);
@@ -280,7 +279,14 @@ namespace EAP.Tests
         public void CreateGraphicCallout_AtTheClickedPointReadsTheScenarioRasters()
         {
             MapPanelManager manager = Manager();
-            new CustomGraphicTool().MouseDown(1500, 2500);
+            // the map view shows 0..10000 on 100 x 100 pixels; the click is at pixel (15, 75)
+            DisplayTransformationClass view = (DisplayTransformationClass)((IMxDocument)App.Document).ActiveView.ScreenDisplay.DisplayTransformation;
+            view.VisibleBounds = new EnvelopeClass();
+            view.VisibleBounds.Union(Extent(-1000, -2000));
+            view.VisibleBounds.Union(Extent(9000, 8000));
+            view.DeviceWidth = view.DeviceHeight = 100;
+            Command("Quareren_EAP_Mapping_CustomGraphicTool").Tool.MouseDown(15, 75);
+            Assert.Equal(new[] { 1500.0, 2500.0 }, new[] { MapPanelInput.Instance.CalloutPoint.X, MapPanelInput.Instance.CalloutPoint.Y });
 
             Assert.Empty(ClosingDialogs(delegate { manager.CreateGraphicCallout(MapPanelInput.Instance.CalloutPoint, "Camp ground"); }));
 

@@ -1378,6 +1378,8 @@ namespace BradaVik
                     _activeProject.ModelType = uxImportModelTypeTextBox.Text;
                     AddScenarioIdToScenarioTable();
                 }
+                else
+                    _activeProject.ActivateScenario(uxInputScenarioComboBox.Text);
                 IProductService productService;
                 if (WantToCreateRiskMapRasters())
                 {

@@ -257,7 +257,14 @@ namespace EAP.Mapping
 
         private void uxMapBookButton_Click(object sender, EventArgs e)
         {
-            Run(delegate { _mpManager.CreateMapBook(); });
+            Run(delegate
+            {
+                DateTime started = DateTime.Now.AddSeconds(-1);
+                _mpManager.CreateMapBook();
+                string pdfPath = Path.Combine(_mpManager.OutputFolder, "EAPMap.pdf");
+                if (File.Exists(pdfPath) && File.GetLastWriteTime(pdfPath) >= started)
+                    _mpManager.OnMPStatusEvent("Map book created!");
+            });
         }
         #endregion
     }

@@ -33,7 +33,17 @@ namespace BradaVik.Forms
             this.uxNewStudyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxOpenStudyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxStudyWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxDamProjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxAddDamToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxImportRiverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxImportCrossSectionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxImportInundationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxScenarioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxEAPDevelopmentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxEAPMappingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxWorkflowStatusLabel = new System.Windows.Forms.Label();
             this.uxLossOfLifeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.uxRiskMapToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxSMPDBKToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxSMPDBKParametersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uxRunSMPDBKToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -48,8 +58,12 @@ namespace BradaVik.Forms
             // 
             this.uxMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.uxStudyToolStripMenuItem,
+            this.uxDamProjectToolStripMenuItem,
             this.uxSMPDBKToolStripMenuItem,
-            this.uxLossOfLifeToolStripMenuItem});
+            this.uxRiskMapToolStripMenuItem,
+            this.uxLossOfLifeToolStripMenuItem,
+            this.uxEAPMappingToolStripMenuItem,
+            this.uxEAPDevelopmentToolStripMenuItem});
             this.uxMenuStrip.Location = new System.Drawing.Point(0, 0);
             this.uxMenuStrip.Name = "uxMenuStrip";
             this.uxMenuStrip.Size = new System.Drawing.Size(784, 24);
@@ -102,11 +116,78 @@ namespace BradaVik.Forms
             this.uxRunSMPDBKToolStripMenuItem.Text = "&Run SMPDBK";
             this.uxRunSMPDBKToolStripMenuItem.Click += new System.EventHandler(this.uxRunSMPDBKToolStripMenuItem_Click);
             // 
+            // uxRiskMapToolStripMenuItem
+            // 
+            this.uxRiskMapToolStripMenuItem.Name = "uxRiskMapToolStripMenuItem";
+            this.uxRiskMapToolStripMenuItem.Text = "&Risk MAP Datasets";
+            this.uxRiskMapToolStripMenuItem.Click += new System.EventHandler(this.uxRiskMapToolStripMenuItem_Click);
+            // 
             // uxLossOfLifeToolStripMenuItem
             // 
             this.uxLossOfLifeToolStripMenuItem.Name = "uxLossOfLifeToolStripMenuItem";
             this.uxLossOfLifeToolStripMenuItem.Text = "&Loss of Life";
             this.uxLossOfLifeToolStripMenuItem.Click += new System.EventHandler(this.uxLossOfLifeToolStripMenuItem_Click);
+            // 
+            // uxDamProjectToolStripMenuItem
+            // 
+            this.uxDamProjectToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.uxAddDamToolStripMenuItem,
+            this.uxImportRiverToolStripMenuItem,
+            this.uxImportCrossSectionsToolStripMenuItem,
+            this.uxImportInundationToolStripMenuItem,
+            this.uxScenarioToolStripMenuItem});
+            this.uxDamProjectToolStripMenuItem.Name = "uxDamProjectToolStripMenuItem";
+            this.uxDamProjectToolStripMenuItem.Text = "Dam &Project";
+            // 
+            // uxAddDamToolStripMenuItem
+            // 
+            this.uxAddDamToolStripMenuItem.Name = "uxAddDamToolStripMenuItem";
+            this.uxAddDamToolStripMenuItem.Text = "&Add Dam...";
+            this.uxAddDamToolStripMenuItem.Click += new System.EventHandler(this.uxAddDamToolStripMenuItem_Click);
+            // 
+            // uxImportRiverToolStripMenuItem
+            // 
+            this.uxImportRiverToolStripMenuItem.Name = "uxImportRiverToolStripMenuItem";
+            this.uxImportRiverToolStripMenuItem.Text = "Import &River...";
+            this.uxImportRiverToolStripMenuItem.Click += new System.EventHandler(this.uxImportRiverToolStripMenuItem_Click);
+            // 
+            // uxImportCrossSectionsToolStripMenuItem
+            // 
+            this.uxImportCrossSectionsToolStripMenuItem.Name = "uxImportCrossSectionsToolStripMenuItem";
+            this.uxImportCrossSectionsToolStripMenuItem.Text = "Import &Cross Sections...";
+            this.uxImportCrossSectionsToolStripMenuItem.Click += new System.EventHandler(this.uxImportCrossSectionsToolStripMenuItem_Click);
+            // 
+            // uxImportInundationToolStripMenuItem
+            // 
+            this.uxImportInundationToolStripMenuItem.Name = "uxImportInundationToolStripMenuItem";
+            this.uxImportInundationToolStripMenuItem.Text = "Import &Inundation Area...";
+            this.uxImportInundationToolStripMenuItem.Click += new System.EventHandler(this.uxImportInundationToolStripMenuItem_Click);
+            // 
+            // uxScenarioToolStripMenuItem
+            // 
+            this.uxScenarioToolStripMenuItem.Name = "uxScenarioToolStripMenuItem";
+            this.uxScenarioToolStripMenuItem.Text = "&Scenarios...";
+            this.uxScenarioToolStripMenuItem.Click += new System.EventHandler(this.uxScenarioToolStripMenuItem_Click);
+            // 
+            // uxEAPDevelopmentToolStripMenuItem
+            // 
+            this.uxEAPDevelopmentToolStripMenuItem.Name = "uxEAPDevelopmentToolStripMenuItem";
+            this.uxEAPDevelopmentToolStripMenuItem.Text = "&EAP Development";
+            this.uxEAPDevelopmentToolStripMenuItem.Click += new System.EventHandler(this.uxEAPDevelopmentToolStripMenuItem_Click);
+            // 
+            // uxEAPMappingToolStripMenuItem
+            // 
+            this.uxEAPMappingToolStripMenuItem.Name = "uxEAPMappingToolStripMenuItem";
+            this.uxEAPMappingToolStripMenuItem.Text = "EAP &Mapping";
+            this.uxEAPMappingToolStripMenuItem.Click += new System.EventHandler(this.uxEAPMappingToolStripMenuItem_Click);
+            // 
+            // uxWorkflowStatusLabel
+            // 
+            this.uxWorkflowStatusLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.uxWorkflowStatusLabel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.uxWorkflowStatusLabel.Name = "uxWorkflowStatusLabel";
+            this.uxWorkflowStatusLabel.Size = new System.Drawing.Size(784, 34);
+            this.uxWorkflowStatusLabel.Text = "No dam project loaded";
             // 
             // uxStatusStrip
             // 
@@ -134,6 +215,7 @@ namespace BradaVik.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 561);
+            this.Controls.Add(this.uxWorkflowStatusLabel);
             this.Controls.Add(this.uxStatusStrip);
             this.Controls.Add(this.uxMenuStrip);
             this.IsMdiContainer = true;
@@ -159,9 +241,19 @@ namespace BradaVik.Forms
         private System.Windows.Forms.ToolStripMenuItem uxOpenStudyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxStudyWindowToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxLossOfLifeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxRiskMapToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxSMPDBKToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxSMPDBKParametersToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem uxRunSMPDBKToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxDamProjectToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxAddDamToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxImportRiverToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxImportCrossSectionsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxImportInundationToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxScenarioToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxEAPDevelopmentToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem uxEAPMappingToolStripMenuItem;
+        private System.Windows.Forms.Label uxWorkflowStatusLabel;
         private System.Windows.Forms.StatusStrip uxStatusStrip;
         private System.Windows.Forms.ToolStripStatusLabel uxStudyStatusLabel;
         private System.Windows.Forms.ToolStripStatusLabel uxProcessStatusLabel;

@@ -20,7 +20,7 @@ namespace BradaVik.Forms
         {
             try
             {
-                new SMPDBKParametersWindow(StudyManager.CurrentStudy.Projects.CurrentProject).ShowDialog(this);
+                new SMPDBKParametersWindow(SMPDBKProject()).ShowDialog(this);
             }
             catch (Exception ex)
             {
@@ -34,11 +34,7 @@ namespace BradaVik.Forms
             SMPDBKRunner runner = null;
             try
             {
-                project = StudyManager.CurrentStudy.Projects.CurrentProject;
-                if (project.ActiveScenarioModel == null)
-                {
-                    project.ActiveScenarioModel = project.DatabaseService.GetScenariosModel().GetLastScenario();
-                }
+                project = SMPDBKProject();
                 OnProcessStatus(this, new ProcessStatusEventArgs("SMPDBK", ProcessStatus.Started, project.ActiveScenarioModel.ScenarID));
                 Cursor = Cursors.WaitCursor;
                 ArrayList xsCollection = RunSMPDBK(project, out runner);
@@ -67,6 +63,16 @@ namespace BradaVik.Forms
             {
                 OnProcessStatus(ex, new ProcessStatusEventArgs("Inundation", ProcessStatus.Failed, ex.Message));
             }
+        }
+
+        // the loaded dam project, with its active scenario
+        private IProjectModel SMPDBKProject()
+        {
+            if (CurrentProject.ActiveScenarioModel == null)
+            {
+                throw new Exception("The dam project " + CurrentProject.NIDID + " has no scenario; add one with Dam Project > Scenarios... first.");
+            }
+            return CurrentProject;
         }
 
         internal static ArrayList RunSMPDBK(IProjectModel project, out SMPDBKRunner runner)

@@ -24,6 +24,8 @@ namespace BradaVik.Forms
             _studyWindow.RowUnselected += new EventHandler(OnStudyWindowRowUnselected);
             _studyWindow.CellValueChangedEvent += new EventHandler(OnStudyWindowCellValueChanged);
             _studyWindow.ProcessStatusEvent += new ProcessStatusEventDelegate(OnProcessStatus);
+            _studyWindow.LoadDamProjectClick += new EventHandler(OnStudyWindowRowSelected);
+            _studyWindow.LoadDamProjectEvent += new LoadDamProjectEventDelegate(OnStudyWindowLoadDamProject);
         }
         #endregion
 
@@ -140,7 +142,6 @@ namespace BradaVik.Forms
             if (selectedRow != null)
             {
                 uxProcessStatusLabel.Text = "Dam: " + selectedRow.Cells["NID_ID"].Value + " " + selectedRow.Cells["NAME"].Value;
-                StudyManager.CurrentStudy.Projects.CurrentProject = StudyManager.CurrentStudy.Projects[Convert.ToString(selectedRow.Cells["NID_ID"].Value)];
             }
         }
 
@@ -182,6 +183,7 @@ namespace BradaVik.Forms
                 }
                 MessageBox.Show(args.ProcessMessage, "BRAROTRA GeoDamBreach - " + args.ProcessName);
             }
+            RefreshWorkflowStatus();
         }
 
         private void DashboardWindow_FormClosing(object sender, FormClosingEventArgs e)

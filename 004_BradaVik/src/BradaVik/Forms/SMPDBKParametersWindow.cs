@@ -37,10 +37,6 @@ namespace BradaVik.Forms
         public SMPDBKParametersWindow(IProjectModel project)
         {
             _project = project;
-            if (_project.ActiveScenarioModel == null)
-            {
-                _project.ActiveScenarioModel = _project.DatabaseService.GetScenariosModel().GetLastScenario();
-            }
             Text = "SMPDBK Parameters - Scenario " + _project.ActiveScenarioModel.ScenarID;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ClientSize = new Size(660, 30 * _parameters.GetLength(0) + 50);

@@ -26,6 +26,7 @@ namespace BradaVik.Forms
             dgvDams.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(dgvDams_RowHeaderMouseClick);
             dgvDams.CellEnter += new DataGridViewCellEventHandler(dgvDams_CellMouseClick);
             dgvDams.CellValueChanged += new DataGridViewCellEventHandler(dgvDams_CellValueChanged);
+            contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(contextMenuStrip1_Opening);
         }
         #endregion
 
@@ -142,6 +143,11 @@ namespace BradaVik.Forms
         {
             RowUnselected(sender, e);
             UpdateCells();
+        }
+        //-------------------------------------------------------------
+        private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            uxLoadDamProjectToolStripMenuItem.Enabled = SelectedStudy() != null;
         }
         //-------------------------------------------------------------
         private void dgvDams_CellValueChanged(object sender, DataGridViewCellEventArgs e)

@@ -503,7 +503,7 @@ namespace BradaVik.Models
                         count++;
                     }
                 }
-                catch { }
+                catch { try { _dbService.OpenRasterDataset("DAM_CEL_" + scenarioID); count++; } catch { } } // SMPDBK's velocity grid is the flood celerity
             }
             return count;
         }
@@ -532,6 +532,7 @@ namespace BradaVik.Models
                         //check flood rasters
                         var tempScenariosModel = new ScenariosModel(_dbService.OpenScenarioTable());
                         scenarioRunIDs = tempScenariosModel.GetScenarioIDs(false);
+                        result = false;
 
                         foreach (var scenarioRunID in scenarioRunIDs)
                         {

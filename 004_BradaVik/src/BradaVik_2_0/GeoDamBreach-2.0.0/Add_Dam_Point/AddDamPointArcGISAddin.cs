@@ -6,6 +6,7 @@ using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Carto;
+using BradaVik.Models;
 
 
 namespace BradaVik
@@ -41,6 +42,13 @@ namespace BradaVik
                 document.ActiveView.Refresh();
 
                 StudyManager.CurrentStudy.DatabaseService.CreateDamPointDataTable();
+
+                // the dam's project: its folders, preferences.xml, and its database (the study's, holding this dam only)
+                ProjectModel project = new ProjectModel(StudyManager.CurrentStudy.StudyFolderPath, StudyManager.AddedDamPointProjectNIDID, StudyManager.AddedDamPointProjectName, new DamBreachDataService(), false, true, true);
+                project.DatabaseService.CopyDatabase(System.IO.Path.Combine(project.GISDataFolderPath, "DamBreach.gdb"));
+                project.DatabaseService.CreateDamPoint(project.NIDID, project.ProjectName, point, 0);
+                project.UpdateDamPointInProjectXML(feature);
+                StudyManager.CurrentStudy.Projects.AddProject(project.NIDID, project);
 
                 application.CurrentTool = null;
             }
