@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ESRI.ArcGIS.Geodatabase;
 
 using BradaVik.Helpers;
+using EAP.Mapping;
 
 
 namespace BradaVik.Models

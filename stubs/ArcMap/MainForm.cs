@@ -1,6 +1,6 @@
-// Stand-in for ArcMap's main window: one toolbar per command bar of the document (the Standard bar with Add Data and
-// Full Extent, then one per add-in with a button per command and tool), the table of contents, the map area and a
-// status bar. Like ArcMap it calls each command's OnUpdate while idle to enable or disable its button.
+// Stand-in for ArcMap's main window: the File menu (Open and Save As a map document), one toolbar per command bar of
+// the document (the Standard bar with Add Data and Full Extent, then one per add-in with a button per command and
+// tool), the table of contents, the map area and a status bar. Like ArcMap it calls each command's OnUpdate while idle to enable or disable its button.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -61,10 +61,18 @@ namespace ArcMap
             StatusStrip statusStrip = new StatusStrip();
             statusStrip.Items.Add(m_status);
 
+            MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem file = new ToolStripMenuItem("&File");
+            file.DropDownItems.Add("&Open...", null, delegate { OpenDocumentClicked(); });
+            file.DropDownItems.Add("Save &As...", null, delegate { SaveDocumentAsClicked(); });
+            menu.Items.Add(file);
+            MainMenuStrip = menu;
+
             m_barPanel.Dock = DockStyle.Top;
             m_barPanel.AutoSize = true;
             Controls.Add(split);
             Controls.Add(m_barPanel);
+            Controls.Add(menu);
             Controls.Add(statusStrip);
 
             m_document.ContentsChanged += delegate { m_map.WatchFocusMap(); ShowContents(true); };
@@ -97,6 +105,42 @@ namespace ArcMap
             }
             ShowContents(true);
             m_map.Invalidate();
+        }
+
+        // map documents are plain: opening or saving one names the document (path and title); the map stays as it is
+        const string MapDocuments = "ArcMap Documents (*.mxd)|*.mxd|All files (*.*)|*.*";
+
+        void OpenDocumentClicked()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Title = "Open", Filter = MapDocuments })
+            {
+                if (m_document.Path != null)
+                    dialog.InitialDirectory = Path.GetDirectoryName(m_document.Path);
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                try
+                {
+                    m_application.OpenDocument(dialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, "Open " + dialog.FileName + ": " + ex.Message + "\n\n" + ex.StackTrace, "ArcMap: add-in error");
+                }
+            }
+            ShowContents(true);
+            ShowLocation();
+        }
+
+        void SaveDocumentAsClicked()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Title = "Save As", Filter = MapDocuments, DefaultExt = "mxd", FileName = m_document.Title })
+            {
+                if (m_document.Path != null)
+                    dialog.InitialDirectory = Path.GetDirectoryName(m_document.Path);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    m_application.SaveDocument(dialog.FileName);
+            }
+            ShowLocation();
         }
 
         void AddDataClicked()

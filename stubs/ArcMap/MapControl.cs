@@ -1,6 +1,7 @@
 // Stand-in for ArcMap's data view: draws the focus map (rasters as a grey ramp, feature layers' shapes, the graphics
-// elements) with plain GDI, keeps the active view's display transformation in step with the window, sets the
-// document's CurrentLocation and hands the mouse to the current tool. Without a tool, dragging pans; the wheel zooms.
+// elements, text elements' text) with plain GDI, keeps the active view's display transformation in step with the
+// window (and shows the Extent the add-in sets), sets the document's CurrentLocation and hands the mouse to the current
+// tool. Without a tool, dragging pans; the wheel zooms.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -47,10 +48,23 @@ namespace ArcMap
             if (map == m_watched)
                 return;
             if (m_watched != null)
+            {
                 m_watched.Refreshed -= Map_Refreshed;
+                m_watched.ExtentChanged -= Map_ExtentChanged;
+            }
             m_watched = map;
             if (map != null)
+            {
                 map.Refreshed += Map_Refreshed;
+                map.ExtentChanged += Map_ExtentChanged;
+            }
+        }
+
+        // the add-in set the active view's Extent: show it (widened to the window's proportions)
+        void Map_ExtentChanged(object sender, EventArgs e)
+        {
+            ZoomTo(((MapClass)sender).Extent as EnvelopeClass, 0);
+            UpdateDisplayTransformation();
         }
 
         void Map_Refreshed(object sender, EventArgs e)
@@ -68,25 +82,26 @@ namespace ArcMap
                 IncludeLayer(full, map.get_Layer(i));
             foreach (IElement element in Elements())
                 Include(full, element.Geometry);
-            ZoomTo(full);
+            ZoomTo(full, 0.05);
         }
 
         public void ZoomToLayer(ILayer layer)
         {
             EnvelopeClass extent = new EnvelopeClass();
             IncludeLayer(extent, layer);
-            ZoomTo(extent);
+            ZoomTo(extent, 0.05);
         }
 
-        void ZoomTo(EnvelopeClass extent)
+        // the extent and a margin around it (a fraction of its width and height)
+        void ZoomTo(EnvelopeClass extent, double margin)
         {
-            if (extent.IsEmpty)
+            if (extent == null || extent.IsEmpty)
                 return;
             double dx = Math.Max(extent.XMax - extent.XMin, 1e-6), dy = Math.Max(extent.YMax - extent.YMin, 1e-6);
-            m_xmin = extent.XMin - dx * 0.05;
-            m_xmax = extent.XMax + dx * 0.05;
-            m_ymin = extent.YMin - dy * 0.05;
-            m_ymax = extent.YMax + dy * 0.05;
+            m_xmin = extent.XMin - dx * margin;
+            m_xmax = extent.XMax + dx * margin;
+            m_ymin = extent.YMin - dy * margin;
+            m_ymax = extent.YMax + dy * margin;
             HasExtent = true;
             Invalidate();
         }
@@ -331,6 +346,11 @@ namespace ArcMap
 
         void DrawElement(Graphics g, IElement element)
         {
+            if (element is ITextElement && element.Geometry is IPoint)
+            {
+                DrawText(g, (ITextElement)element, (IPoint)element.Geometry);
+                return;
+            }
             IColor symbolColor = null;
             if (element is IMarkerElement && ((IMarkerElement)element).Symbol != null)
                 symbolColor = ((IMarkerElement)element).Symbol.Color;
@@ -345,6 +365,31 @@ namespace ArcMap
                 color = Color.FromArgb(rgb & 0xFF, (rgb >> 8) & 0xFF, (rgb >> 16) & 0xFF);
             }
             DrawGeometry(g, element.Geometry, color);
+        }
+
+        // a text element's text at its point, in its symbol's size (points), colour and alignment
+        void DrawText(Graphics g, ITextElement element, IPoint at)
+        {
+            ITextSymbol symbol = element.Symbol;
+            double size = symbol != null && symbol.Size > 0 ? symbol.Size : 10;
+            Color color = Color.Black;
+            if (symbol != null && symbol.Color != null)
+            {
+                int rgb = symbol.Color.RGB;
+                color = Color.FromArgb(rgb & 0xFF, (rgb >> 8) & 0xFF, (rgb >> 16) & 0xFF);
+            }
+            // esriTHALeft 0, esriTHACenter 1, esriTHARight 2; esriTVABaseline 0, esriTVABottom 1, esriTVACenter 2, esriTVATop 3
+            int horizontal = symbol == null ? 1 : (int)symbol.HorizontalAlignment;
+            int vertical = symbol == null ? 0 : (int)symbol.VerticalAlignment;
+            using (StringFormat format = new StringFormat())
+            using (Font font = new Font(Font.FontFamily, (float)size, GraphicsUnit.Point))
+            using (Brush brush = new SolidBrush(color))
+            {
+                format.Alignment = horizontal == 1 ? StringAlignment.Center : horizontal == 2 ? StringAlignment.Far : StringAlignment.Near;
+                format.LineAlignment = vertical == 2 ? StringAlignment.Center : vertical == 3 ? StringAlignment.Near : StringAlignment.Far;
+                PointF p = ToScreen(at.X, at.Y);
+                g.DrawString(element.Text ?? "", font, brush, p, format);
+            }
         }
 
         void IncludeLayer(EnvelopeClass extent, ILayer layer)

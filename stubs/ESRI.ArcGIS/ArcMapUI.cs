@@ -1,7 +1,7 @@
 // Stand-in for ArcObjects (ArcGIS Desktop 10.x), namespace ESRI.ArcGIS.ArcMapUI: only the types and members the add-in calls,
 // and the running ArcMap in memory: MxApplicationClass (the IMxApplication hook handed to an add-in's startup object)
 // and MxDocumentClass (focus map, command bars, current mouse location). Map documents (.mxd) are plain: opening or
-// saving one names the document and reads or writes nothing.
+// saving one names the document and reads or writes nothing; opening one raises the document's OpenDocument event.
 using System;
 using System.Collections.Generic;
 using ESRI.ArcGIS.ADF;
@@ -30,7 +30,10 @@ namespace ESRI.ArcGIS.ArcMapUI
 
     public interface IDocumentEvents_Event
     {
+        event IDocumentEvents_OpenDocumentEventHandler OpenDocument;
     }
+
+    public delegate void IDocumentEvents_OpenDocumentEventHandler();
 
     public interface IMxApplication
     {
@@ -82,7 +85,11 @@ namespace ESRI.ArcGIS.ArcMapUI
             return _extensions.TryGetValue(id, out extension) ? extension : null;
         }
 
-        public void OpenDocument(string Path = "") { _document.Name(Path); }
+        public void OpenDocument(string Path = "")
+        {
+            _document.Name(Path);
+            _document.Opened();
+        }
 
         public void SaveDocument(string saveAsPath = "")
         {
@@ -120,6 +127,9 @@ namespace ESRI.ArcGIS.ArcMapUI
         /// <summary>The .mxd the document was opened from or saved to.</summary>
         public string Path { get; private set; }
 
+        /// <summary>Raised when the application opens a map document.</summary>
+        public event IDocumentEvents_OpenDocumentEventHandler OpenDocument;
+
         /// <summary>Raised by UpdateContents: the host shows the table of contents again.</summary>
         public event EventHandler ContentsChanged;
 
@@ -132,6 +142,11 @@ namespace ESRI.ArcGIS.ArcMapUI
         {
             Path = path;
             Title = System.IO.Path.GetFileName(path);
+        }
+
+        internal void Opened()
+        {
+            if (OpenDocument != null) OpenDocument();
         }
     }
 

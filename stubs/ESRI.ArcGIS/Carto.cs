@@ -8,6 +8,7 @@ namespace ESRI.ArcGIS.Carto
 {
     public interface IActiveView
     {
+        IEnvelope Extent { get; set; }
         IMap FocusMap { get; set; }
         void PartialRefresh(esriViewDrawPhase phase, object Data, IEnvelope envelope);
         void Refresh();

@@ -29,6 +29,26 @@ namespace ESRI.ArcGIS.Carto
         public IScreenDisplay ScreenDisplay { get; set; } = new ScreenDisplayClass();
         public IMap FocusMap { get { return this; } set { } }
 
+        /// <summary>The view's extent: the display transformation's visible bounds, which the host keeps; ExtentChanged
+        /// asks the host to show a new one.</summary>
+        public IEnvelope Extent
+        {
+            get
+            {
+                DisplayTransformationClass transformation = ScreenDisplay.DisplayTransformation as DisplayTransformationClass;
+                return transformation != null && transformation.VisibleBounds != null ? transformation.VisibleBounds : _extent;
+            }
+            set
+            {
+                _extent = value;
+                DisplayTransformationClass transformation = ScreenDisplay.DisplayTransformation as DisplayTransformationClass;
+                if (transformation != null) transformation.VisibleBounds = value;
+                if (ExtentChanged != null) ExtentChanged(this, EventArgs.Empty);
+            }
+        }
+        private IEnvelope _extent;
+        public event EventHandler ExtentChanged;
+
         public int LayerCount { get { return Layers.Count; } }
         public ILayer get_Layer(int Index) { return Layers[Index]; }
 

@@ -5,17 +5,17 @@ namespace EAP.Mapping
 {
     public partial class MapPanelManager
     {
-        //while OpenMapDocument opens the map document, OnOpenDocument is to name the inundation layer after the
-        //scenario and save. The ArcMap stand-in's IDocumentEvents_Event has no OpenDocument event yet, so nothing is
-        //hooked: CreateMapBook names the layer before the export.
+        //while OpenMapDocument opens the map document, OnOpenDocument names the inundation layer after the scenario,
+        //zooms to it and saves
         private void SetUpDocumentEvent(IDocument myDocument)
         {
             m_docEvents = myDocument as IDocumentEvents_Event;
+            m_docEvents.OpenDocument += new IDocumentEvents_OpenDocumentEventHandler(OnOpenDocument);
         }
 
         private void StopDocumentEvent(IDocument myDocument)
         {
-            m_docEvents = null;
+            m_docEvents.OpenDocument -= new IDocumentEvents_OpenDocumentEventHandler(OnOpenDocument);
         }
     }
 }

@@ -195,6 +195,8 @@ namespace EAP.Mapping
             if (layer == null)
                 return;
             layer.Name = newName;
+            if (layer is IGeoDataset)
+                ArcMap.Document.ActiveView.Extent = ((IGeoDataset)layer).Extent;
             ArcMap.Document.UpdateContents();
             RefreshAllDataFrames();
         }

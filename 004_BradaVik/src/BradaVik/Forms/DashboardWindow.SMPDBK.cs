@@ -79,12 +79,12 @@ namespace BradaVik.Forms
         {
             IScenarioModel scenario = project.ActiveScenarioModel;
             DamBreachDataService dbService = project.DatabaseService;
-            string[] demName = scenario.DemName.Split(new string[] { "::" }, StringSplitOptions.None);
+            string[] demName = Convert.ToString(scenario.DemName).Split(new string[] { "::" }, StringSplitOptions.None);
             project.DemLayer = (IRasterLayer)LayerManager.GetLayerHandleByLayerNameAndGroup(demName.Length > 1 ? demName[0] : "", demName[demName.Length - 1]);
             project.DemZUnit = scenario.DemZUnit;
             if (project.DemLayer == null)
             {
-                throw new Exception("The DEM layer " + scenario.DemName + " is not in the map.");
+                throw new Exception("The scenario's DEM layer '" + scenario.DemName + "' is not in the map; choose one in SMPDBK > Parameters...");
             }
 
             IFeature river = dbService.OpenDsRiverFeatureClass().Search(null, false).NextFeature();
