@@ -109,10 +109,7 @@ namespace EAP.Tests
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        static IApplication App
-        {
-            get { return (IApplication)typeof(AddInStartupObject).Assembly.GetType("BradaVik.ArcMap").GetProperty("Application").GetValue(null); }
-        }
+        static IApplication App { get { return AddinHost.App; } }
 
         static IMap Map { get { return ((IMxDocument)App.Document).FocusMap; } }
 

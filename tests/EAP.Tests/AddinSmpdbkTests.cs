@@ -78,8 +78,7 @@ namespace EAP.Tests
                 "\" DemZUnit=\"meter\" DamType=\"1\" PoolElevationAtBreach=\"1030\" FinalBreachBottomElevation=\"985\" FinalBreachWidth=\"150\" BreachDevelopTime=\"30\"" +
                 " NonBreachFlow=\"100\" ReservoirParameterSelection=\"Volume\" ReservoirVolume=\"5000\" DefaultCrossSectionManningN=\"0.045\" InactiveManningN=\"0.08\" DepthOfFlooding=\"2\" />");
 
-            if (AddInStartupObject.GetThis() == null)
-                new AddInStartupObject().InitializeFromHost(new MxApplicationClass());
+            Assert.NotNull(AddinHost.AddIn); // the add-in loaded as ArcMap loads it
             IRasterLayer dem = new RasterLayerClass();
             dem.CreateFromDataset(((IRasterWorkspace)new RasterWorkspaceFactoryClass().OpenFromFile(_root, 0)).OpenRasterDataset(_dem));
             Map.AddLayer(dem);
@@ -95,7 +94,7 @@ namespace EAP.Tests
 
         static IMap Map
         {
-            get { return ((IMxDocument)((IApplication)typeof(AddInStartupObject).Assembly.GetType("BradaVik.ArcMap").GetProperty("Application").GetValue(null)).Document).FocusMap; }
+            get { return ((IMxDocument)AddinHost.App.Document).FocusMap; }
         }
 
         static void AddRows(string gdb, string table, params string[] rows)
