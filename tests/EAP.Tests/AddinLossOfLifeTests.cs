@@ -16,11 +16,11 @@ using BradaVik.Models;
 using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesFile;
-using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using ESRI.ArcGIS.Geoprocessing;
 using Xunit;
+using static EAP.Tests.AddinHost;
 
 namespace EAP.Tests
 {
@@ -64,13 +64,11 @@ namespace EAP.Tests
             string gdb = Path.Combine(_study, "MO12345", ProjectModel.GISDATAFolderName, "DamBreach.gdb");
             foreach (string folder in new[] { Path.Combine(_study, "damBreach.gdb"), gdb })
             {
-                Directory.CreateDirectory(folder);
-                foreach (string file in Directory.GetFiles(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb")))
-                    File.WriteAllText(Path.Combine(folder, Path.GetFileName(file)), Regex.Replace(File.ReadAllText(file), "GEOGCS\\[.*?\\]\\](?=</spatialReference>)", Utm15));
-                AddRow(Path.Combine(folder, "S_RM_Dams_Pt.xml"), "OBJECTID=\"1\" SHAPE=\"POINT (" + Xy(-500, 1000) + ")\" NID_ID=\"MO12345\" NAME=\"Clear Lake\" CONST_TYPE=\"Earthen\"");
+                ProjectData.Copy(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb"), folder, text => Regex.Replace(text, "GEOGCS\\[.*?\\]\\](?=</spatialReference>)", Utm15));
+                ProjectData.AddRows(folder, "S_RM_Dams_Pt", "<row OBJECTID=\"1\" SHAPE=\"POINT (" + Xy(-500, 1000) + ")\" NID_ID=\"MO12345\" NAME=\"Clear Lake\" CONST_TYPE=\"Earthen\" />");
             }
-            AddRow(Path.Combine(gdb, "L_Scenario.xml"), "OBJECTID=\"1\" SCENAR_ID=\"" + Scenario + "\" EVENT=\"SUN\" RELEA_TYP=\"O\" RSVR_COND=\"F\"");
-            AddRow(Path.Combine(gdb, "S_DS_Inundation_Ar.xml"), "OBJECTID=\"1\" SHAPE=\"" + Rect(0, 0, 4000, 2000) + "\" SCENAR_ID=\"" + Scenario + "\"");
+            ProjectData.AddRows(gdb, "L_Scenario", "<row OBJECTID=\"1\" SCENAR_ID=\"" + Scenario + "\" EVENT=\"SUN\" RELEA_TYP=\"O\" RSVR_COND=\"F\" />");
+            ProjectData.AddRows(gdb, "S_DS_Inundation_Ar", "<row OBJECTID=\"1\" SHAPE=\"" + Rect(0, 0, 4000, 2000) + "\" SCENAR_ID=\"" + Scenario + "\" />");
             File.WriteAllText(Path.Combine(gdb, "DAM_Arrival_" + Scenario + ".asc"), "ncols 8\nnrows 4\nxllcorner " + X0 + "\nyllcorner " + Y0 + "\ncellsize 500\nNODATA_value -9999\n" +
                 string.Join("\n", Enumerable.Repeat(string.Join(" ", Enumerable.Range(0, 8).Select(c => 10 + 20 * c)), 4)) + "\n");
             File.WriteAllText(Path.Combine(gdb, "DAM_Arrival_" + Scenario + ".prj"), Utm15);
@@ -109,10 +107,6 @@ namespace EAP.Tests
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        static IApplication App { get { return AddinHost.App; } }
-
-        static IMap Map { get { return ((IMxDocument)App.Document).FocusMap; } }
-
         static string Xy(double x, double y)
         {
             return (X0 + x).ToString(CultureInfo.InvariantCulture) + " " + (Y0 + y).ToString(CultureInfo.InvariantCulture);
@@ -130,11 +124,6 @@ namespace EAP.Tests
             foreach (double[] xy in new[] { new[] { x1, y1 }, new[] { x2, y1 }, new[] { x2, y2 }, new[] { x1, y2 } })
                 polygon.AddPoint(new PointClass { X = X0 + xy[0], Y = Y0 + xy[1] }, ref missing, ref missing);
             return (IPolygon)polygon;
-        }
-
-        static void AddRow(string table, string attributes)
-        {
-            File.WriteAllText(table, File.ReadAllText(table).Replace("</table>", "<row " + attributes + " /></table>"));
         }
 
         // a shapefile in the stand-in's format: rows "WKT|day|night"
@@ -157,11 +146,6 @@ namespace EAP.Tests
         static T Control<T>(Form window, string name)
         {
             return (T)window.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(window);
-        }
-
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         // runs a job that shows modal windows (message boxes, an input box): answers each and returns their texts
@@ -462,7 +446,7 @@ namespace EAP.Tests
         [Fact]
         public void Dso_WarningInitiationByCauseFailurePeriodAndObservers()
         {
-            AddRow(Path.Combine(_project.GISDataFolderPath, "DamBreach.gdb", "L_Scenario.xml"), "OBJECTID=\"2\" SCENAR_ID=\"SUNPN\" EVENT=\"SUN\" RELEA_TYP=\"P\" RSVR_COND=\"N\"");
+            ProjectData.AddRows(Path.Combine(_project.GISDataFolderPath, "DamBreach.gdb"), "L_Scenario", "<row OBJECTID=\"2\" SCENAR_ID=\"SUNPN\" EVENT=\"SUN\" RELEA_TYP=\"P\" RSVR_COND=\"N\" />");
             _project.DatabaseService.Disconnect();
             _project.DatabaseService.Connect(Path.Combine(_project.GISDataFolderPath, "DamBreach.gdb"));
             _project.ActiveScenarioModel = null; // the last scenario: normal pool

@@ -18,6 +18,7 @@ using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using Xunit;
+using static EAP.Tests.AddinHost;
 
 namespace EAP.Tests
 {
@@ -64,8 +65,6 @@ namespace EAP.Tests
             Thread.CurrentThread.CurrentCulture = _oldCulture;
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
-
-        static IMap Map { get { return ((IMxDocument)AddinHost.App.Document).FocusMap; } }
 
         string WorkflowStatus { get { return _dashboard.Controls.Find("uxWorkflowStatusLabel", false).Single().Text; } }
 

@@ -11,13 +11,13 @@ using BradaVik;
 using BradaVik.Events;
 using BradaVik.Forms;
 using BradaVik.Models;
-using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesGDB;
 using ESRI.ArcGIS.DataSourcesRaster;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using Xunit;
+using static EAP.Tests.AddinHost;
 
 namespace EAP.Tests
 {
@@ -45,13 +45,13 @@ namespace EAP.Tests
 
             string template = Path.Combine(AddinHost.Folder, "Database", "damBreach.gdb");
             _study = Path.Combine(_root, "study");
-            Copy(template, Path.Combine(_study, "damBreach.gdb"), false);
-            AddRows(Path.Combine(_study, "damBreach.gdb"), "S_RM_Dams_Pt", "<row OBJECTID=\"1\" SHAPE=\"POINT (-93 38.8)\" NID_ID=\"" + Nid + "\" NAME=\"Clear Lake\" />");
+            ProjectData.Copy(template, Path.Combine(_study, "damBreach.gdb"));
+            ProjectData.AddRows(Path.Combine(_study, "damBreach.gdb"), "S_RM_Dams_Pt", "<row OBJECTID=\"1\" SHAPE=\"POINT (-93 38.8)\" NID_ID=\"" + Nid + "\" NAME=\"Clear Lake\" />");
             _gdb = Path.Combine(_study, Nid, "GISDATA", "DamBreach.gdb");
-            Copy(template, _gdb, true);
-            AddRows(_gdb, "L_Scenario", ScenarioRow(1, Scenario, "SUN"));
-            AddRows(_gdb, "S_DS_River_Ln", "<row OBJECTID=\"1\" SHAPE=\"MULTILINESTRING ((500000 4300000, 503500 4300000))\" />");
-            AddRows(_gdb, "S_DS_Inundation_Ar", "<row OBJECTID=\"1\" SHAPE=\"" + Box(500500, 503200, 150) + "\" SCENAR_ID=\"" + Scenario + "\" />");
+            ProjectData.Copy(template, _gdb, text => Regex.Replace(text, "<spatialReference>.*?</spatialReference>", "<spatialReference>" + Utm + "</spatialReference>"));
+            ProjectData.AddRows(_gdb, "L_Scenario", ScenarioRow(1, Scenario, "SUN"));
+            ProjectData.AddRows(_gdb, "S_DS_River_Ln", "<row OBJECTID=\"1\" SHAPE=\"MULTILINESTRING ((500000 4300000, 503500 4300000))\" />");
+            ProjectData.AddRows(_gdb, "S_DS_Inundation_Ar", "<row OBJECTID=\"1\" SHAPE=\"" + Box(500500, 503200, 150) + "\" SCENAR_ID=\"" + Scenario + "\" />");
 
             // the user's data: a DEM, a 2-D model's water-surface grid, a DFIRM flood-hazard layer, an outside 1-D model
             string data = Path.Combine(_root, "data");
@@ -76,29 +76,6 @@ namespace EAP.Tests
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        static IMap Map
-        {
-            get { return ((IMxDocument)AddinHost.App.Document).FocusMap; }
-        }
-
-        static void Copy(string from, string to, bool projected)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-            {
-                string text = File.ReadAllText(file);
-                if (projected)
-                    text = Regex.Replace(text, "<spatialReference>.*?</spatialReference>", "<spatialReference>" + Utm + "</spatialReference>");
-                File.WriteAllText(Path.Combine(to, Path.GetFileName(file)), text);
-            }
-        }
-
-        static void AddRows(string gdb, string table, params string[] rows)
-        {
-            string file = Path.Combine(gdb, table + ".xml");
-            File.WriteAllText(file, File.ReadAllText(file).Replace("</table>", string.Concat(rows) + "</table>"));
-        }
-
         static string ScenarioRow(int id, string scenarioId, string eventCode)
         {
             return "<row OBJECTID=\"" + id + "\" SCENAR_ID=\"" + scenarioId + "\" EVENT=\"" + eventCode + "\" RELEA_TYP=\"O\" RSVR_COND=\"F\" />";
@@ -118,10 +95,7 @@ namespace EAP.Tests
         // a 4 km x 800 m grid of 50 m cells over the valley; the value at a cell centre, in metres from the dam on the river
         static void WriteGrid(string file, Func<double, double, double> value)
         {
-            var text = new System.Text.StringBuilder("ncols 80\nnrows 16\nxllcorner 500000\nyllcorner 4299600\ncellsize 50\nNODATA_value -9999\n");
-            for (int row = 0; row < 16; row++)
-                text.AppendLine(string.Join(" ", Enumerable.Range(0, 80).Select(col => value(col * 50 + 25, 375 - row * 50).ToString("0.###", CultureInfo.InvariantCulture))));
-            File.WriteAllText(file, text.ToString());
+            ProjectData.WriteGrid(file, 80, 16, 500000, 4299600, 50, (col, row) => value(col * 50 + 25, 375 - row * 50));
             File.WriteAllText(Path.ChangeExtension(file, ".prj"), Utm);
         }
 
@@ -134,11 +108,11 @@ namespace EAP.Tests
         // the run's results as ADDIN-3 writes them: cross sections with their station (miles) and a results row per section
         void WriteRunResults(string xs2Arrival)
         {
-            AddRows(_gdb, "S_Dams_XS_Ln",
+            ProjectData.AddRows(_gdb, "S_Dams_XS_Ln",
                 "<row OBJECTID=\"1\" SHAPE=\"" + CrossSection(501000) + "\" DAMS_XS_ID=\"1\" RM_DAMS_ID=\"" + Nid + "\" STREAM_STA=\"0.62\" DS_DIST=\"0.62\" />",
                 "<row OBJECTID=\"2\" SHAPE=\"" + CrossSection(503000) + "\" DAMS_XS_ID=\"3\" RM_DAMS_ID=\"" + Nid + "\" STREAM_STA=\"1.86\" DS_DIST=\"1.86\" />",
                 "<row OBJECTID=\"3\" SHAPE=\"" + CrossSection(502000) + "\" DAMS_XS_ID=\"2\" RM_DAMS_ID=\"" + Nid + "\" STREAM_STA=\"1.24\" DS_DIST=\"1.24\" />");
-            AddRows(_gdb, "L_Dams_XS_MDL_Results",
+            ProjectData.AddRows(_gdb, "L_Dams_XS_MDL_Results",
                 "<row OBJECTID=\"1\" DAMS_XS_ID=\"1\" RM_DAMS_ID=\"" + Nid + "\" WSE=\"110\" TIME_PK=\"0.5\" TIME_ARV=\"0.2\" TIME_DUR=\"3\" SCENAR_ID=\"" + Scenario + "\" TIME_UNIT=\"HOURS\" />",
                 "<row OBJECTID=\"2\" DAMS_XS_ID=\"2\" RM_DAMS_ID=\"" + Nid + "\" WSE=\"108\" TIME_PK=\"1\" " + xs2Arrival + " TIME_DUR=\"3.5\" SCENAR_ID=\"" + Scenario + "\" TIME_UNIT=\"HOURS\" />",
                 "<row OBJECTID=\"3\" DAMS_XS_ID=\"3\" RM_DAMS_ID=\"" + Nid + "\" WSE=\"106\" TIME_PK=\"1.5\" TIME_ARV=\"1\" TIME_DUR=\"4\" SCENAR_ID=\"" + Scenario + "\" TIME_UNIT=\"HOURS\" />");
@@ -212,25 +186,7 @@ namespace EAP.Tests
         {
             Button create = Control<Button>("uxCreateRiskMapProducts");
             Assert.True(create.Enabled);
-            Assert.Contains("BRAROTRA GeoDamBreach", ClosingDialogs(create.PerformClick));
-        }
-
-        static List<string> ClosingDialogs(Action job)
-        {
-            List<string> shown = new List<string>();
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += delegate
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    shown.Add(dialog.Text);
-                    dialog.Close();
-                }
-            };
-            closer.Start();
-            try { job(); }
-            finally { closer.Dispose(); }
-            return shown;
+            Assert.Contains("BRAROTRA GeoDamBreach", AddinHost.ClosingDialogs(create.PerformClick, dialog => dialog.Text));
         }
 
         static ICompositeLayer ProjectGroupLayer
@@ -271,7 +227,7 @@ namespace EAP.Tests
         public void Create_WritesTheResidualRiskArea_SavesTheChosenGrid_AndReportsTheCount()
         {
             WriteRunResults("TIME_ARV=\"0.6\"");
-            AddRows(_gdb, "L_Scenario", ScenarioRow(2, "PMFOF", "PMF")); // the project's last scenario, not the one chosen
+            ProjectData.AddRows(_gdb, "L_Scenario", ScenarioRow(2, "PMFOF", "PMF")); // the project's last scenario, not the one chosen
             Open();
             foreach (string output in new[] { "Depth", "Arrival", "Velocity", "PeakTime", "Distance", "Duration" })
                 Check("uxOutput" + output + "GridCheckBox", false);
@@ -316,7 +272,7 @@ namespace EAP.Tests
         public void Create_ForAScenarioWithoutResults_FailsWithNoAssociatedResults()
         {
             WriteRunResults("TIME_ARV=\"0.6\"");
-            AddRows(_gdb, "L_Scenario", ScenarioRow(2, "PMFOF", "PMF"));
+            ProjectData.AddRows(_gdb, "L_Scenario", ScenarioRow(2, "PMFOF", "PMF"));
             Open();
             Select("uxInputScenarioComboBox", "PMFOF");
             Select("uxInputDemGridComboBox", "dem");

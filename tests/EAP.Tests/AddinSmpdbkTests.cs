@@ -14,13 +14,12 @@ using BradaVik;
 using BradaVik.Forms;
 using BradaVik.Internal;
 using BradaVik.Models;
-using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesRaster;
-using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using Xunit;
+using static EAP.Tests.AddinHost;
 
 namespace EAP.Tests
 {
@@ -57,14 +56,12 @@ namespace EAP.Tests
             // the project's geodatabase: the add-in's template in UTM zone 15N, with the project's data
             _study = Path.Combine(_root, "study.dbk");
             string gdb = Path.Combine(_study, Nid, ProjectModel.GISDATAFolderName, "DamBreach.gdb");
-            Directory.CreateDirectory(gdb);
-            foreach (string file in Directory.GetFiles(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb")))
-                File.WriteAllText(Path.Combine(gdb, Path.GetFileName(file)), Regex.Replace(File.ReadAllText(file), "GEOGCS\\[.*?\\]\\]</", Utm + "</"));
-            AddRows(gdb, "S_RM_Dams_Pt", "<row OBJECTID=\"1\" SHAPE=\"POINT (500300 4291150)\" NID_ID=\"" + Nid + "\" NAME=\"Clear Lake\" />");
-            AddRows(gdb, "S_DS_River_Ln", "<row OBJECTID=\"1\" SHAPE=\"MULTILINESTRING ((500300 4291150, 500300 4290050))\" />");
-            AddRows(gdb, "S_Dams_XS_Ln", Enumerable.Range(1, 3).Select(i => "<row OBJECTID=\"" + i + "\" SHAPE=\"MULTILINESTRING ((500050 " + (4291150 - new[] { 200, 500, 900 }[i - 1]) +
+            ProjectData.Copy(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb"), gdb, text => Regex.Replace(text, "GEOGCS\\[.*?\\]\\]</", Utm + "</"));
+            ProjectData.AddRows(gdb, "S_RM_Dams_Pt", "<row OBJECTID=\"1\" SHAPE=\"POINT (500300 4291150)\" NID_ID=\"" + Nid + "\" NAME=\"Clear Lake\" />");
+            ProjectData.AddRows(gdb, "S_DS_River_Ln", "<row OBJECTID=\"1\" SHAPE=\"MULTILINESTRING ((500300 4291150, 500300 4290050))\" />");
+            ProjectData.AddRows(gdb, "S_Dams_XS_Ln", Enumerable.Range(1, 3).Select(i => "<row OBJECTID=\"" + i + "\" SHAPE=\"MULTILINESTRING ((500050 " + (4291150 - new[] { 200, 500, 900 }[i - 1]) +
                 ", 500550 " + (4291150 - new[] { 200, 500, 900 }[i - 1]) + "))\" />").ToArray());
-            AddRows(gdb, "S_Inactive_Ar", "<row OBJECTID=\"1\" SHAPE=\"POLYGON ((500000 4290600, 500300 4290600, 500300 4290700, 500000 4290700, 500000 4290600))\" />");
+            ProjectData.AddRows(gdb, "S_Inactive_Ar", "<row OBJECTID=\"1\" SHAPE=\"POLYGON ((500000 4290600, 500300 4290600, 500300 4290700, 500000 4290700, 500000 4290600))\" />");
 
             // a valley falling 2 m per km down the river, its sides rising 1 in 10; the scenario reads it as "meter"
             _dem = "dem" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -74,7 +71,7 @@ namespace EAP.Tests
                     (300 - 0.002 * (1150 - (1200 - row * 10 - 5)) + 0.1 * Math.Abs(col * 10 + 5 - 300)).ToString("0.000"))));
             File.WriteAllText(Path.Combine(_root, _dem + ".asc"), grid.ToString());
             File.WriteAllText(Path.Combine(_root, _dem + ".prj"), Utm);
-            AddRows(gdb, "L_Scenario", "<row OBJECTID=\"1\" SCENAR_ID=\"" + Scenario + "\" EVENT=\"PMF\" RELEA_TYP=\"O\" RSVR_COND=\"F\" RSVR_ELEV=\"1030\" DemName=\"" + _dem +
+            ProjectData.AddRows(gdb, "L_Scenario", "<row OBJECTID=\"1\" SCENAR_ID=\"" + Scenario + "\" EVENT=\"PMF\" RELEA_TYP=\"O\" RSVR_COND=\"F\" RSVR_ELEV=\"1030\" DemName=\"" + _dem +
                 "\" DemZUnit=\"meter\" DamType=\"1\" PoolElevationAtBreach=\"1030\" FinalBreachBottomElevation=\"985\" FinalBreachWidth=\"150\" BreachDevelopTime=\"30\"" +
                 " NonBreachFlow=\"100\" ReservoirParameterSelection=\"Volume\" ReservoirVolume=\"5000\" DefaultCrossSectionManningN=\"0.045\" InactiveManningN=\"0.08\" DepthOfFlooding=\"2\" />");
 
@@ -90,30 +87,6 @@ namespace EAP.Tests
                 Map.DeleteLayer(Map.get_Layer(i));
             Thread.CurrentThread.CurrentCulture = _oldCulture;
             try { Directory.Delete(_root, true); } catch (IOException) { }
-        }
-
-        static IMap Map
-        {
-            get { return ((IMxDocument)AddinHost.App.Document).FocusMap; }
-        }
-
-        static void AddRows(string gdb, string table, params string[] rows)
-        {
-            string file = Path.Combine(gdb, table + ".xml");
-            File.WriteAllText(file, File.ReadAllText(file).Replace("</table>", string.Concat(rows) + "</table>"));
-        }
-
-        // an internal static member of the add-in, its exception unwrapped
-        static object Call(string type, string method, params object[] args)
-        {
-            try
-            {
-                return typeof(DashboardWindow).Assembly.GetType(type).GetMethod(method, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, args);
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
         }
 
         IProjectModel Project()

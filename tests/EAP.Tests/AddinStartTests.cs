@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using BradaVik;
 using BradaVik.Forms;
 using BradaVik.Internal;
 using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Desktop.AddIns;
 using ESRI.ArcGIS.Framework;
 using Xunit;
@@ -43,6 +47,11 @@ namespace EAP.Tests
             get { return (IApplication)typeof(AddInStartupObject).Assembly.GetType("BradaVik.ArcMap").GetProperty("Application").GetValue(null); }
         }
 
+        public static IMap Map
+        {
+            get { return ((IMxDocument)App.Document).FocusMap; }
+        }
+
         public static ToolActivate ToolActivate
         {
             get { return (ToolActivate)AddIn.Commands.Single(c => c.Name == ToolActivateId).Command; }
@@ -55,8 +64,8 @@ namespace EAP.Tests
             return Application.OpenForms.OfType<DashboardWindow>().Single(d => !d.IsDisposed);
         }
 
-        // runs a job that shows modal windows; answers each with OK and returns their types
-        public static List<string> ClosingDialogs(Action job)
+        // runs a job that shows modal windows; answers each with OK and returns what describe tells of each (its type)
+        public static List<string> ClosingDialogs(Action job, Func<Form, string> describe = null)
         {
             List<string> shown = new List<string>();
             Timer closer = new Timer { Interval = 50 };
@@ -64,7 +73,7 @@ namespace EAP.Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    shown.Add(dialog.GetType().Name);
+                    shown.Add(describe == null ? dialog.GetType().Name : describe(dialog));
                     dialog.DialogResult = DialogResult.OK;
                 }
             };
@@ -78,6 +87,61 @@ namespace EAP.Tests
         {
             foreach (DashboardWindow dashboard in Application.OpenForms.OfType<DashboardWindow>().ToList())
                 dashboard.Close();
+        }
+
+        // a non-public member of the add-in, its exception unwrapped: a static one of the type named, or one of the target
+        public static object Call(string type, string method, params object[] args)
+        {
+            return Invoke(typeof(DashboardWindow).Assembly.GetType(type), null, method, args);
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return Invoke(target.GetType(), target, method, args);
+        }
+
+        static object Invoke(Type type, object target, string method, object[] args)
+        {
+            try
+            {
+                return type.GetMethod(method, BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+    }
+
+    // the project data the tests lay out as the add-in's runs leave it: geodatabase copies, their rows, ASCII grids
+    static class ProjectData
+    {
+        // copies a folder's files but compiled python; edit, where given, rewrites each file's text
+        public static void Copy(string from, string to, Func<string, string> edit = null)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                if (edit != null)
+                    File.WriteAllText(Path.Combine(to, Path.GetFileName(file)), edit(File.ReadAllText(file)));
+                else if (!file.EndsWith(".pyc"))
+                    File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        }
+
+        // rows of a table (or feature class) of a geodatabase in the stand-in's format
+        public static void AddRows(string gdb, string table, params string[] rows)
+        {
+            string file = Path.Combine(gdb, table + ".xml");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</table>", string.Concat(rows) + "</table>"));
+        }
+
+        // an ASCII grid of cols x rows cells from its lower-left corner; the value at a cell's column and row (row 0 on top)
+        public static void WriteGrid(string file, int cols, int rows, double xll, double yll, double cellsize, Func<int, int, double> value)
+        {
+            StringBuilder text = new StringBuilder(string.Format(CultureInfo.InvariantCulture,
+                "ncols {0}\nnrows {1}\nxllcorner {2}\nyllcorner {3}\ncellsize {4}\nNODATA_value -9999\n", cols, rows, xll, yll, cellsize));
+            for (int row = 0; row < rows; row++)
+                text.Append(string.Join(" ", Enumerable.Range(0, cols).Select(col => value(col, row).ToString("0.###", CultureInfo.InvariantCulture)))).Append("\n");
+            File.WriteAllText(file, text.ToString());
         }
     }
 

@@ -14,13 +14,14 @@ using Xunit;
 
 namespace EAP.Tests
 {
-    // EAP Development (uiEAP): the jobs from MDIMain through frmMain and ucForm on a copy of the master .eap.
-    public class EapDevelopmentTests : IDisposable
+    // Tests on a copy of the master .eap: open it from MDIMain as the user does, open a form of it; the windows and the
+    // copy go at the end.
+    public abstract class EapFileTests : IDisposable
     {
-        private readonly string m_File;
+        protected readonly string m_File;
         private readonly List<Form> m_Forms = new List<Form>();
 
-        public EapDevelopmentTests()
+        protected EapFileTests()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             m_File = Path.Combine(Path.GetTempPath(), "eap-" + Guid.NewGuid().ToString("N") + ".eap");
@@ -33,7 +34,7 @@ namespace EAP.Tests
             File.Delete(m_File);
         }
 
-        private frmMain Open()
+        protected frmMain Open()
         {
             var mdi = new MDIMain();
             m_Forms.Add(mdi);
@@ -43,13 +44,19 @@ namespace EAP.Tests
             return frm;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+        protected static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
-        private static ucForm OpenForm(frmMain frm, int formID)
+        protected static ucForm OpenForm(frmMain frm, int formID)
         {
             frm.LoadControl("Form", formID);
+            Application.DoEvents();
             return Find<Panel>(frm, "pnlControls").Controls.OfType<ucForm>().Single();
         }
+    }
+
+    // EAP Development (uiEAP): the jobs from MDIMain through frmMain and ucForm on a copy of the master .eap.
+    public class EapDevelopmentTests : EapFileTests
+    {
 
         private static List<ucStatus> Tiles(frmMain frm) => Find<FlowLayoutPanel>(frm, "pnlStatus").Controls.OfType<ucStatus>().ToList();
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using belmetec;
@@ -14,45 +11,16 @@ namespace EAP.Tests
 {
     // EAP Development's notification flowcharts (ucWorkFlow1/2/3 hosted by ucForm) on a copy of the master .eap with two
     // emergency contacts in TblESC, and the FlowChart records they save.
-    public class EapFlowChartTests : IDisposable
+    public class EapFlowChartTests : EapFileTests
     {
-        private readonly string m_File;
-        private readonly List<Form> m_Forms = new List<Form>();
-
         public EapFlowChartTests()
         {
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            m_File = Path.Combine(Path.GetTempPath(), "eap-" + Guid.NewGuid().ToString("N") + ".eap");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "master.eap"), m_File);
             // TblESC (question 10): columns 11 name, 12 title, 13 office, 14 home, 15 cell; one row per contact.
             string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "555-0101", "555-0102" },
                                     new[] { "Bob Jones", "State Engineer", "555-0200", "555-0201", "555-0202" } };
             for (int row = 0; row < contacts.Length; row++)
                 for (int col = 0; col < 5; col++)
                     Result.Save(new Result { QuestionID = 11 + col, ResultText = contacts[row][col], ParentQuestionID = 10, zOrder = row }, m_File);
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in m_Forms) form.Dispose();
-            File.Delete(m_File);
-        }
-
-        private frmMain Open()
-        {
-            var mdi = new MDIMain();
-            m_Forms.Add(mdi);
-            mdi.Show();
-            frmMain frm = mdi.OpenFile(m_File);
-            Application.DoEvents();
-            return frm;
-        }
-
-        private static ucForm OpenForm(frmMain frm, int formID)
-        {
-            frm.LoadControl("Form", formID);
-            Application.DoEvents();
-            return frm.Controls.Find("pnlControls", true).Single().Controls.OfType<ucForm>().Single();
         }
 
         private static ComboBox Box(ucForm uc, string name) => (ComboBox)uc.Controls.Find(name, true).Single();

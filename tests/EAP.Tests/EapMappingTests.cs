@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using BradaVik;
 using BradaVik.Models;
 using EAP.Mapping;
@@ -16,11 +15,12 @@ using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using Xunit;
+using static EAP.Tests.AddinHost;
 
 namespace EAP.Tests
 {
-    // EAP Mapping (003_EAPMapping) through MapPanelManager, on a project folder with run results: GISDATA holds the
-    // structures shapefile and DamBreach.gdb (a scenario, its arrival/depth/duration rasters, the inundation area).
+    // EAP Mapping (003_EAPMapping) through MapPanelManager, on a project folder with run results: GISDATA holds
+    // DamBreach.gdb (a scenario, its arrival/depth/duration rasters, the inundation area, the structure points).
     [Collection("Dam-break add-in")]
     public class EapMappingTests : IDisposable
     {
@@ -41,8 +41,8 @@ namespace EAP.Tests
 
             // the EAP Mapping tool folder as the add-in's build lays it out: preferences.xml, MapFiles, arcpy
             string tool = Path.Combine(_root, "tool");
-            Copy(Path.Combine(repo, "003_EAPMapping", "MapFiles"), Path.Combine(tool, "MapFiles"));
-            Copy(Path.Combine(repo, "stubs", "arcpy"), Path.Combine(tool, "arcpy"));
+            ProjectData.Copy(Path.Combine(repo, "003_EAPMapping", "MapFiles"), Path.Combine(tool, "MapFiles"));
+            ProjectData.Copy(Path.Combine(repo, "stubs", "arcpy"), Path.Combine(tool, "arcpy"));
             _xmlPath = Path.Combine(tool, "preferences.xml");
             File.Copy(Path.Combine(repo, "003_EAPMapping", "preferences.xml"), _xmlPath);
             StudyManager.EAPMappingToolPath = tool;
@@ -54,21 +54,17 @@ namespace EAP.Tests
             _gisFolder = Path.Combine(project, ProjectModel.GISDATAFolderName);
             Directory.CreateDirectory(_eapFolder);
             string gdb = Path.Combine(_gisFolder, "DamBreach.gdb");
-            Copy(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb"), gdb);
+            ProjectData.Copy(Path.Combine(repo, "004_BradaVik", "Database", "damBreach.gdb"), gdb);
             string scenarios = Path.Combine(gdb, "L_Scenario.xml");
             File.WriteAllText(scenarios, File.ReadAllText(scenarios).Replace("</table>",
                 "<row OBJECTID=\"1\" SCENAR_ID=\"" + Scenario + "\" EVENT=\"SUN\" RELEA_TYP=\"O\" RSVR_COND=\"F\" /></table>"));
-            WriteGrid(Path.Combine(gdb, "DAM_Arrival_" + Scenario + ".asc"), 45);
-            WriteGrid(Path.Combine(gdb, "DAM_Depth_" + Scenario + ".asc"), 12.4);
-            WriteGrid(Path.Combine(gdb, "DAM_FID_" + Scenario + ".asc"), 90);
-            File.WriteAllText(Path.Combine(_gisFolder, "S_Structures_Pt.xml"),
-                "<table name=\"S_Structures_Pt\" shapeType=\"Point\"><spatialReference />" +
-                "<field name=\"FID\" type=\"OID\" /><field name=\"Shape\" type=\"Geometry\" />" +
-                "<field name=\"STRUC_NAME\" type=\"String\" length=\"100\" /><field name=\"DEPTH_FLOOD\" type=\"Double\" />" +
-                "<field name=\"FLOOD_TIME\" type=\"Double\" /><field name=\"INUN_DURATION\" type=\"Double\" />" +
-                "<field name=\"TIME_UNIT\" type=\"String\" length=\"10\" />" +
-                "<row FID=\"1\" Shape=\"POINT (2000 3000)\" STRUC_NAME=\"Mill Road\" DEPTH_FLOOD=\"4.2\" FLOOD_TIME=\"35.7\" INUN_DURATION=\"120.4\" TIME_UNIT=\"MINUTES\" />" +
-                "<row FID=\"2\" Shape=\"POINT (6000 7000)\" STRUC_NAME=\"Route 9\" DEPTH_FLOOD=\"2.6\" FLOOD_TIME=\"1.256\" INUN_DURATION=\"2.5\" TIME_UNIT=\"HOURS\" /></table>");
+            ProjectData.WriteGrid(Path.Combine(gdb, "DAM_Arrival_" + Scenario + ".asc"), 10, 10, 0, 0, 1000, (col, row) => 45);
+            ProjectData.WriteGrid(Path.Combine(gdb, "DAM_Depth_" + Scenario + ".asc"), 10, 10, 0, 0, 1000, (col, row) => 12.4);
+            ProjectData.WriteGrid(Path.Combine(gdb, "DAM_FID_" + Scenario + ".asc"), 10, 10, 0, 0, 1000, (col, row) => 90);
+            // the structure points as the SMPDBK run leaves them (StructurePointModel)
+            ProjectData.AddRows(gdb, DamBreachDataService.StructurePtFCName,
+                "<row OBJECTID=\"1\" SHAPE=\"POINT (2000 3000)\" STRUC_NAME=\"Mill Road\" DEPTH_FLOOD=\"4.2\" FLOOD_TIME=\"35.7\" INUN_DURATION=\"120.4\" TIME_UNIT=\"MINUTES\" />",
+                "<row OBJECTID=\"2\" SHAPE=\"POINT (6000 7000)\" STRUC_NAME=\"Route 9\" DEPTH_FLOOD=\"2.6\" FLOOD_TIME=\"1.256\" INUN_DURATION=\"2.5\" TIME_UNIT=\"HOURS\" />");
 
             Assert.NotNull(AddinHost.AddIn);
             _oldTitle = App.Document.Title;
@@ -89,28 +85,9 @@ namespace EAP.Tests
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        static IApplication App { get { return AddinHost.App; } }
-
         static CommandItemClass Command(string id)
         {
             return AddinHost.AddIn.Commands.Single(c => c.Name == id);
-        }
-
-        static IMap Map { get { return ((IMxDocument)App.Document).FocusMap; } }
-
-        static void Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                if (!file.EndsWith(".pyc"))
-                    File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        }
-
-        static void WriteGrid(string file, double value)
-        {
-            string row = string.Join(" ", Enumerable.Repeat(value.ToString(CultureInfo.InvariantCulture), 10));
-            File.WriteAllText(file, "ncols 10\nnrows 10\nxllcorner 0\nyllcorner 0\ncellsize 1000\nNODATA_value -9999\n" +
-                string.Join("\n", Enumerable.Repeat(row, 10)) + "\n");
         }
 
         MapPanelManager Manager(int scale = 12000, string layout = "8x11")
@@ -133,23 +110,10 @@ namespace EAP.Tests
             return texts;
         }
 
-        // runs a job that shows modal windows (PdfView, a message box): closes each and returns their texts
-        static List<string> ClosingDialogs(Action job)
+        // the modal windows a job shows (PdfView, a message box), answered: their texts
+        static List<string> Shown(Action job)
         {
-            List<string> shown = new List<string>();
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += delegate
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    shown.Add(dialog is PdfView ? ((PdfView)dialog).PdfPath : dialog.Text);
-                    dialog.Close();
-                }
-            };
-            closer.Start();
-            try { job(); }
-            finally { closer.Dispose(); }
-            return shown;
+            return ClosingDialogs(job, dialog => dialog is PdfView ? ((PdfView)dialog).PdfPath : dialog.Text);
         }
 
         static IEnvelope Extent(double width, double height)
@@ -165,7 +129,7 @@ namespace EAP.Tests
         {
             new Preferences().OutputLocation = _eapFolder;
 
-            Assert.Empty(ClosingDialogs(delegate { ((MapPanelLoader)Command(AddinHost.MapPanelLoaderId).Command).Click(); }));
+            Assert.Empty(Shown(delegate { ((MapPanelLoader)Command(AddinHost.MapPanelLoaderId).Command).Click(); }));
             Assert.True(MapPanelInput.Instance.Visible);
             Assert.Equal(_eapFolder, MapPanelInput.Instance.MpManager.OutputFolder);
             Assert.Equal("8x11M.mxd", App.Document.Title);
@@ -288,7 +252,7 @@ namespace EAP.Tests
             Command("Quareren_EAP_Mapping_CustomGraphicTool").Tool.MouseDown(15, 75);
             Assert.Equal(new[] { 1500.0, 2500.0 }, new[] { MapPanelInput.Instance.CalloutPoint.X, MapPanelInput.Instance.CalloutPoint.Y });
 
-            Assert.Empty(ClosingDialogs(delegate { manager.CreateGraphicCallout(MapPanelInput.Instance.CalloutPoint, "Camp ground"); }));
+            Assert.Empty(Shown(delegate { manager.CreateGraphicCallout(MapPanelInput.Instance.CalloutPoint, "Camp ground"); }));
 
             Assert.Equal("Camp ground\nArrival Time <45 minutes\nDepth: 12 ft\nDuration: 90 minutes",
                 Assert.Single(CalloutTexts()).Replace(Environment.NewLine, "\n"));
@@ -306,7 +270,7 @@ namespace EAP.Tests
             Map.AddLayer(inundation);
             Assert.Equal(WorkflowModel.WorkflowStatus.InProgress, project.CheckEAPMappingStatus());
 
-            List<string> shown = ClosingDialogs(manager.CreateMapBook);
+            List<string> shown = Shown(manager.CreateMapBook);
 
             string pdf = Path.Combine(_eapFolder, "EAPMap.pdf");
             Assert.Equal(pdf, Assert.Single(shown));

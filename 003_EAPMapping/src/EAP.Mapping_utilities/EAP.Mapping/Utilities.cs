@@ -18,7 +18,7 @@ namespace EAP.Mapping
 {
     /// <summary>
     /// Helpers of MapPanelManager: the tool's map files, the project data beside the output folder (the project's
-    /// EAPMapping folder; its GISDATA folder holds the structures and the dam-break geodatabase with the scenarios and
+    /// EAPMapping folder; its GISDATA folder holds the dam-break geodatabase with the structures, the scenarios and
     /// the result rasters), callout graphics, the layers of the map and the ArcGIS Python scripts.
     /// </summary>
     public static class Utilities
@@ -53,9 +53,10 @@ namespace EAP.Mapping
             structures = new List<StructurePointEntity>();
             try
             {
-                IWorkspaceFactory workspaceFactory = new ShapefileWorkspaceFactoryClass();
-                IFeatureWorkspace featureWorkspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(GetGISDataFolderPath(), 0);
-                IFeatureClass structureFC = featureWorkspace.OpenFeatureClass("S_Structures_Pt");
+                //the structure points the dam-break run writes into the project geodatabase
+                IWorkspaceFactory workspaceFactory = new FileGDBWorkspaceFactoryClass();
+                IFeatureWorkspace featureWorkspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(Path.Combine(GetGISDataFolderPath(), "DamBreach.gdb"), 0);
+                IFeatureClass structureFC = featureWorkspace.OpenFeatureClass(DamBreachDataService.StructurePtFCName);
                 int nameIndex = structureFC.FindField("STRUC_NAME");
                 int floodTimeIndex = structureFC.FindField("FLOOD_TIME");
                 int depthIndex = structureFC.FindField("DEPTH_FLOOD");
