@@ -1,5 +1,4 @@
 using System.IO;
-using ESRI.ArcGIS.DataSourcesFile;
 using ESRI.ArcGIS.Geodatabase;
 
 namespace BradaVik.Helpers
@@ -7,14 +6,13 @@ namespace BradaVik.Helpers
     public static class FeatureClassHelper
     {
         /// <summary>
-        /// Open a shapefile by its full path
+        /// Open a feature class by its full path (a shapefile or a feature class in a geodatabase)
         /// </summary>
-        /// <param name="shapefilePath">full path of the .shp file</param>
-        public static IFeatureClass OpenFeatureClass(string shapefilePath)
+        /// <param name="featureClassPath">full path of the feature class</param>
+        public static IFeatureClass OpenFeatureClass(string featureClassPath)
         {
-            IWorkspaceFactory workspaceFactory = new ShapefileWorkspaceFactoryClass();
-            IFeatureWorkspace featureWorkspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(Path.GetDirectoryName(shapefilePath), 0);
-            return featureWorkspace.OpenFeatureClass(Path.GetFileNameWithoutExtension(shapefilePath));
+            IFeatureWorkspace featureWorkspace = (IFeatureWorkspace)WorkspaceHelper.OpenFeatureWorkspace(Path.GetDirectoryName(featureClassPath));
+            return featureWorkspace.OpenFeatureClass(Path.GetFileNameWithoutExtension(featureClassPath));
         }
     }
 }
