@@ -128,7 +128,9 @@ namespace EAP.Tests
         public void AddDam_AClickOnTheMapAddsTheDam_AndMakesItsProject()
         {
             AddDam("MO30101", "Upper Mill Dam", 100, 150);
+            AddinHost.AddIn.Commands.Single(c => c.Name == "Quavirio_BradaVik_AddDamPointArcGISAddin").Tool.MouseDown(300, 200); // the tool picked again
 
+            Assert.Equal(1, Workspace(Path.Combine(_study, "damBreach.gdb")).OpenFeatureClass("S_RM_Dams_Pt").FeatureCount(null));
             IFeature dam = Workspace(Path.Combine(_study, "damBreach.gdb")).OpenFeatureClass("S_RM_Dams_Pt").Search(null, false).NextFeature();
             Assert.Equal("MO30101", dam.get_Value(dam.Fields.FindField("NID_ID")));
             Assert.Equal(501000, ((IPoint)dam.Shape).X, 3);
@@ -264,14 +266,14 @@ namespace EAP.Tests
             Assert.Equal(WorkflowModel.WorkflowStatus.NotStarted, project.CheckEAPDevelopmentStatus());
 
             string gdb = Path.Combine(project.GISDataFolderPath, "DamBreach.gdb");
-            foreach (string grid in new[] { "DAM_Arrival_", "DAM_Depth_", "DAM_CEL_" })
+            foreach (string grid in new[] { "DAM_Arrival_", "DAM_Depth_", "DAM_VEL_" })
                 File.WriteAllText(Path.Combine(gdb, grid + scenario + ".asc"), "ncols 1\nnrows 1\nxllcorner 500000\nyllcorner 4288000\ncellsize 10\n5\n");
             File.WriteAllText(Path.Combine(project.EAPMappingFolderPath, "Panels.shp"), "");
             File.WriteAllText(Path.Combine(project.EAPDevelopmentFolderPath, "MO30101.eap"), "");
             File.WriteAllText(Path.Combine(project.LossOfLifeDsoFolderPath, "LossOfLifeDSO_Report.docx"), "");
 
             Assert.True(project.LossOfLifeReadyToLaunch());
-            Assert.Equal(3, project.RiskMapProductsCount(scenario)); // SMPDBK's flood celerity grid counts as the velocity grid
+            Assert.Equal(3, project.RiskMapProductsCount(scenario));
             Assert.False(project.LossOfLifeDocExist());
             Assert.True(project.LossOfLifeDsoDocExist());
             Assert.Equal(WorkflowModel.WorkflowStatus.InProgress, project.CheckEAPMappingStatus());
@@ -286,6 +288,8 @@ namespace EAP.Tests
             _dashboard.LoadDamProject("MO30101");
             Assert.Equal("Dam project MO30101 Upper Mill Dam, scenario SUNOF" + Environment.NewLine +
                          "Risk MAP datasets: 3 of 7    Loss of Life: ready, report none, DSO report done    EAP Mapping: Completed    EAP Development: Completed", WorkflowStatus);
+            _dashboard.OpenStudy(_study); // the band follows the study opened
+            Assert.Equal("No dam project loaded", WorkflowStatus);
         }
 
         [Fact]

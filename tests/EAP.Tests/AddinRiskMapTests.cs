@@ -383,6 +383,15 @@ namespace EAP.Tests
             Assert.Single(Rows(ProjectTable("S_DS_River_Ln")));
             Assert.Equal(new object[] { Scenario, "PMFPN" }, Rows(ProjectTable("S_DS_Inundation_Ar")).Select(r => Value(r, "SCENAR_ID")));
             Assert.True(Control<CheckBox>("uxOutputDurationGridCheckBox").Enabled);
+
+            foreach (string output in new[] { "Water", "Depth", "Arrival", "Velocity", "PeakTime", "Distance", "Duration" })
+                Check("uxOutput" + output + "GridCheckBox", false);
+            Select("uxImportDemGridComboBox", "dem");
+            Select("uxImportDemZUnitComboBox", "Meter");
+            Select("uxImportDFIRMFloodHazardLayerComboBox", "S_Fld_Haz_Ar");
+            Check("uxOutputResidualRiskPolygonCheckBox", true);
+            Create();
+            Assert.Equal(1000 * 240, ((IArea)((IFeature)Rows(ProjectTable("S_Res_Risk_Ar")).Single()).Shape).Area, 0); // the import's inundation outside the SFHA
         }
 
         [Fact]

@@ -15,6 +15,7 @@ using BradaVik.Forms;
 using BradaVik.Internal;
 using BradaVik.Models;
 using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.DataSourcesGDB;
 using ESRI.ArcGIS.DataSourcesRaster;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
@@ -145,6 +146,9 @@ namespace EAP.Tests
         public void RunSMPDBK_FromTheDemToTheResultsOfTheActiveScenario()
         {
             IProjectModel project = Project();
+            project.ActiveScenarioModel.DemName = null; // no DEM layer chosen yet
+            Assert.StartsWith("The scenario's DEM layer '' is not in the map", Assert.ThrowsAny<Exception>(() => Run(project)).Message);
+            project.ActiveScenarioModel.DemName = _dem;
 
             ArrayList xsCollection = Run(project);
 
@@ -165,7 +169,6 @@ namespace EAP.Tests
                 Assert.Equal(new object[] { Nid, Scenario, "HOURS", xs.FloodElevation, xs.TimeToMaxDepth, xs.TimeToFlood, xs.InundationDuration },
                     new[] { result["RM_DAMS_ID"], result["SCENAR_ID"], result["TIME_UNIT"], result["WSE"], result["TIME_PK"], result["TIME_ARV"], result["TIME_DUR"] });
                 Assert.InRange(xs.FloodDepth, 5, 45);
-                Assert.Equal(xs.MinimumElevation() + xs.FloodDepth, xs.FloodElevation, 1);
                 Assert.True(xs.TimeToFlood < xs.TimeToMaxDepth && xs.TimeToMaxDepth < xs.TimeToDeflood);
             }
             Assert.Equal(new object[] { 0.1243, 0.3107, 0.5592 }, Rows((ITable)project.DatabaseService.OpenDamXSFeatureClass()).Select(r => (object)Math.Round((double)r["STREAM_STA"], 4)));
@@ -236,8 +239,14 @@ namespace EAP.Tests
             CrossSectionModel xs = new CrossSectionModel { ID = 7 };
             xs.DistanceAlongXSCollection.AddRange(new object[] { 0.0, 60.0, 160.0, 220.0 });
             xs.ElevationCollection.AddRange(new object[] { 130.0, 100.0, 100.0, 130.0 });
+            IPointCollection line = new PolylineClass { SpatialReference = new SpatialReferenceEnvironmentClass().CreateProjectedCoordinateSystem(26915) };
+            object missing = Type.Missing;
+            line.AddPoint(new PointClass { X = 500000, Y = 4290000 }, ref missing, ref missing);
+            line.AddPoint(new PointClass { X = 500000 + 220 / 3.2808399, Y = 4290000 }, ref missing, ref missing);
+            xs.XSGeometry = (IPolyline)line;
+            IFeatureClass noInactiveAreas = ((IFeatureWorkspace)new FileGDBWorkspaceFactoryClass().OpenFromFile(Path.Combine(AddinHost.Folder, "Database", "damBreach.gdb"), 0)).OpenFeatureClass("S_Inactive_Ar");
 
-            string warning = XSSimplifier.SimplifyXSNWS(new ArrayList { xs }, 20, 1.0, new NoInactiveAreas(), true);
+            string warning = XSSimplifier.SimplifyXSNWS(new ArrayList { xs }, 20, 1.0, new InactivePolygonModel(noInactiveAreas, null), true);
 
             Assert.Equal("", warning);
             Assert.Equal(new[] { 20.0, 18, 16, 14, 12, 10, 8, 6, 4, 2 }, xs.SimplifiedDepthCollection.Cast<double>().Select(d => Math.Round(d, 6)));
@@ -247,17 +256,6 @@ namespace EAP.Tests
             Assert.Equal(180, widths[0], 0);
             Assert.Equal(100, widths[10], 0);
             Assert.All(xs.SimplifiedInactiveWidthCollection.Cast<double>(), w => Assert.Equal(0, w, 6));
-        }
-
-        class NoInactiveAreas : IInactivePolygonModel
-        {
-            public ArrayList CalculateAccumulatedInactiveAreas(CrossSectionModel xs) { return new ArrayList(xs.SimplifiedDepthCollection.Cast<object>().Select(d => (object)0.0).ToList()); }
-            public void CalculateInactiveAreaWidths(ArrayList xsColl) { }
-            public void InitializeGraphicsLayer() { }
-            public void AddLayer(string groupName) { }
-            public void Import(IFeatureClass sourceFC) { }
-            public string LayerName { get { return null; } }
-            public string RelativeLayerPath { get { return null; } }
         }
 
         [Fact]
@@ -357,7 +355,7 @@ namespace EAP.Tests
             Call("BradaVik.SMPDBKOutputFileParser", "AdjustFloodDepth", model.XSCollection);
 
             Assert.Equal(new[] { 995, 994.99, 990 }, new[] { first.MinimumElevation(), second.MinimumElevation(), third.MinimumElevation() });
-            Assert.Equal(new[] { 1004.0, 9, 1004, 9.01, 998, 8 }, new[] { first.FloodElevation, first.FloodDepth, second.FloodElevation, second.FloodDepth, third.FloodElevation, third.FloodDepth });
+            Assert.Equal(new[] { 1004.0, 9.01, 1004, 9.01, 998, 8 }, new[] { first.FloodElevation, first.FloodDepth, second.FloodElevation, second.FloodDepth, third.FloodElevation, third.FloodDepth });
         }
     }
 }

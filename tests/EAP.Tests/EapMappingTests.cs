@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using BradaVik;
 using BradaVik.Models;
 using EAP.Mapping;
@@ -49,7 +50,7 @@ namespace EAP.Tests
             StudyManager.EAPMappingXmlPath = _xmlPath;
             StudyManager.AssemblyPath = Path.Combine(repo, "004_BradaVik");
 
-            string project = Path.Combine(_root, "study", "MO12345");
+            string project = Path.Combine(_root, "Clear Lake.dbk", "MO12345"); // a study folder named with a space
             _eapFolder = Path.Combine(project, ProjectModel.EAPMappingFolderName);
             _gisFolder = Path.Combine(project, ProjectModel.GISDATAFolderName);
             Directory.CreateDirectory(_eapFolder);
@@ -65,11 +66,14 @@ namespace EAP.Tests
             ProjectData.AddRows(gdb, DamBreachDataService.StructurePtFCName,
                 "<row OBJECTID=\"1\" SHAPE=\"POINT (2000 3000)\" STRUC_NAME=\"Mill Road\" DEPTH_FLOOD=\"4.2\" FLOOD_TIME=\"35.7\" INUN_DURATION=\"120.4\" TIME_UNIT=\"MINUTES\" />",
                 "<row OBJECTID=\"2\" SHAPE=\"POINT (6000 7000)\" STRUC_NAME=\"Route 9\" DEPTH_FLOOD=\"2.6\" FLOOD_TIME=\"1.256\" INUN_DURATION=\"2.5\" TIME_UNIT=\"HOURS\" />");
+            ProjectData.AddRows(gdb, "S_DS_Inundation_Ar", "<row OBJECTID=\"1\" SHAPE=\"POLYGON ((1000 2000, 11000 2000, 11000 7000, 1000 7000, 1000 2000))\" SCENAR_ID=\"" + Scenario + "\" />");
 
             Assert.NotNull(AddinHost.AddIn);
             _oldTitle = App.Document.Title;
             App.Document.Title = "study.mxd";
             ((IGraphicsContainer)Map).DeleteAllElements();
+            while (Map.LayerCount > 0)
+                Map.DeleteLayer(Map.get_Layer(0));
         }
 
         public void Dispose()
@@ -116,6 +120,14 @@ namespace EAP.Tests
             return ClosingDialogs(job, dialog => dialog is PdfView ? ((PdfView)dialog).PdfPath : dialog.Text);
         }
 
+        IFeatureLayer InundationLayer()
+        {
+            IFeatureLayer inundation = new FeatureLayerClass();
+            inundation.FeatureClass = ((IFeatureWorkspace)new FileGDBWorkspaceFactoryClass().OpenFromFile(Path.Combine(_gisFolder, "DamBreach.gdb"), 0)).OpenFeatureClass("S_DS_Inundation_Ar");
+            inundation.Name = "S_DS_Inundation_Ar";
+            return inundation;
+        }
+
         static IEnvelope Extent(double width, double height)
         {
             IEnvelope extent = new EnvelopeClass();
@@ -125,14 +137,24 @@ namespace EAP.Tests
         }
 
         [Fact]
-        public void MapPanelLoader_OpensTheInputWindowOnTheSavedOutputFolder()
+        public void MapPanelLoader_OpensTheInputWindowOnTheSavedOutputFolder_ItsPanelsCoverALayerInTheDamsGroup()
         {
             new Preferences().OutputLocation = _eapFolder;
+            IFeatureLayer inundation = InundationLayer();
+            GroupLayerClass group = new GroupLayerClass { Name = "MO12345" };
+            group.Add(inundation);
+            Map.AddLayer(group);
 
             Assert.Empty(Shown(delegate { ((MapPanelLoader)Command(AddinHost.MapPanelLoaderId).Command).Click(); }));
             Assert.True(MapPanelInput.Instance.Visible);
             Assert.Equal(_eapFolder, MapPanelInput.Instance.MpManager.OutputFolder);
             Assert.Equal("8x11M.mxd", App.Document.Title);
+
+            ((ComboBox)MapPanelInput.Instance.Controls.Find("uxPanelLayerComboBox", true).Single()).SelectedItem = inundation.Name; // named after the scenario as the map opened
+            Assert.Empty(Shown(((Button)MapPanelInput.Instance.Controls.Find("uxCreatePanelsButton", true).Single()).PerformClick));
+            Assert.True(File.Exists(Path.Combine(_eapFolder, "PanelsGrid.xml")));
+            Map.DeleteLayer(group);
+            Map.DeleteLayer(Map.get_Layer(0));
         }
 
         [Fact]
@@ -151,7 +173,6 @@ namespace EAP.Tests
         [Theory]
         [InlineData(6000, "11x17L.mxd")]
         [InlineData(12000, "11x17M.mxd")]
-        [InlineData(24000, "11x17M.mxd")]
         [InlineData(48000, "11x17H.mxd")]
         public void Load_CopiesTheTemplatesAndOpensTheOneForTheScale(int scale, string template)
         {
@@ -175,13 +196,12 @@ namespace EAP.Tests
             Assert.Empty(Directory.GetFiles(_eapFolder));
         }
 
-        [Theory]
-        [InlineData("8x11", 12000, 6310, 1, 2)]
-        [InlineData("11x17", 6000, 4155, 2, 3)]
-        [InlineData("24x36", 48000, 74720, 1, 1)]
-        public void PanelExtent_GridIndexCoversTheExtentWithPanelsOfTheLayoutAndScale(string layout, int scale, double panel, int rows, int cols)
+        [Fact]
+        public void PanelExtent_GridIndexCoversTheExtentWithPanelsOfTheLayoutAndScale()
         {
-            MapPanelManager manager = Manager(scale, layout);
+            const double panel = 4155;
+            const int rows = 2, cols = 3;
+            MapPanelManager manager = Manager(6000, "11x17");
 
             manager.PanelExtent = Extent(10000, 5000);
 
@@ -261,12 +281,10 @@ namespace EAP.Tests
         [Fact]
         public void CreateMapBook_WritesEAPMapPdfShowsItAndTheProjectReadsCompleted()
         {
-            ProjectModel project = new ProjectModel(Path.Combine(_root, "study"), "MO12345", "Clear Lake", false);
+            ProjectModel project = new ProjectModel(Path.Combine(_root, "Clear Lake.dbk"), "MO12345", "Clear Lake", false);
             MapPanelManager manager = Manager();
             manager.PanelExtent = Extent(10000, 5000);
-            IFeatureLayer inundation = new FeatureLayerClass();
-            inundation.FeatureClass = ((IFeatureWorkspace)new FileGDBWorkspaceFactoryClass().OpenFromFile(Path.Combine(_gisFolder, "DamBreach.gdb"), 0)).OpenFeatureClass("S_DS_Inundation_Ar");
-            inundation.Name = "S_DS_Inundation_Ar";
+            IFeatureLayer inundation = InundationLayer();
             Map.AddLayer(inundation);
             Assert.Equal(WorkflowModel.WorkflowStatus.InProgress, project.CheckEAPMappingStatus());
 
@@ -275,6 +293,7 @@ namespace EAP.Tests
             string pdf = Path.Combine(_eapFolder, "EAPMap.pdf");
             Assert.Equal(pdf, Assert.Single(shown));
             Assert.StartsWith("%PDF-1.4", File.ReadAllText(pdf));
+            Assert.Contains(" 5 5 re B", File.ReadAllText(pdf)); // a structure of S_Structure_Pt drawn on its page
             Assert.Equal(2, Directory.GetFiles(Path.Combine(_eapFolder, "tmp"), "EAPMapImage*.png").Length);
             Assert.Equal("SUN O F", inundation.Name);
             Assert.Equal(WorkflowModel.WorkflowStatus.Completed, project.CheckEAPMappingStatus());

@@ -20,7 +20,7 @@ namespace BradaVik
                 if (CurrentXS.FloodElevation < NextXS.FloodElevation)
                 {
                     CurrentXS.FloodElevation = NextXS.FloodElevation;
-                    CurrentXS.FloodDepth = CurrentXS.FloodElevation - CurrentXS.MinimumElevation();
+                    CurrentXS.FloodDepth = NextXS.FloodDepth;
                 }
             }
         }

@@ -60,6 +60,7 @@ namespace BradaVik
 
             _registeredControls.Add(uxImportCrossSectionLineComboBox.Name, new ControlStatus(uxImportCrossSectionLineComboBox, false, false));
             _registeredControls.Add(uxImportInundationPolygonComboBox.Name, new ControlStatus(uxImportInundationPolygonComboBox, false, false));
+            _registeredControls.Add("uxImportDFIRMFloodHazardPolygonComboBox", new ControlStatus(uxImportDFIRMFloodHazardLayerComboBox, false, false)); // a polygon layer list
             _registeredControls.Add(uxImportRiverLineComboBox.Name, new ControlStatus(uxImportRiverLineComboBox, false, false));
             _registeredControls.Add(uxImportReleaseTypeComboBox.Name, new ControlStatus(uxImportReleaseTypeComboBox, true, true));
             _registeredControls.Add(uxImportReservoirConditionComboBox.Name, new ControlStatus(uxImportReservoirConditionComboBox, true, true));
@@ -987,7 +988,7 @@ namespace BradaVik
                         return;
                 }
 
-                if (uxOutputResidualRiskPolygonCheckBox.Checked && string.IsNullOrEmpty(uxInputFldHazARPolygonComboBox.Text))
+                if (uxOutputResidualRiskPolygonCheckBox.Checked && string.IsNullOrEmpty((_isSMPDBKWorkflowEnabled ? uxInputFldHazARPolygonComboBox : uxImportDFIRMFloodHazardLayerComboBox).Text))
                     return;
 
                 if (WantToImportRiskMapRasters())

@@ -108,11 +108,11 @@ namespace EAP.Mapping
         {
             object selected = uxPanelLayerComboBox.SelectedItem;
             uxPanelLayerComboBox.Items.Clear();
-            IMap map = ArcMap.Document.FocusMap;
-            for (int i = 0; i < map.LayerCount; i++)
+            IEnumLayer layers = ArcMap.Document.FocusMap.get_Layers(null, true);
+            for (ILayer layer = layers.Next(); layer != null; layer = layers.Next())
             {
-                if (map.get_Layer(i) is IGeoDataset)
-                    uxPanelLayerComboBox.Items.Add(map.get_Layer(i).Name);
+                if (layer is IGeoDataset)
+                    uxPanelLayerComboBox.Items.Add(layer.Name);
             }
             uxPanelLayerComboBox.SelectedItem = selected;
             if (uxPanelLayerComboBox.SelectedIndex < 0 && uxPanelLayerComboBox.Items.Count > 0)
@@ -182,13 +182,7 @@ namespace EAP.Mapping
         {
             Run(delegate
             {
-                ILayer layer = null;
-                IMap map = ArcMap.Document.FocusMap;
-                for (int i = 0; i < map.LayerCount; i++)
-                {
-                    if (map.get_Layer(i).Name == Convert.ToString(uxPanelLayerComboBox.SelectedItem))
-                        layer = map.get_Layer(i);
-                }
+                ILayer layer = Utilities.FindLayer(Convert.ToString(uxPanelLayerComboBox.SelectedItem));
                 if (layer == null)
                 {
                     ShowStatus("Choose the layer whose extent the map panels cover.");

@@ -588,7 +588,7 @@ namespace EAP.Mapping
                 object arg1 = new object();
                 string strExe = null;
 
-                arg1 = pythonInstallPath + @" " + System.IO.Path.Combine(scriptPath, "GridIndex.py") +
+                arg1 = pythonInstallPath + @" """ + System.IO.Path.Combine(scriptPath, "GridIndex.py") + @"""" +
                 @" " + @"""" + output.Replace(@"\", "/") + @""" " + scale + @" """ + origin + @""" " + rows + " " + cols;
 
                 strExe = pythonInstallPath + @" " + System.IO.Path.Combine(scriptPath, "GridIndex.py") +
@@ -618,7 +618,7 @@ namespace EAP.Mapping
                 #region Executing script directly
                 object cmdObjStr = new object();
 
-                cmdObjStr = pythonInstallPath + @" " + System.IO.Path.Combine(scriptPath, "ExportPDF.py")
+                cmdObjStr = pythonInstallPath + @" """ + System.IO.Path.Combine(scriptPath, "ExportPDF.py") + @""""
                 + @" """ + inputMXD.Replace(@"\", "/") + @""" """ + outputPDF.Replace(@"\", "/") + @""" """ + outputImageFilePathPrefix.Replace(@"\", "/") + @"""";
 
                 Utilities.ExecuteCommand(cmdObjStr);

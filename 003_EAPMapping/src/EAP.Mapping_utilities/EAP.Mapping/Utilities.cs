@@ -176,7 +176,7 @@ namespace EAP.Mapping
             ArcMap.Document.ActiveView.Refresh();
         }
 
-        private static ILayer FindLayer(string layerName)
+        internal static ILayer FindLayer(string layerName)
         {
             IMap map = ArcMap.Document.FocusMap;
             IEnumLayer layers = map.get_Layers(null, true);

@@ -79,7 +79,7 @@ namespace BradaVik.Forms
         {
             IScenarioModel scenario = project.ActiveScenarioModel;
             DamBreachDataService dbService = project.DatabaseService;
-            string[] demName = Convert.ToString(scenario.DemName).Split(new string[] { "::" }, StringSplitOptions.None);
+            string[] demName = (scenario.DemName ?? "").Split(new string[] { "::" }, StringSplitOptions.None);
             project.DemLayer = (IRasterLayer)LayerManager.GetLayerHandleByLayerNameAndGroup(demName.Length > 1 ? demName[0] : "", demName[demName.Length - 1]);
             project.DemZUnit = scenario.DemZUnit;
             if (project.DemLayer == null)

@@ -76,6 +76,7 @@ namespace BradaVik.Forms
             _studyWindow.BringToFront();
 
             uxStudyStatusLabel.Text = "Study: " + study.StudyName + " (" + study.StudyFolderPath + ")";
+            RefreshWorkflowStatus();
             StudyManager.LogService.Log("study loaded:" + study.StudyFolderPath);
         }
         #endregion

@@ -503,7 +503,7 @@ namespace BradaVik.Models
                         count++;
                     }
                 }
-                catch { try { _dbService.OpenRasterDataset("DAM_CEL_" + scenarioID); count++; } catch { } } // SMPDBK's velocity grid is the flood celerity
+                catch { }
             }
             return count;
         }

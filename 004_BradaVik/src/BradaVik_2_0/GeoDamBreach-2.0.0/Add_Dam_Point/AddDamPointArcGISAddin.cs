@@ -21,6 +21,8 @@ namespace BradaVik
         {
             try
             {
+                if (StudyManager.AddedDamPointProjectNIDID == null)
+                    return;
                 IPoint point = new PointClass();
                 ESRI.ArcGIS.Framework.IApplication application = ArcMap.Application;
                 IMxDocument document = ArcMap.Document;
@@ -55,6 +57,10 @@ namespace BradaVik
             catch (Exception ex)
             {
                 StudyManager.LogService.Log(ex.Message);
+            }
+            finally
+            {
+                StudyManager.AddedDamPointProjectNIDID = null; // the NID ID handed over by Add Dam... adds one dam
             }
         }
 
