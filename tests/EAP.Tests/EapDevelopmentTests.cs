@@ -153,7 +153,9 @@ namespace EAP.Tests
             Assert.Equal("Hoover Dam", Find<TextBox>(uc, "txt_1").Text);
             Assert.Equal("High", Find<ComboBox>(uc, "cbo_4").SelectedItem);
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)Find<PictureBox>(OpenForm(again, 4), "img_18").Image).GetPixel(1, 1).ToArgb());
-            DataGridViewRow row = Find<DataGridView>(OpenForm(again, 3), "tbl_10").Rows[0];
+            uc = OpenForm(again, 3);
+            Assert.False(uc.isDirty); // viewing a table changes nothing
+            DataGridViewRow row = Find<DataGridView>(uc, "tbl_10").Rows[0];
             Assert.Equal(new object[] { "Jane Smith", "Dam Operator", "555-0100", "555-0101", "555-0102", true, false },
                 row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             Assert.True(Tiles(again)[1].isComplete);
@@ -193,6 +195,7 @@ namespace EAP.Tests
             var grid = Find<DataGridView>(OpenForm(frm, 3), "tbl_10");
             grid.Rows.Add("Jane Smith", "Dam Operator", "555-0100", "", "555-0102", false, false);
             frm.Save();
+            Assert.Equal(7, Result.GetAllResultsInChildQuestion(10, m_File).Count); // the empty cell too
             Assert.Equal("", frm.isTableComplete(10));
             grid.Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[0].Value, "Jane Smith")).Cells[3].Value = "555-0101";
             frm.Save();

@@ -45,23 +45,26 @@ namespace EAP.Tests
             return file;
         }
 
-        // The answers as frmMain.buildTemplateExport hands them on: one row per question, a table's cells per row.
+        // The answers as frmMain.buildTemplateExport hands them on: one row per question (QuestionID a number), a
+        // table's cells per row, an empty cell an empty answer.
         private static DataTable Answers(string imageAnswer)
         {
             var table = new DataTable("Output");
-            foreach (string column in new[] { "QuestionID", "Question", "Answer", "Tag", "zOrder", "ParentID", "Type" }) table.Columns.Add(column);
+            foreach (string column in new[] { "QuestionID", "Question", "Answer", "Tag", "zOrder", "ParentID", "Type" }) table.Columns.Add(column, column == "QuestionID" ? typeof(int) : typeof(string));
             table.Rows.Add("1", "Dam name", "Hoover Dam", "di1", "1", "0", "1");
             table.Rows.Add("2", "Dam owner", null, "di2", "2", "0", "1");
+            table.Rows.Add("9", "Crest length (ft)", "1244", "di39", "4", "0", "1");
             table.Rows.Add("18", "Photograph of the dam", imageAnswer, "MI1", "1", "0", "10");
             table.Rows.Add("10", "Emergency contacts", "", "TblESC", "1", "0", "11");
-            string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "True", "False" }, new[] { "John Doe", "County Sheriff", "555-0200", "False", "True" } };
+            string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "", "True", "False" }, new[] { "John Doe", "County Sheriff", "555-0200", "555-0201", "False", "True" } };
             foreach (string[] c in contacts)
             {
                 table.Rows.Add("11", "Name", c[0], "ESC11", "1", "10", "1");
                 table.Rows.Add("12", "Title", c[1], "ESC2", "2", "10", "1");
                 table.Rows.Add("13", "Office phone", c[2], "ESC8", "3", "10", "1");
-                table.Rows.Add("16", "Responsible for notification", c[3], "ESC12", "6", "10", "3");
-                table.Rows.Add("17", "Concurs with the plan", c[4], "ESC13", "7", "10", "3");
+                table.Rows.Add("14", "Home phone", c[3], "ESC9", "4", "10", "1");
+                table.Rows.Add("16", "Responsible for notification", c[4], "ESC12", "6", "10", "3");
+                table.Rows.Add("17", "Concurs with the plan", c[5], "ESC13", "7", "10", "3");
             }
             return table;
         }
@@ -102,6 +105,8 @@ namespace EAP.Tests
             string contacts = Between(doc, "3. Emergency Contacts", "<p><b>Responsible for notification");
             Assert.Contains("<td>1</td><td><font color='red'>Jane Smith</font>", contacts);
             Assert.Contains("<td>2</td><td><font color='red'>John Doe</font>", contacts);
+            Assert.Contains("555-0100</font></td><td><b><font color='red'>This question has not been answered.", contacts);
+            Assert.Contains("555-0200</font></td><td><font color='red'>555-0201</font>", contacts);
             string rh = Between(doc, "<p><b>Responsible for notification", "4. Inundation Maps");
             Assert.Contains("Jane Smith", rh);
             Assert.DoesNotContain("John Doe", rh);

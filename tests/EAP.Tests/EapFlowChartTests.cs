@@ -15,12 +15,12 @@ namespace EAP.Tests
     {
         public EapFlowChartTests()
         {
-            // TblESC (question 10): columns 11 name, 12 title, 13 office, 14 home, 15 cell; one row per contact.
-            string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "555-0101", "555-0102" },
-                                    new[] { "Bob Jones", "State Engineer", "555-0200", "555-0201", "555-0202" } };
-            for (int row = 0; row < contacts.Length; row++)
-                for (int col = 0; col < 5; col++)
-                    Result.Save(new Result { QuestionID = 11 + col, ResultText = contacts[row][col], ParentQuestionID = 10, zOrder = row }, m_File);
+            // TblESC (question 10) filled in its form as a user does, one row per contact; Jane's home phone left empty.
+            frmMain frm = Open();
+            var grid = Find<DataGridView>(OpenForm(frm, 3), "tbl_10");
+            grid.Rows.Add("Jane Smith", "Dam Operator", "555-0100", "", "555-0102");
+            grid.Rows.Add("Bob Jones", "State Engineer", "555-0200", "555-0201", "555-0202");
+            frm.Save();
         }
 
         private static ComboBox Box(ucForm uc, string name) => (ComboBox)uc.Controls.Find(name, true).Single();
@@ -45,7 +45,7 @@ namespace EAP.Tests
             Assert.Contains("555-0100 (Office)", dr.Parent.Controls.OfType<Label>().Select(l => l.Text));
             frm.Save();
             FlowChart fc = FlowChart.GetFlowChartbyMapping(chart + "_dr", m_File);
-            Assert.Equal(new[] { "Dam Operator", "Jane Smith", "555-0100", "555-0101", "555-0102" },
+            Assert.Equal(new[] { "Dam Operator", "Jane Smith", "555-0100", "", "555-0102" },
                 new[] { fc.Title, fc.Name, fc.OfficePhone, fc.HomePhone, fc.CellPhone });
             Assert.Equal("Bob Jones", FlowChart.GetFlowChartbyMapping(chart + "_so", m_File).Name);
 

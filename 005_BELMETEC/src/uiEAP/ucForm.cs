@@ -169,20 +169,18 @@ namespace uiEAP
             int row = 0;
             foreach (DataGridViewRow gridRow in FilledRows(grid))
             {
-                // A cell is a Result of its column's question, in the table's row zOrder.
+                // A cell is a Result of its column's question, in the table's row zOrder; every cell of the row has
+                // one (an empty cell an empty ResultText): the readers take a column's n-th Result as row n.
                 foreach (DataGridViewCell cell in gridRow.Cells)
                 {
-                    if (CellText(cell).Length > 0)
+                    belmetec.Result.Save(new belmetec.Result
                     {
-                        belmetec.Result.Save(new belmetec.Result
-                        {
-                            QuestionID = Convert.ToInt32(grid.Columns[cell.ColumnIndex].Name),
-                            ResultText = CellText(cell),
-                            ParentQuestionID = m_Question.QuestionID,
-                            zOrder = row,
-                            LastUpdate = now
-                        }, FullFileName);
-                    }
+                        QuestionID = Convert.ToInt32(grid.Columns[cell.ColumnIndex].Name),
+                        ResultText = CellText(cell),
+                        ParentQuestionID = m_Question.QuestionID,
+                        zOrder = row,
+                        LastUpdate = now
+                    }, FullFileName);
                 }
                 row = row + 1;
             }
@@ -429,7 +427,8 @@ namespace uiEAP
             }
             grid.CurrentCellDirtyStateChanged += (sender, e) => grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             grid.CellValueChanged += (sender, e) => MarkDirty(grid, e);
-            grid.RowsRemoved += (sender, e) => MarkDirty(grid, e);
+            // A user deletes rows above the new row; Mono takes the new row (the last) out and back as it shows the grid.
+            grid.RowsRemoved += (sender, e) => { if (e.RowIndex < grid.Rows.Count) MarkDirty(grid, e); };
             return grid;
         }
 

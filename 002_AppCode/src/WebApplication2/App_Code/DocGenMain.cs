@@ -491,6 +491,10 @@ namespace EAPDocGen
                                                 {
                                                     parseTableTemplate.StringReplace(Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("[", row["Tag"]), "]")), "<font color='red'>" + WebUtility.HtmlEncode(row["Answer"].ToString()) + "</font>");
                                                 }
+                                                else
+                                                {
+                                                    parseTableTemplate.StringReplace(Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject("[", row["Tag"]), "]")), "<b><font color='red'>" + NotAnsweredText + "</font></b>");
+                                                }
                                             }
                                             else
                                             {

@@ -1502,7 +1502,7 @@ namespace uiEAP
             List<belmetec.Result> m_results;
             string filepath;
             var pollData = new DataTable();
-            pollData.Columns.Add("QuestionID");
+            pollData.Columns.Add("QuestionID", typeof(int));
             pollData.Columns.Add("Question");
             pollData.Columns.Add("Answer");
             pollData.Columns.Add("Tag");
