@@ -55,8 +55,12 @@ namespace ESRI.ArcGIS.ArcMapUI
         private readonly Dictionary<string, IExtension> _extensions = new Dictionary<string, IExtension>(StringComparer.OrdinalIgnoreCase);
         private CommandItemClass _currentTool;
 
+        /// <summary>The application last made: its map is where the geoprocessing tools find layers by name.</summary>
+        internal static MxApplicationClass Current;
+
         public MxApplicationClass()
         {
+            Current = this;
             _extensions["esriGeoprocessingUI.ArcToolboxExtension"] = new ArcToolboxExtensionClass();
         }
 

@@ -1,8 +1,9 @@
 // Stand-in for ArcObjects (ArcGIS Desktop 10.x), namespace ESRI.ArcGIS.Geodatabase: fields, geometry definitions,
-// filters, coded-value domains, features, the feature index; name mappings and TINs are plain.
+// filters, coded-value domains, features, the feature index, TINs; name mappings are plain.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
 using ESRI.ArcGIS.esriSystem;
@@ -306,14 +307,78 @@ namespace ESRI.ArcGIS.Geodatabase
         public bool Tiled { get; set; }
     }
 
-    /// <summary>TIN: plain (takes the shapes, builds no surface, saves nothing).</summary>
+    /// <summary>TIN: the vertices of its mass points and lines at their z, triangulated by Delaunay (NetTopologySuite);
+    /// hard-line polygons bound it. SaveAs writes its triangles to a file (FORMAT.md) that Read takes back.</summary>
     public class TinClass : ITin, ITinEdit, IDataset
     {
         private string _file;
-        public void InitNew(IEnvelope pExtent) { }
-        public void AddShape(IGeometry pShape, esriTinSurfaceType Type, int tagValue, ref object vertexZValue) { }
-        public void AddShapeZ(IGeometry pShape, esriTinSurfaceType Type, int tagValue, ref object pZValue) { }
-        public void SaveAs(string fileName, ref object overwrite) { _file = fileName; }
+        private ISpatialReference _sr;
+        private readonly List<NetTopologySuite.Geometries.Coordinate> _nodes = new List<NetTopologySuite.Geometries.Coordinate>();
+        private readonly List<NetTopologySuite.Geometries.Geometry> _bounds = new List<NetTopologySuite.Geometries.Geometry>();
+        internal List<NetTopologySuite.Geometries.Geometry> Triangles = new List<NetTopologySuite.Geometries.Geometry>();
+
+        public void InitNew(IEnvelope pExtent) { _sr = pExtent.SpatialReference; }
+        public void AddShape(IGeometry pShape, esriTinSurfaceType Type, int tagValue, ref object vertexZValue) { Add(pShape, Type, vertexZValue is IConvertible ? Convert.ToDouble(vertexZValue) : double.NaN); }
+        public void AddShapeZ(IGeometry pShape, esriTinSurfaceType Type, int tagValue, ref object pZValue) { Add(pShape, Type, double.NaN); }
+
+        private void Add(IGeometry shape, esriTinSurfaceType type, double z)
+        {
+            _sr = _sr ?? shape.SpatialReference;
+            if (type == esriTinSurfaceType.esriTinHardLine) _bounds.Add(GeometryBase.Nts(shape));
+            else _nodes.AddRange(((GeometryBase)shape).Vertices.Select(p => new NetTopologySuite.Geometries.CoordinateZ(p.X, p.Y, double.IsNaN(z) ? p.Z : z)).Where(c => !double.IsNaN(c.Z)));
+        }
+
+        public void SaveAs(string fileName, ref object overwrite)
+        {
+            _file = fileName;
+            NetTopologySuite.Triangulate.DelaunayTriangulationBuilder builder = new NetTopologySuite.Triangulate.DelaunayTriangulationBuilder();
+            builder.SetSites(_nodes);
+            NetTopologySuite.Geometries.Geometry bounds = _bounds.Count == 0 ? null : NetTopologySuite.Operation.Union.UnaryUnionOp.Union(_bounds);
+            NetTopologySuite.Geometries.Geometry all = builder.GetTriangles(GeometryBase.Factory);
+            Triangles = Enumerable.Range(0, all.NumGeometries).Select(all.GetGeometryN).Where(t => bounds == null || bounds.Covers(t.InteriorPoint)).ToList();
+            NetTopologySuite.IO.WKTWriter w = new NetTopologySuite.IO.WKTWriter(3);
+            System.IO.File.WriteAllLines(fileName, new[] { SpatialReferences.ToWkt(_sr) }.Concat(Triangles.Select(w.Write)));
+        }
+
+        internal static TinClass Read(string fileName)
+        {
+            string[] lines = System.IO.File.ReadAllLines(fileName);
+            NetTopologySuite.IO.WKTReader r = new NetTopologySuite.IO.WKTReader();
+            return new TinClass { _file = fileName, _sr = SpatialReferences.FromWkt(lines[0]), Triangles = lines.Skip(1).Select(r.Read).ToList() };
+        }
+
+        /// <summary>The TIN's surface at the cell centres of a grid over its extent (aligned to a snap grid when given):
+        /// linear on each triangle, no-data outside them.</summary>
+        internal AsciiGrid ToGrid(double cellSize, AsciiGrid snap)
+        {
+            NetTopologySuite.Geometries.Envelope e = new NetTopologySuite.Geometries.Envelope();
+            Triangles.ForEach(t => e.ExpandToInclude(t.EnvelopeInternal));
+            AsciiGrid g = new AsciiGrid { CellSize = cellSize, XMin = e.MinX, YMin = e.MinY, SpatialReference = _sr };
+            if (snap != null)
+            {
+                g.XMin = snap.XMin + Math.Floor((e.MinX - snap.XMin) / cellSize) * cellSize;
+                g.YMin = snap.YMin + Math.Floor((e.MinY - snap.YMin) / cellSize) * cellSize;
+            }
+            g.Columns = Math.Max(1, (int)Math.Ceiling((e.MaxX - g.XMin) / cellSize));
+            g.Rows = Math.Max(1, (int)Math.Ceiling((e.MaxY - g.YMin) / cellSize));
+            g.Cells = Enumerable.Repeat((float)g.NoData, g.Columns * g.Rows).ToArray();
+            foreach (NetTopologySuite.Geometries.Geometry t in Triangles)
+            {
+                NetTopologySuite.Geometries.Coordinate[] c = t.Coordinates;
+                double det = (c[1].Y - c[2].Y) * (c[0].X - c[2].X) + (c[2].X - c[1].X) * (c[0].Y - c[2].Y);
+                if (det == 0) continue;
+                for (int row = Math.Max(0, (int)((g.YMax - t.EnvelopeInternal.MaxY) / cellSize)); row < g.Rows && g.YMax - row * cellSize > t.EnvelopeInternal.MinY; row++)
+                    for (int col = Math.Max(0, (int)((t.EnvelopeInternal.MinX - g.XMin) / cellSize)); col < g.Columns && g.XMin + col * cellSize < t.EnvelopeInternal.MaxX; col++)
+                    {
+                        double x = g.XMin + (col + 0.5) * cellSize, y = g.YMax - (row + 0.5) * cellSize;
+                        double a = ((c[1].Y - c[2].Y) * (x - c[2].X) + (c[2].X - c[1].X) * (y - c[2].Y)) / det;
+                        double b = ((c[2].Y - c[0].Y) * (x - c[2].X) + (c[0].X - c[2].X) * (y - c[2].Y)) / det;
+                        if (a >= -1e-9 && b >= -1e-9 && a + b <= 1 + 1e-9)
+                            g.Cells[row * g.Columns + col] = (float)(a * c[0].Z + b * c[1].Z + (1 - a - b) * c[2].Z);
+                    }
+            }
+            return g;
+        }
 
         public string Name { get { return _file == null ? "tin" : System.IO.Path.GetFileName(_file); } }
         public esriDatasetType Type { get { return esriDatasetType.esriDTTin; } }

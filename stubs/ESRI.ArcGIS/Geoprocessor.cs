@@ -11,13 +11,14 @@ namespace ESRI.ArcGIS.Geoprocessor
     public class Geoprocessor
     {
         private readonly List<string> _messages = new List<string>();
+        private string _snapRaster;
 
         public bool OverwriteOutput { get; set; }
-        public void SetEnvironmentValue(string environmentName, object value) { }
+        public void SetEnvironmentValue(string environmentName, object value) { if (environmentName == "snapRaster") _snapRaster = Convert.ToString(value); }
 
         public object Execute(string name, IVariantArray parameters, ITrackCancel trackCancel)
         {
-            GeoProcessorResultClass result = GeoprocessingTools.Run(name, ((VarArrayClass)parameters).Items, OverwriteOutput);
+            GeoProcessorResultClass result = GeoprocessingTools.Run(name, ((VarArrayClass)parameters).Items, OverwriteOutput, _snapRaster);
             _messages.AddRange(result.Messages.Items.Select(m => m.Description));
             return result;
         }

@@ -18,7 +18,6 @@ using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesFile;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
-using ESRI.ArcGIS.Geoprocessing;
 using Xunit;
 using static EAP.Tests.AddinHost;
 
@@ -175,41 +174,6 @@ namespace EAP.Tests
             return shown;
         }
 
-        // what the plain Union and Zonal Statistics tools would have made for this data (ArcGIS's field names and rows)
-        void UnionAndZonalStatistics(string name, IList<object> parameters)
-        {
-            if (name == "Union_analysis")
-            {
-                string[] inputs = Convert.ToString(parameters[0]).Split(';').Select(s => s.Replace(" #", "")).ToArray();
-                string[] fid = inputs.Select(n => "FID_" + n.Substring(0, Math.Min(6, n.Length))).ToArray();
-                string output = Convert.ToString(parameters[1]);
-                File.WriteAllText(Path.Combine(Path.GetDirectoryName(output), Path.GetFileNameWithoutExtension(output) + ".xml"),
-                    "<table name=\"" + Path.GetFileNameWithoutExtension(output) + "\" shapeType=\"Polygon\"><spatialReference>" + Utm15 + "</spatialReference>" +
-                    "<field name=\"FID\" type=\"OID\" /><field name=\"Shape\" type=\"Geometry\" /><field name=\"" + fid[0] + "\" type=\"Integer\" /><field name=\"SCENAR_ID\" type=\"String\" length=\"25\" />" +
-                    "<field name=\"" + fid[1] + "\" type=\"Integer\" /><field name=\"POPDAY\" type=\"Double\" /><field name=\"POPNIGHT\" type=\"Double\" />" +
-                    UnionRow(0, Rect(0, 0, 1000, 1000), 0, 0, 100, 200, fid) +
-                    UnionRow(1, Rect(2000, 0, 3000, 1000), 0, 1, 40, 60, fid) +
-                    UnionRow(2, Rect(3500, 1000, 4000, 2000), 0, 2, 80, 20, fid) +
-                    UnionRow(3, Rect(4000, 1000, 4500, 2000), -1, 2, 80, 20, fid) +
-                    UnionRow(4, Rect(1000, 0, 2000, 2000), 0, -1, 0, 0, fid) + "</table>");
-            }
-            else if (name == "ZonalStatisticsAsTable_sa")
-            {
-                string output = Convert.ToString(parameters[3]);
-                File.WriteAllText(Path.Combine(Path.GetDirectoryName(output), Path.GetFileNameWithoutExtension(output) + ".xml"),
-                    "<table name=\"" + Path.GetFileNameWithoutExtension(output) + "\"><field name=\"OID\" type=\"OID\" /><field name=\"FID_\" type=\"Integer\" />" +
-                    "<field name=\"MIN\" type=\"Double\" /><field name=\"MAX\" type=\"Double\" />" +
-                    "<row OID=\"0\" FID_=\"0\" MIN=\"10\" MAX=\"30\" /><row OID=\"1\" FID_=\"1\" MIN=\"90\" MAX=\"110\" />" +
-                    "<row OID=\"2\" FID_=\"2\" MIN=\"150\" MAX=\"150\" /><row OID=\"4\" FID_=\"4\" MIN=\"50\" MAX=\"70\" /></table>");
-            }
-        }
-
-        static string UnionRow(int fid, string shape, int inundation, int population, double day, double night, string[] fidFields)
-        {
-            return "<row FID=\"" + fid + "\" Shape=\"" + shape + "\" " + fidFields[0] + "=\"" + inundation + "\" SCENAR_ID=\"" + (inundation < 0 ? "" : Scenario) +
-                "\" " + fidFields[1] + "=\"" + population + "\" POPDAY=\"" + day + "\" POPNIGHT=\"" + night + "\" />";
-        }
-
         LossOfLifeWindow BrownAndGrahamWindow()
         {
             LossOfLifeWindow window = new LossOfLifeWindow(_project);
@@ -263,10 +227,7 @@ namespace EAP.Tests
             Assert.Equal("-70", Control<TextBox>(window, "textBoxWarningInitiationTimeNight").Text); // 1 h after
             Assert.True(Control<Button>(window, "btnCalculateLossOfLife").Enabled);
 
-            GeoprocessingTools.Running += UnionAndZonalStatistics;
-            List<string> shown;
-            try { shown = Answering(() => Call(window, "button1_Click", window, EventArgs.Empty)); }
-            finally { GeoprocessingTools.Running -= UnionAndZonalStatistics; }
+            List<string> shown = Answering(() => Call(window, "button1_Click", window, EventArgs.Empty));
 
             Assert.Equal(new[] { "Compute Loss of Life: Started Started", "Loss of Life process: Completed Completed" }, _statuses);
             Assert.Equal(new[] { "Loss of life Report was successfully generated. Would you like to view it?" }, shown);

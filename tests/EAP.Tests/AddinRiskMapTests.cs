@@ -250,22 +250,28 @@ namespace EAP.Tests
             Assert.Contains("L_Dams_XS_MDL_Results", Enumerable.Range(0, tables.StandaloneTableCount).Select(i => tables.get_StandaloneTable(i).Name));
         }
 
+        // grids made new from the run's cross sections: TINs of flood elevation and times, their grids masked where the
+        // water stands on the DEM (a valley rising 1 in 20 from the river, in feet like the results)
         [Fact]
-        public void Create_ANewGrid_BuildsTheCrossSectionsFromTheRunResults_ThenNeedsTheTinRaster()
+        public void Create_NewGrids_FromTheCrossSectionsOfTheRunResults()
         {
             WriteRunResults("TIME_ARV=\"0.6\"");
             Open();
             Select("uxInputDemGridComboBox", "dem");
-            Select("uxInputDemZUnitComboBox", "Meter");
+            Select("uxInputDemZUnitComboBox", "Feet");
 
             Create();
 
             Assert.Equal(new[] { 1, 2, 3 }, _window.CrossSections.Cast<CrossSectionModel>().Select(xs => xs.ID));
             CrossSectionModel second = (CrossSectionModel)_window.CrossSections[1];
             Assert.Equal(new[] { 1.24, 108, 1, 0.6, 4.1, 3.5 }, new[] { second.DistanceFromBreakPoint, second.FloodElevation, second.TimeToMaxDepth, second.TimeToFlood, second.TimeToDeflood, second.InundationDuration }.Select(v => Math.Round(v, 6)));
-            Assert.Contains(ESRI.ArcGIS.Geoprocessing.GeoprocessingTools.Log, tool => tool.StartsWith("TinRaster("));
-            Assert.Equal(ProcessStatus.Failed, LastStatus.ProcessStatus);
-            Assert.Contains("does not exist", LastStatus.ProcessMessage);
+            Assert.Equal(new[] { "Risk MAP datasets", "Completed", "7" }, new[] { LastStatus.ProcessName, LastStatus.ProcessStatus.ToString(), LastStatus.ProcessMessage });
+            Assert.Contains("Risk MAP datasets: 7 of 7", DashboardLabel("uxWorkflowStatusLabel"));
+            // water from 110 ft at x 501000 to 106 ft at 503000 on the DEM's 100 + |y| / 20 ft, in its cells, where it is wet
+            Assert.Equal("xllcorner 501000", File.ReadAllLines(Path.Combine(_gdb, "DAM_WSE_" + Scenario + ".asc"))[2]);
+            string[][] depth = File.ReadAllLines(Path.Combine(_gdb, "DAM_Depth_" + Scenario + ".asc")).Skip(6).Select(l => l.Split(' ')).ToArray();
+            Assert.Equal(13, depth[0].Count(v => v != "-9999")); // 175 m from the river: wet while the water is above 108.75 ft
+            Assert.Equal(6.7, double.Parse(depth[3][20], CultureInfo.InvariantCulture), 3); // x 502025, 25 m from the river
         }
 
         [Fact]
@@ -296,7 +302,7 @@ namespace EAP.Tests
             Create();
 
             Assert.Equal("Cannot create the arrival time raster because cross section 2 doesn't have time to flood.", LastStatus.ProcessMessage);
-            Assert.DoesNotContain(ESRI.ArcGIS.Geoprocessing.GeoprocessingTools.Log, tool => tool.StartsWith("TinRaster(") && tool.Contains(_root));
+            Assert.False(File.Exists(Path.Combine(_gdb, "DAM_Arrival_" + Scenario + ".asc")));
         }
 
         [Fact]

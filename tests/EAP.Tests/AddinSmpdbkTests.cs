@@ -171,6 +171,29 @@ namespace EAP.Tests
             Assert.Equal(new object[] { 0.1243, 0.3107, 0.5592 }, Rows((ITable)project.DatabaseService.OpenDamXSFeatureClass()).Select(r => (object)Math.Round((double)r["STREAM_STA"], 4)));
         }
 
+        // then the inundation area, as Run SMPDBK goes on: the flood-elevation TIN of the cross sections, its grid, the cells
+        // where the water stands over the DEM as a polygon of the scenario, on the map in the dam's group
+        [Fact]
+        public void DelineateInundation_OfTheRun_CoversTheValleyBelowTheFloodElevation()
+        {
+            IProjectModel project = Project();
+            object[] run = { project, null };
+            ArrayList xsCollection = null;
+            ClosingDialogs(() => xsCollection = (ArrayList)Call("BradaVik.Forms.DashboardWindow", "RunSMPDBK", run));
+
+            Assert.Equal("Floodplain is successfully created.", Call(run[1], "DelineateInundation", project, StudyManager.GetTemporaryOutputPath(), false));
+
+            IFeature inundation = project.DatabaseService.OpenDSInundationArFeatureClass().Search(null, false).NextFeature();
+            Assert.Equal(Scenario, inundation.get_Value(inundation.Fields.FindField("SCENAR_ID")));
+            // at cross section 2 the valley (299 m at the river, rising 1 in 10) is wet up to the flood elevation, to a cell
+            CrossSectionModel second = xsCollection.Cast<CrossSectionModel>().Single(xs => xs.ID == 2);
+            double halfWidth = (second.FloodElevation * 0.3048 - 299) / 0.1;
+            IPolyline xs2 = (IPolyline)((ITopologicalOperator)inundation.Shape).Intersect(second.XSGeometry, esriGeometryDimension.esriGeometry1Dimension);
+            Assert.InRange(xs2.Length, 2 * halfWidth - 20, 2 * halfWidth + 20);
+            ICompositeLayer group = (ICompositeLayer)Enumerable.Range(0, Map.LayerCount).Select(Map.get_Layer).Single(l => l.Name == Nid);
+            Assert.Contains("S_DS_Inundation_Ar", Enumerable.Range(0, group.Count).Select(i => group.get_Layer(i).Name));
+        }
+
         [Fact]
         public void SMPDBKParametersWindow_KeepsTheScenarioParameters()
         {

@@ -935,8 +935,8 @@ namespace BradaVik
             {
                 if (populationFieldNameNight == string.Empty) populationFieldNameDay = populationFieldNameNight;
                 
-                string popFIDFieldName = "FID_" + popFLayer.Name.Substring(0, Math.Min(6, popFLayer.Name.Length));
-                string inunFIDFieldName = "FID_" + inunFLayer.Name.Substring(0, Math.Min(6, inunFLayer.Name.Length));
+                string popFIDFieldName = "FID_" + popFLayer.Name.Substring(0, 6);
+                string inunFIDFieldName = "FID_" + inunFLayer.Name.Substring(0, 6);
 
                 string unionPopFIDFieldName = string.Empty;
                 string unionInunFIDFieldName = string.Empty;
@@ -971,7 +971,7 @@ namespace BradaVik
                     unionArea = (IArea)unionFeat.Shape;
 
                     IQueryFilter qfPolyID = new QueryFilterClass();
-                    qfPolyID.WhereClause = popFLayer.FeatureClass.OIDFieldName + " = " + featureID;
+                    qfPolyID.WhereClause = "FID = " + featureID;
 
                     ICursor qCursor;
                     selSetUnionPolys.Search(qfPolyID, false, out qCursor);
