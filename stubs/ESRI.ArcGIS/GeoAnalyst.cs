@@ -63,7 +63,8 @@ namespace ESRI.ArcGIS.GeoAnalyst
                     runs.Add(GeometryBase.Factory.ToGeometry(new NetTopologySuite.Geometries.Envelope(x, x + (j - i) * g.CellSize, y, y + g.CellSize)));
                 }
                 IFeatureBuffer feature = fc.CreateFeatureBuffer();
-                feature.Shape = GeometryBase.FromNts(NetTopologySuite.Operation.Union.UnaryUnionOp.Union(runs), esriGeometryDimension.esriGeometry2Dimension, g.SpatialReference);
+                NetTopologySuite.Geometries.Geometry outline = NetTopologySuite.Simplify.DouglasPeuckerSimplifier.Simplify(NetTopologySuite.Operation.Union.UnaryUnionOp.Union(runs), 0); // no vertex inside a straight edge
+                feature.Shape = GeometryBase.FromNts(outline, esriGeometryDimension.esriGeometry2Dimension, g.SpatialReference);
                 feature.set_Value(fc.FindField("GRIDCODE"), (int)Math.Round(g.Cells[start]));
                 insert.InsertFeature(feature);
             }
