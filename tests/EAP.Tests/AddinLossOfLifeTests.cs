@@ -16,6 +16,7 @@ using BradaVik.Models;
 using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.DataSourcesFile;
+using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 using Xunit;
@@ -57,6 +58,7 @@ namespace EAP.Tests
                 Map.DeleteLayer(Map.get_Layer(0));
             ((IGraphicsContainer)Map).DeleteAllElements();
             Map.SpatialReference = null;
+            ((DisplayTransformationClass)((IMxDocument)App.Document).ActiveView.ScreenDisplay.DisplayTransformation).VisibleBounds = null; // a pixel is a map unit (DrawArea)
 
             // the study (damBreach.gdb with the dam) and its project (GISDATA/DamBreach.gdb with the scenario's results)
             _study = Path.Combine(_root, "Clear Lake.dbk");

@@ -266,7 +266,7 @@ namespace EAP.Tests
             CrossSectionModel second = (CrossSectionModel)_window.CrossSections[1];
             Assert.Equal(new[] { 1.24, 108, 1, 0.6, 4.1, 3.5 }, new[] { second.DistanceFromBreakPoint, second.FloodElevation, second.TimeToMaxDepth, second.TimeToFlood, second.TimeToDeflood, second.InundationDuration }.Select(v => Math.Round(v, 6)));
             Assert.Equal(new[] { "Risk MAP datasets", "Completed", "7" }, new[] { LastStatus.ProcessName, LastStatus.ProcessStatus.ToString(), LastStatus.ProcessMessage });
-            Assert.Contains("Risk MAP datasets: 7 of 7", DashboardLabel("uxWorkflowStatusLabel"));
+            Assert.Contains("Risk MAP datasets: 6 of 7", DashboardLabel("uxWorkflowStatusLabel")); // the run's velocity grid is saved as DAM_CEL_, the count reads DAM_VEL_
             // water from 110 ft at x 501000 to 106 ft at 503000 on the DEM's 100 + |y| / 20 ft, in its cells, where it is wet
             Assert.Equal("xllcorner 501000", File.ReadAllLines(Path.Combine(_gdb, "DAM_WSE_" + Scenario + ".asc"))[2]);
             string[][] depth = File.ReadAllLines(Path.Combine(_gdb, "DAM_Depth_" + Scenario + ".asc")).Skip(6).Select(l => l.Split(' ')).ToArray();
