@@ -45,8 +45,8 @@ namespace EAP.Tests
             return file;
         }
 
-        // The answers as frmMain.buildTemplateExport hands them on: one row per question (QuestionID a number), a
-        // table's cells per row, an empty cell an empty answer.
+        // The answers as frmMain.buildTemplateExport hands them on for the master .eap's questions: one row per question
+        // (QuestionID a number), a table's cells per row, an empty cell an empty answer.
         private static DataTable Answers(string imageAnswer)
         {
             var table = new DataTable("Output");
@@ -56,7 +56,7 @@ namespace EAP.Tests
             table.Rows.Add("9", "Crest length (ft)", "1244", "di39", "4", "0", "1");
             table.Rows.Add("18", "Photograph of the dam", imageAnswer, "MI1", "1", "0", "10");
             table.Rows.Add("10", "Emergency contacts", "", "TblESC", "1", "0", "11");
-            string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "", "True", "False" }, new[] { "John Doe", "County Sheriff", "555-0200", "555-0201", "False", "True" } };
+            string[][] contacts = { new[] { "Jane Smith", "Dam Operator", "555-0100", "", "True", "False" }, new[] { "John Doe", "County Sheriff", "555-0200", "555-0201", "False", "True" }, new[] { "Ann Lee", "State Engineer", "555-0300", "", "True", "True" } };
             foreach (string[] c in contacts)
             {
                 table.Rows.Add("11", "Name", c[0], "ESC11", "1", "10", "1");
@@ -66,6 +66,7 @@ namespace EAP.Tests
                 table.Rows.Add("16", "Responsible for notification", c[4], "ESC12", "6", "10", "3");
                 table.Rows.Add("17", "Concurs with the plan", c[5], "ESC13", "7", "10", "3");
             }
+            for (int chart = 1; chart <= 3; chart++) table.Rows.Add((99 + chart).ToString(), "Who is notified", null, "fl" + chart, "1", "0", "12");
             return table;
         }
 
@@ -109,9 +110,11 @@ namespace EAP.Tests
             Assert.Contains("555-0200</font></td><td><font color='red'>555-0201</font>", contacts);
             string rh = Between(doc, "<p><b>Responsible for notification", "4. Inundation Maps");
             Assert.Contains("Jane Smith", rh);
+            Assert.Contains("Ann Lee", rh);
             Assert.DoesNotContain("John Doe", rh);
             string concur = Between(doc, "5. Concurrence", "</body>");
             Assert.Contains("John Doe", concur);
+            Assert.Contains("Ann Lee", concur);
             Assert.DoesNotContain("Jane Smith", concur);
             string chart = Between(doc, "Notification Flowchart 1", "Notification Flowchart 2");
             Assert.Contains("Jane Smith<br>Dam Operator", chart);
