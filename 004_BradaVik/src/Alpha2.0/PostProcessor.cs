@@ -181,7 +181,8 @@ namespace BradaVik
             project.DatabaseService.StopEditing();
 
             MemoryHelper.ReleaseMemoryImmediately(pZeroDS);
-            MemoryHelper.ReleaseMemoryImmediately(pDifferencingDS);
+            if (pMask != pDifferencingDS)
+                MemoryHelper.ReleaseMemoryImmediately(pDifferencingDS);
             MemoryHelper.ReleaseMemoryImmediately(pInunAreaGeoDS);
             MemoryHelper.ReleaseMemoryImmediately(pWaterDS);
             MemoryHelper.ReleaseMemoryImmediately(pDEMDS);
@@ -382,6 +383,7 @@ namespace BradaVik
                                     distance = (XSModel.DistanceFromBreakPoint - preXSModel.DistanceFromBreakPoint) * 5280; // From miles to ft
                                     timeChange = (XSModel.TimeToMaxDepth - preXSModel.TimeToMaxDepth) * 3600;
                                 }
+                                if (timeChange == 0) break;
                                 z = distance / timeChange; //time in s, distance in ft, velocity in ft/s
                                 break;
                             case "distance":
