@@ -795,7 +795,11 @@ namespace BradaVik.Models
         {
             if (_scenarios.Count > 0)
             {
-                return _scenarios[scenarioID];
+                IScenarioModel scenario;
+                if (_scenarios.TryGetValue(scenarioID, out scenario))
+                {
+                    return scenario;
+                }
             }
 
             return null;
@@ -883,6 +887,8 @@ namespace BradaVik.Models
             tableValueMapping.UpdateRow();
 
             MemoryHelper.ReleaseMemoryImmediately(curosor);
+
+            ScenarioIDs();
 
 
         }
