@@ -98,6 +98,7 @@ namespace BradaVik.Services
                 IFeatureClass basePolyGonFC = OpenShapefile(basePolyLineFCPath);
 
                 RemoveExtras(basePolyGonFC);
+                basePolyLineFC = basePolyGonFC;
             }
             else
             {
