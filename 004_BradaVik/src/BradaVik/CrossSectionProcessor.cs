@@ -43,7 +43,7 @@ namespace BradaVik
             int int1 = -9999, int2 = -9999;
 
             double unitConversion = getHorizontalMeasurementUnitFactor(pPolyline);
-            double SplittingDistanceByFeet = SplittingDistance * unitConversion / 3.2808399;
+            double SplittingDistanceByFeet = SplittingDistance * 3.2808399 / unitConversion;
             double accumulativeDistance = 0;
             while (accumulativeDistance + SplittingDistanceByFeet < polylineLength)
             {
@@ -386,9 +386,9 @@ namespace BradaVik
                             }
 
                             Simple2DPointModel pPoint1 = new Simple2DPointModel();
-                            if (i == distanceCollection.Count - 2)
+                            if (i == distanceCollection.Count - 2 || k + 1 >= intercepts.Count)
                             {
-                                pPoint1.x = (double)distanceCollection[i + 1];
+                                pPoint1.x = (double)distanceCollection[distanceCollection.Count - 1];
                                 pPoint1.y = pPoint.y;
                             }
                             else
@@ -461,6 +461,7 @@ namespace BradaVik
                 CrossSectionModel firstCrossSection = (CrossSectionModel)XSCollection[0];
                 CrossSectionModel lastCrossSection = (CrossSectionModel)XSCollection[XSCollection.Count - 1];
                 CrossSectionModel previouseCrossSection = null;
+                double edgeVelocity = double.NaN;
                 for (int i = 0; i < XSCollection.Count; i++)
                 {
                     CrossSectionModel thisXS = (CrossSectionModel)XSCollection[i];
@@ -526,6 +527,8 @@ namespace BradaVik
                                         timeFromPrevious = (thisXS.TimeToMaxDepth - previouseCrossSection.TimeToMaxDepth) * 3600;                               
                                     }
                                     FromPoint.Z = distanceFromPrevious / timeFromPrevious;//in ft
+                                    if (thisXS == lastCrossSection) edgeVelocity = FromPoint.Z;
+                                    if (double.IsInfinity(FromPoint.Z)) FromPoint = null;
                                     previouseCrossSection = thisXS;
                                 }
                                 else
@@ -630,7 +633,8 @@ namespace BradaVik
                                         distanceFromPrevious = (thisXS1.DistanceFromBreakPoint - previouseCrossSection.DistanceFromBreakPoint) * 5280;
                                         timeFromPrevious = (thisXS1.TimeToMaxDepth - previouseCrossSection.TimeToMaxDepth) * 3600;
                                     }
-                                    FromPoint.Z = distanceFromPrevious / timeFromPrevious;//in ft
+                                    FromPoint.Z = previouseCrossSection == thisXS1 ? edgeVelocity : distanceFromPrevious / timeFromPrevious;//in ft
+                                    if (double.IsInfinity(FromPoint.Z)) FromPoint = null;
                                     previouseCrossSection = thisXS1;
                                 }
                                 else
@@ -736,6 +740,8 @@ namespace BradaVik
                                         timeFromPrevious = (thisXS.TimeToMaxDepth - previouseCrossSection.TimeToMaxDepth) * 3600;
                                     }
                                     toPoint.Z = distanceFromPrevious / timeFromPrevious;//in ft
+                                    if (thisXS == firstCrossSection) edgeVelocity = toPoint.Z;
+                                    if (double.IsInfinity(toPoint.Z)) toPoint = null;
                                     previouseCrossSection = thisXS;
                                 }
                                 else
@@ -778,7 +784,7 @@ namespace BradaVik
                 IPointCollection pPointCollection1 = firstCrossSection.XSGeometry as IPointCollection;
                 CrossSectionModel thisXS2 = firstCrossSection;
 
-                for (int k = pPointCollection1.PointCount - 1; k > 2; k--)
+                for (int k = pPointCollection1.PointCount - 2; k > 0; k--)
                 {
                     IPoint toPoint = pPointCollection1.get_Point(k);
                     switch (interpolatingProperty.ToLower())
@@ -841,7 +847,8 @@ namespace BradaVik
                                         distanceFromPrevious = (thisXS2.DistanceFromBreakPoint - previouseCrossSection.DistanceFromBreakPoint) * 5280;
                                         timeFromPrevious = (thisXS2.TimeToMaxDepth - previouseCrossSection.TimeToMaxDepth) * 3600;
                                     }
-                                    toPoint.Z = distanceFromPrevious / timeFromPrevious;//in ft
+                                    toPoint.Z = previouseCrossSection == thisXS2 ? edgeVelocity : distanceFromPrevious / timeFromPrevious;//in ft
+                                    if (double.IsInfinity(toPoint.Z)) toPoint = null;
                                     previouseCrossSection = thisXS2;
                                 }
                                 else
@@ -906,6 +913,7 @@ namespace BradaVik
                         index = i;
                     }
                 }
+                if (index == -1) index = 0;
                 outputArrayList.Add(clonedXSC[index]);
                 clonedXSC.RemoveAt(index);
             }
