@@ -205,9 +205,11 @@ namespace BradaVik.Forms
 
                     progDia.Dispose();
                 }
-                catch
+                catch (Exception ex)
                 {
                     progDia.Dispose();
+                    ProcessStatusEvent(ex, new ProcessStatusEventArgs("Study Window", ProcessStatus.Failed, ex.Message));
+                    return;
                 }
 
                 MessageBox.Show(deletedPath + " deleted", "BRAROTRA GeoDamBreach");
