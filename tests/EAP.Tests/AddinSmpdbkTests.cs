@@ -279,6 +279,13 @@ namespace EAP.Tests
             Assert.Equal(180, widths[0], 0);
             Assert.Equal(100, widths[10], 0);
             Assert.All(xs.SimplifiedInactiveWidthCollection.Cast<double>(), w => Assert.Equal(0, w, 6));
+
+            // an inactive strip on the bottom between two stations (70 to 90 ft) holds its width times each depth
+            string gdb = Path.Combine(_study, Nid, ProjectModel.GISDATAFolderName, "DamBreach.gdb");
+            ProjectData.AddRows(gdb, "S_Inactive_Ar", "<row OBJECTID=\"2\" SHAPE=\"POLYGON ((500021.336 4289990, 500027.432 4289990, 500027.432 4290010, 500021.336 4290010, 500021.336 4289990))\" />");
+            IFeatureClass strip = ((IFeatureWorkspace)new FileGDBWorkspaceFactoryClass().OpenFromFile(gdb, 0)).OpenFeatureClass("S_Inactive_Ar");
+            ArrayList areas = ((IInactivePolygonModel)new InactivePolygonModel(strip, null)).CalculateAccumulatedInactiveAreas(xs);
+            Assert.Equal(new[] { 40.0, 80, 120, 160, 200, 240, 280, 320, 360, 400 }, areas.Cast<double>().Select(a => Math.Round(a, 3)));
         }
 
         [Fact]

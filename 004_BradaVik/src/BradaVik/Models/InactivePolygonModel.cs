@@ -326,6 +326,13 @@ namespace BradaVik.Models
                 (double)distances[i], (double)distances[i + 1],
                 (double)elevations[i], (double)elevations[i + 1],
                 fromDistance);
+            if (toDistance <= (double)distances[i + 1])
+            {
+                return CalculateUnderWaterArea(fromDistance, toDistance, fromElevation,
+                    InterpolateElevation((double)distances[i], (double)distances[i + 1],
+                        (double)elevations[i], (double)elevations[i + 1], toDistance),
+                    waterElevation);
+            }
             underWaterArea = underWaterArea + CalculateUnderWaterArea(
                 fromDistance, (double)distances[i + 1],
                 fromElevation, (double)elevations[i + 1],
@@ -336,6 +343,11 @@ namespace BradaVik.Models
             {
                 underWaterArea = underWaterArea + CalculateUnderWaterArea((double)distances[i], (double)distances[i + 1],
                     (double)elevations[i], (double)elevations[i + 1], waterElevation);
+            }
+
+            if (i >= distances.Count - 1)
+            {
+                return underWaterArea;
             }
 
             double toElevation = InterpolateElevation(
