@@ -865,9 +865,12 @@ namespace BradaVik.Models
                 if (damPointF != null)
                 {
                     IPoint tempPoint = (IPoint)damPointF.Shape;
-                    IProjectedCoordinateSystem tempProjectedCoordinateSystem = (IProjectedCoordinateSystem)damPointF.Shape.SpatialReference;
-                    IGeographicCoordinateSystem tempGeographicCoordinateSystem = tempProjectedCoordinateSystem.GeographicCoordinateSystem;
-                    tempPoint.Project(tempGeographicCoordinateSystem);
+                    if (damPointF.Shape.SpatialReference is IProjectedCoordinateSystem)
+                    {
+                        IProjectedCoordinateSystem tempProjectedCoordinateSystem = (IProjectedCoordinateSystem)damPointF.Shape.SpatialReference;
+                        IGeographicCoordinateSystem tempGeographicCoordinateSystem = tempProjectedCoordinateSystem.GeographicCoordinateSystem;
+                        tempPoint.Project(tempGeographicCoordinateSystem);
+                    }
                     XmlHelper.UpdateXML(_projectPreferenceXMLPath, "DAMLat", tempPoint.Y.ToString());
                     XmlHelper.UpdateXML(_projectPreferenceXMLPath, "DAMLong", tempPoint.X.ToString());
                 }
