@@ -200,8 +200,9 @@ namespace BradaVik
                     }
                 }
             }
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
+				MessageBox.Show("The rating curve could not be saved: " + ex.Message);
 			}
         }
 
