@@ -102,7 +102,7 @@ namespace BradaVik
                 if (xsc.ID == selectedXSId)
                 {
                     //Simplified cross section is not available
-                    if (xsc.SimplifiedActiveWidthCollection.Count == 0 && xsc.SimplifiedInactiveWidthCollection.Count == 0)
+                    if (xsc.SimplifiedActiveWidthCollection.Count == 0)
                         return;
 
                     double xOfMinElevation = xsc.XofMinimumElevation();
@@ -529,6 +529,8 @@ namespace BradaVik
         {
             this.Width = this.uxFormLeftBoundLabel.Left;
             chkIsBridgeCulvert.Checked = false;
+            this.uxStructureName.Text = "";
+            this.uxOvertoppingElevation.Text = "";
             string filePath = Path.Combine(_projectPath, "SMPDBK", "CrossSections.xml");
 
             if (System.IO.File.Exists(filePath))
