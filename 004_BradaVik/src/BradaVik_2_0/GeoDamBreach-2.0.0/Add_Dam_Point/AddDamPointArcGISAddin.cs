@@ -19,6 +19,7 @@ namespace BradaVik
 
         protected override void OnMouseDown(ESRI.ArcGIS.Desktop.AddIns.Tool.MouseEventArgs arg)
         {
+            IFeature feature = null;
             try
             {
                 if (StudyManager.AddedDamPointProjectNIDID == null)
@@ -34,7 +35,7 @@ namespace BradaVik
                 point.Project(spatialReference);
 
                 IFeatureClass featureClass = StudyManager.CurrentStudy.DatabaseService.OpenDamPointFeatureClass();
-                IFeature feature = featureClass.CreateFeature();
+                feature = featureClass.CreateFeature();
                 feature.Shape = point;
                 int nidIDIndex = feature.Fields.FindField("NID_ID");
                 feature.set_Value(nidIDIndex, StudyManager.AddedDamPointProjectNIDID); 
@@ -57,6 +58,19 @@ namespace BradaVik
             catch (Exception ex)
             {
                 StudyManager.LogService.Log(ex.Message);
+                if (feature != null)
+                {
+                    try
+                    {
+                        feature.Delete();
+                        ArcMap.Document.ActiveView.Refresh();
+                    }
+                    catch (Exception deleteEx)
+                    {
+                        StudyManager.LogService.Log(deleteEx.Message);
+                    }
+                }
+                MessageBox.Show(ex.Message, "Add Dam", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
