@@ -728,6 +728,7 @@ namespace BradaVik {
             int field = scenarioTable.FindField(fieldName);
             if (field == -1) {
                 scenarioTable.AddField(TableHelper.CreateStringField(fieldName, 50, false, true));
+                field = scenarioTable.FindField(fieldName);
             }
 
             eventDomainNameAndCodedValueByName = GeodatabaseHelper.GetDomainNameAndCodedValueByName("D_Event",
