@@ -56,7 +56,7 @@ namespace BradaVik
             }
             catch (Exception)
             {
-                return result;
+                throw;
             }
         }
 
@@ -98,7 +98,7 @@ namespace BradaVik
             }
             catch (Exception)
             {
-                return result;
+                throw;
             }
         }
     }
