@@ -935,8 +935,8 @@ namespace BradaVik
             {
                 if (populationFieldNameNight == string.Empty) populationFieldNameDay = populationFieldNameNight;
                 
-                string popFIDFieldName = "FID_" + popFLayer.Name.Substring(0, 6);
-                string inunFIDFieldName = "FID_" + inunFLayer.Name.Substring(0, 6);
+                string popFIDFieldName = "FID_" + popFLayer.Name.Substring(0, Math.Min(6, popFLayer.Name.Length));
+                string inunFIDFieldName = "FID_" + inunFLayer.Name.Substring(0, Math.Min(6, inunFLayer.Name.Length));
 
                 string unionPopFIDFieldName = string.Empty;
                 string unionInunFIDFieldName = string.Empty;
@@ -1008,6 +1008,7 @@ namespace BradaVik
             catch (Exception ex)
             {
                 MessageBox.Show("2"+ex.Message);
+                throw;
             }
         }
 
@@ -1041,6 +1042,7 @@ namespace BradaVik
 
                 while (sourceFeat != null)
                 {
+                    minAT = 0;
                     IQueryFilter qfZonalStatTable = new QueryFilterClass();
                     qfZonalStatTable.WhereClause = System.Convert.ToString(zonalStatTable.OIDFieldName) + "= " + System.Convert.ToString(sourceFeat.OID);
                     ICursor q1Cursor = zonalStatTable.Search(qfZonalStatTable, false);
@@ -1427,7 +1429,7 @@ namespace BradaVik
 
         private int lol015(double par)
         {
-            return Convert.ToInt16(0.5 * par);
+            return Convert.ToInt32(0.5 * par);
         }
         private int lol1590(double par)
         {
