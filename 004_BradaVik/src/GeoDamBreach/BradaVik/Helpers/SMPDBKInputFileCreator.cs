@@ -192,6 +192,7 @@ namespace BradaVik
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                     _rowCount = _rowCount + 1;
                 }      
