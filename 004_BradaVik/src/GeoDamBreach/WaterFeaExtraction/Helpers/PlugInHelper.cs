@@ -68,7 +68,14 @@ namespace BradaVik.Helpers
                     ++i;
 
                 }
-                myMethod = myType.GetMethod(methodName, paraTypes);
+                if (Array.IndexOf(parameterForTheMethod, null) < 0)
+                    myMethod = myType.GetMethod(methodName, paraTypes);
+                else
+                {
+                    object bindState;
+                    MethodBase[] candidates = Array.FindAll(myType.GetMethods(), m => m.Name == methodName);
+                    myMethod = (MethodInfo)Type.DefaultBinder.BindToMethod(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static, candidates, ref parameterForTheMethod, null, null, null, out bindState);
+                }
 
                 //open the constructor for the object of the special class
                 myConstructor = myType.GetConstructor(Type.EmptyTypes);
