@@ -104,7 +104,7 @@ namespace BradaVik.Services
             IGeoProcessorResult gpResult = new GeoProcessorResultClass();
             GP.OverwriteOutput = true;
             GP.ClearMessages();
-            gpResult = (IGeoProcessorResult)GP.Execute("RasterToPolyline_conversion", vArr, null);
+            gpResult = (IGeoProcessorResult)GP.Execute(toolName, vArr, null);
 
             return gpResult.GetResultMessages();
         }
@@ -155,7 +155,7 @@ namespace BradaVik.Services
             }
             catch (Exception)
             {
-                return outputrm;
+                throw;
             }
         }
     }
