@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 
 // arcgis namespaces
 using ESRI.ArcGIS.Carto;
@@ -160,6 +161,10 @@ namespace BradaVik.Helpers
 
             deviceDomain = domainField.Domain;
             deviceCodedValueDomain = deviceDomain as ICodedValueDomain;
+            if (deviceCodedValueDomain == null)
+            {
+                return domainCodeAndValues;
+            }
             for (int valueIndex = 0; valueIndex <= deviceCodedValueDomain.CodeCount - 1; valueIndex++)
             {
                 domainCodeAndValues.Add(deviceCodedValueDomain.get_Value(valueIndex), deviceCodedValueDomain.get_Name(valueIndex));
@@ -285,7 +290,7 @@ namespace BradaVik.Helpers
                     if (File.Exists(Path.Combine(outWorkspacePath, outGdbNameWithExtension)))
                         outputWS = WorkspaceHelper.OpenFeatureWorkspace(Path.Combine(outWorkspacePath, outGdbNameWithExtension));
                 }
-                else if (File.Exists(Path.Combine(outWorkspacePath, outGdbNameWithExtension)))
+                else if (Directory.Exists(Path.Combine(outWorkspacePath, outGdbNameWithExtension)))
                 {
                     outputWS = WorkspaceHelper.OpenFeatureWorkspace(Path.Combine(outWorkspacePath, outGdbNameWithExtension));
                 }
@@ -591,7 +596,7 @@ namespace BradaVik.Helpers
                     if (File.Exists(Path.Combine(outWorkspacePath, outGdbNameWithExtension)))
                         outputWS = WorkspaceHelper.OpenFeatureWorkspace(Path.Combine(outWorkspacePath, outGdbNameWithExtension));
                 }
-                else if (File.Exists(Path.Combine(outWorkspacePath, outGdbNameWithExtension)))
+                else if (Directory.Exists(Path.Combine(outWorkspacePath, outGdbNameWithExtension)))
                 {
                     outputWS = WorkspaceHelper.OpenFeatureWorkspace(Path.Combine(outWorkspacePath, outGdbNameWithExtension));
                 }
@@ -899,7 +904,7 @@ namespace BradaVik.Helpers
                 index2 = pjLine.IndexOf("</XOrigin>");
                 if (index1 > 0 && index2 > 0)
                 {
-                    pjLine = pjLine.Replace(pjLine.Substring(index1 + 9, (index2 - (index1 + 9))), Convert.ToString(originX));
+                    pjLine = pjLine.Replace(pjLine.Substring(index1 + 9, (index2 - (index1 + 9))), Convert.ToString(originX, CultureInfo.InvariantCulture));
                 }
 
 
@@ -908,7 +913,7 @@ namespace BradaVik.Helpers
                 index2 = pjLine.IndexOf("</YOrigin>");
                 if (index1 > 0 && index2 > 0)
                 {
-                    pjLine = pjLine.Replace(pjLine.Substring(index1 + 9, (index2 - (index1 + 9))), Convert.ToString(originY));
+                    pjLine = pjLine.Replace(pjLine.Substring(index1 + 9, (index2 - (index1 + 9))), Convert.ToString(originY, CultureInfo.InvariantCulture));
                 }
 
                 // XY Scale
@@ -918,7 +923,7 @@ namespace BradaVik.Helpers
                     index2 = pjLine.IndexOf("</XYScale>");
                     if (index1 > 0 && index2 > 0)
                     {
-                        pjLine = pjLine.Replace(pjLine.Substring(index1 + 9, (index2 - (index1 + 9))), Convert.ToString(xyUnit));
+                        pjLine = pjLine.Replace(pjLine.Substring(index1 + 9, (index2 - (index1 + 9))), Convert.ToString(xyUnit, CultureInfo.InvariantCulture));
                     }
                 }
 
@@ -947,7 +952,7 @@ namespace BradaVik.Helpers
             // need to strip out sde prefix
             else if (baseName.ToLower().Contains("_sde_"))
             {
-                baseName = baseName.Substring(baseName.LastIndexOf("_sde_") + 5);
+                baseName = baseName.Substring(baseName.LastIndexOf("_sde_", StringComparison.OrdinalIgnoreCase) + 5);
             }
             return baseName;
         }
@@ -969,7 +974,7 @@ namespace BradaVik.Helpers
             // need to strip out sde suffix
             else if (prefix.ToLower().Contains("_sde_"))
             {
-                prefix = prefix.Substring(prefix.LastIndexOf("_sde_") + 5);
+                prefix = prefix.Substring(prefix.LastIndexOf("_sde_", StringComparison.OrdinalIgnoreCase) + 5);
             }
             else
             {
@@ -995,7 +1000,7 @@ namespace BradaVik.Helpers
             // for sde, don't include the userid
             else if (name.ToLower().Contains("_sde_"))
             {
-                name = name.Substring(name.LastIndexOf("_sde_")) + ".SDE";
+                name = name.Substring(name.LastIndexOf("_sde_", StringComparison.OrdinalIgnoreCase)) + ".SDE";
             }
             else
             {
