@@ -1282,7 +1282,7 @@ namespace BradaVik.Forms
             }
 
             Microsoft.Office.Interop.Word.Application wordApplication = new Microsoft.Office.Interop.Word.Application();
-            Microsoft.Office.Interop.Word.Document doc = new Microsoft.Office.Interop.Word.Document();
+            Microsoft.Office.Interop.Word.Document doc = null;
             object defaultValue = Type.Missing;
             
             try
@@ -1372,7 +1372,10 @@ namespace BradaVik.Forms
             }
             finally
             {
-                doc.Close(ref defaultValue, ref defaultValue, ref defaultValue);
+                if (doc != null)
+                {
+                    doc.Close(ref defaultValue, ref defaultValue, ref defaultValue);
+                }
                 wordApplication.Application.Quit(ref defaultValue, ref defaultValue, ref defaultValue);
                 if (System.Runtime.InteropServices.Marshal.IsComObject(wordApplication.Application)) System.Runtime.InteropServices.Marshal.ReleaseComObject(wordApplication.Application);
             }
