@@ -269,15 +269,15 @@ namespace BradaVik
                 {
                     _studies = new Dictionary<string, IStudyModel>();
                 }
-                if (_currentStudy != null)
+                if (_currentStudy != null && value != null)
                 {
-                    if (_studies.ContainsKey(_currentStudy.StudyName))
+                    if (_studies.ContainsKey(value.StudyName))
                     {
-                        _studies[_currentStudy.StudyName] = value;
+                        _studies[value.StudyName] = value;
                     }
                     else
                     {
-                        AddStudy(_currentStudy.StudyName, value);
+                        AddStudy(value.StudyName, value);
                     }
                 }
                 _currentStudy = value;
