@@ -92,7 +92,7 @@ namespace BradaVik
 
             while (layer != null)
             {
-                if (layer is IFeatureLayer && ((IFeatureLayer)layer).FeatureClass.ShapeType == geometryType)
+                if (layer is IFeatureLayer && ((IFeatureLayer)layer).FeatureClass.ShapeType == geometryType && !layers.ContainsKey(layer.Name))
                 {
                     layers.Add(layer.Name, (IFeatureLayer)layer);
                 }
@@ -857,7 +857,7 @@ namespace BradaVik
             }
             else
             {
-                outputCS = StudySpatialReference;
+                outputCS = StudySpatialReference ?? map.SpatialReference;
             }
 
 
