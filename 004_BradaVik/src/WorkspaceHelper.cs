@@ -18,7 +18,7 @@ namespace BradaVik.Helpers
 
             if (string.IsNullOrEmpty(path))
                 return null;
-            if (!Directory.Exists(path))
+            if (!Directory.Exists(path) && !File.Exists(path))
                 return null;
 
             IWorkspaceFactory2 wsFactory;
@@ -44,7 +44,7 @@ namespace BradaVik.Helpers
             if (string.IsNullOrEmpty(path))
                 return null;
 
-            if (!Directory.Exists(path))
+            if (!Directory.Exists(path) && !File.Exists(path))
                 return null;
 
             IWorkspaceFactory2 wsFactory;
@@ -253,7 +253,7 @@ namespace BradaVik.Helpers
             }
             else if (baseName.ToLower().Contains("_sde_"))
             {
-                baseName = baseName.Substring(baseName.LastIndexOf("_sde_") + 5);
+                baseName = baseName.Substring(baseName.LastIndexOf("_sde_", StringComparison.OrdinalIgnoreCase) + 5);
             }
             return baseName;
         }        
@@ -332,6 +332,10 @@ namespace BradaVik.Helpers
                 if (featDsName.Contains("\\"))
                 {
                     featDsName = featDsName.Substring(0, featDsName.IndexOf("\\"));
+                }
+                else
+                {
+                    featDsName = "";
                 }
             }
             else
