@@ -149,6 +149,7 @@ namespace BradaVik
             }
             catch (Exception exc)
             {
+                throw new Exception("Failed to simplify cross sections", exc);
             }
         }
 
