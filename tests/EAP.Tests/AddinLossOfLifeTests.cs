@@ -29,7 +29,7 @@ namespace EAP.Tests
     {
     }
 
-    // Loss of life (ADDIN-5) through LossOfLifeWindow (Brown & Graham) and LossOfLifeDSOWindow (DSO) on a project with
+    // Loss of life through LossOfLifeWindow (Brown & Graham) and LossOfLifeDSOWindow (DSO) on a project with
     // run results: the scenario SUNOF, its inundation polygon (x 0-4000, y 0-2000 from the origin below) and arrival
     // grid (8 x 4 cells of 500 m, arrival 10 + 20 * column minutes), and the user's population and building layers.
     [Collection("Loss of life")]

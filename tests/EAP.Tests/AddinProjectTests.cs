@@ -22,7 +22,7 @@ using static EAP.Tests.AddinHost;
 
 namespace EAP.Tests
 {
-    // Dam projects from the dashboard (ADDIN-2): a dam added with the Add Dam Point tool and its project, a project loaded
+    // Dam projects from the dashboard: a dam added with the Add Dam Point tool and its project, a project loaded
     // from the study window, its river and cross sections imported, its scenarios, where its workflows stand, and EAP
     // Development prepared and started for it.
     [Collection("Dam-break add-in")]

@@ -105,7 +105,7 @@ namespace EAP.Tests
                 "</spatialReference><field name=\"OBJECTID\" type=\"OID\" /><field name=\"SHAPE\" type=\"Geometry\" />" + fields + string.Concat(rows) + "</table>");
         }
 
-        // the run's results as ADDIN-3 writes them: cross sections with their station (miles) and a results row per section
+        // the run's results as the SMPDBK run writes them: cross sections with their station (miles) and a results row per section
         void WriteRunResults(string xs2Arrival)
         {
             ProjectData.AddRows(_gdb, "S_Dams_XS_Ln",

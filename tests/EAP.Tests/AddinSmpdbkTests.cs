@@ -29,7 +29,7 @@ namespace EAP.Tests
     {
     }
 
-    // The SMPDBK dam-break run (ADDIN-3) as the dashboard joins it (DashboardWindow.RunSMPDBK) on a project laid out as
+    // The SMPDBK dam-break run as the dashboard joins it (DashboardWindow.RunSMPDBK) on a project laid out as
     // ProjectModel reads it: <study>/MO12345/GISDATA/DamBreach.gdb with a river, three cross sections, an inactive flow
     // area, the dam and a scenario; a DEM (.asc, metres) of a valley on the map. Then the rules the run rests on.
     [Collection("Addin SMPDBK")]

@@ -17,7 +17,7 @@ using Xunit;
 
 namespace EAP.Tests
 {
-    // EAP-3: exporting an .eap to a Word document. Behind the Aspose licence the template document is opened directly
+    // Exporting an .eap to a Word document. Behind the Aspose licence the template document is opened directly
     // (the default EAPDocGen constructor swallows the refusal); through the program the licence refuses.
     public class EapExportTests : IDisposable
     {
