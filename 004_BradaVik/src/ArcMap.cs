@@ -30,7 +30,7 @@ namespace BradaVik
             {
                 if (Application != null)
                     return Application.Document as IMxDocument;
-                return (IMxDocument)null;
+                return null;
             }
         }
         //

@@ -26,7 +26,7 @@ namespace BradaVik.Helpers
             rasterStorageDef.TileWidth = 64;
 
             var outputWorkspace = WorkspaceHelper.OpenFileGDBWorkspace(outputGdbPath);
-            rasterSaveAs.SaveAsRasterDataset(outRasterName,outputWorkspace,"GDB",(IRasterStorageDef)rasterStorageDef);
+            rasterSaveAs.SaveAsRasterDataset(outRasterName,outputWorkspace,"GDB",rasterStorageDef);
         }
 
         #region Save as dataset with compression

@@ -279,12 +279,12 @@ namespace BradaVik.Services
 
             RasterHelper.CalculateRasterStatistics(rasterFilePath);
 
-            ILayer layer = (ILayer)LayerManager.GetLayerByFullName(_activeProject.DatabaseService.damBreachDatabasePath + "\\" + outputRasterName);
+            ILayer layer = LayerManager.GetLayerByFullName(_activeProject.DatabaseService.damBreachDatabasePath + "\\" + outputRasterName);
             IRasterLayer rasterLayer = null;
             if (layer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
             else if (layer is IRasterLayer && layer.Valid)
             {
@@ -330,7 +330,7 @@ namespace BradaVik.Services
             if (rasterLayer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
 
             // Apply renderer color coding
@@ -390,7 +390,7 @@ namespace BradaVik.Services
             if (rasterLayer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
 
             // Apply renderer color coding
@@ -450,7 +450,7 @@ namespace BradaVik.Services
             if (rasterLayer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
 
             // Apply renderer color coding
@@ -510,7 +510,7 @@ namespace BradaVik.Services
             if (rasterLayer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
 
             // Apply renderer color coding
@@ -573,7 +573,7 @@ namespace BradaVik.Services
             if (rasterLayer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
 
             // Apply renderer color coding
@@ -633,7 +633,7 @@ namespace BradaVik.Services
             if (rasterLayer == null)
             {
                 // Load layer to ArcMap
-                rasterLayer = (IRasterLayer)LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
+                rasterLayer = LayerManager.AddLayer(RasterHelper.OpenRasterDataset(_activeProject.DatabaseService.damBreachDatabasePath, outputRasterName));
             }
 
             // Apply renderer color coding
@@ -679,12 +679,12 @@ namespace BradaVik.Services
             rHAZMAP_rasRastRend.Update();
 
             rstRsample.BandIndex = 0;
-            rstRsample.ColorRamp = (IColorRamp)algRamp;
+            rstRsample.ColorRamp = algRamp;
             IRasterStretch rasterStretch = (IRasterStretch)rHAZMAP_rasRastRend;
             rasterStretch.StretchType = esriRasterStretchTypesEnum.esriRasterStretch_StandardDeviations;
             rasterStretch.StandardDeviationsParam = 2;
 
-            rasterLayer.Renderer = (IRasterRenderer)rHAZMAP_rasRastRend;
+            rasterLayer.Renderer = rHAZMAP_rasRastRend;
             ArcMap.Document.UpdateContents();
         }
 

@@ -149,7 +149,7 @@ namespace belmetec
             var oq = from c in xmlDoc.Descendants("OptionValue")
                      where c.Attribute("OptionValueID").Value.Equals(OptionValueID.ToString())
                      select c;
-            XElement oqe = (XElement)oq.FirstOrDefault();
+            XElement oqe = oq.FirstOrDefault();
             if (oqe != null)
             {
                 oqe.Remove();
