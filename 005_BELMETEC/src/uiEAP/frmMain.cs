@@ -941,7 +941,7 @@ namespace uiEAP
                             if (m_Question.FormID == m_Form.FormID)
                             {
                                 numQuestions = numQuestions + 1;
-                                if ((m_Question.OptionTypeID == 11))
+                                if ((m_Question.OptionTypeID == (int)EAPDocGen.DocGenMain.OptionTypeID.table))
                                 {
                                     // This is a memo control to make sure it's not blank, we need to check the Child Questions for results
                                     string isTableCompleteId = isTableComplete(m_Question.QuestionID);
@@ -1522,7 +1522,7 @@ namespace uiEAP
                     if ((m_Question.FormID == m_Form.FormID))
                     {
                         // Add the Question to the collection of Questions
-                        if (m_Question.ParentQuestionID == 0 & !(m_Question.OptionTypeID == 11))
+                        if (m_Question.ParentQuestionID == 0 & !(m_Question.OptionTypeID == (int)EAPDocGen.DocGenMain.OptionTypeID.table))
                         {
                             DataRow dr;
                             dr = pollData.NewRow();
@@ -1542,7 +1542,7 @@ namespace uiEAP
                             dr["Type"] = m_Question.OptionTypeID;
                             pollData.Rows.Add(dr);
                         }
-                        else if (m_Question.ParentQuestionID == 0 & m_Question.OptionTypeID == 11)
+                        else if (m_Question.ParentQuestionID == 0 & m_Question.OptionTypeID == (int)EAPDocGen.DocGenMain.OptionTypeID.table)
                         {
                             DataRow dr;
                             dr = pollData.NewRow();
