@@ -673,18 +673,18 @@ namespace BradaVik.Services
             bool ok;
             algRamp.CreateRamp(out ok);
 
-            IRasterStretchColorRampRenderer rstRsample = new RasterStretchColorRampRendererClass();
-            IRasterRenderer rHAZMAP_rasRastRend = (IRasterRenderer)rstRsample;
-            rHAZMAP_rasRastRend.Raster = rasterLayer.Raster;
-            rHAZMAP_rasRastRend.Update();
+            IRasterStretchColorRampRenderer stretchRenderer = new RasterStretchColorRampRendererClass();
+            IRasterRenderer rasterRenderer = (IRasterRenderer)stretchRenderer;
+            rasterRenderer.Raster = rasterLayer.Raster;
+            rasterRenderer.Update();
 
-            rstRsample.BandIndex = 0;
-            rstRsample.ColorRamp = algRamp;
-            IRasterStretch rasterStretch = (IRasterStretch)rHAZMAP_rasRastRend;
+            stretchRenderer.BandIndex = 0;
+            stretchRenderer.ColorRamp = algRamp;
+            IRasterStretch rasterStretch = (IRasterStretch)rasterRenderer;
             rasterStretch.StretchType = esriRasterStretchTypesEnum.esriRasterStretch_StandardDeviations;
             rasterStretch.StandardDeviationsParam = 2;
 
-            rasterLayer.Renderer = rHAZMAP_rasRastRend;
+            rasterLayer.Renderer = rasterRenderer;
             ArcMap.Document.UpdateContents();
         }
 
