@@ -76,11 +76,11 @@ namespace BradaVik
             var geoDataset = (IGeoDataset)arrivalRasterLayer;
 
             // Get the native coordinate system (spatialreference) of the dataset.
-            var pWksp0 = geoDataset.SpatialReference;
+            var spatialReference = geoDataset.SpatialReference;
 
             // Project the selectPoint into the native coordinate system of the dataset.
             IGeometry gem = clickPoint;
-            gem.Project(pWksp0);
+            gem.Project(spatialReference);
             clickPoint = gem as IPoint;
 
             // Get the x,y coordinates of the selectPoint.
