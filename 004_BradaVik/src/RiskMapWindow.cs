@@ -1430,29 +1430,29 @@ namespace BradaVik
                 if (_isSMPDBKWorkflowEnabled &&uxInputFldHazARPolygonComboBox.Text != "" && uxOutputResidualRiskPolygonCheckBox.Checked || 
                             !_isSMPDBKWorkflowEnabled && uxImportDFIRMFloodHazardLayerComboBox.Text != "" && uxOutputResidualRiskPolygonCheckBox.Checked)
                 {
-                    string arFldHazar;
+                    string inundationLayerName;
                     if (_isSMPDBKWorkflowEnabled)
-                        arFldHazar = uxInputInundationPolygonComboBox.Text;
+                        inundationLayerName = uxInputInundationPolygonComboBox.Text;
                     else
-                        arFldHazar = uxImportInundationPolygonComboBox.Text;
-                    if (arFldHazar.Contains("::"))
-                        arFldHazar = arFldHazar.Substring(arFldHazar.IndexOf("::") + 2);
+                        inundationLayerName = uxImportInundationPolygonComboBox.Text;
+                    if (inundationLayerName.Contains("::"))
+                        inundationLayerName = inundationLayerName.Substring(inundationLayerName.IndexOf("::") + 2);
 
-                    string fldHazARed;
+                    string floodHazardLayerName;
                     if (_isSMPDBKWorkflowEnabled)
-                        fldHazARed = this.uxInputFldHazARPolygonComboBox.Text;
+                        floodHazardLayerName = this.uxInputFldHazARPolygonComboBox.Text;
                     else
-                        fldHazARed = uxImportDFIRMFloodHazardLayerComboBox.Text;
-                    if (fldHazARed.Contains("::"))
-                        fldHazARed = fldHazARed.Substring(fldHazARed.IndexOf("::") + 2);
+                        floodHazardLayerName = uxImportDFIRMFloodHazardLayerComboBox.Text;
+                    if (floodHazardLayerName.Contains("::"))
+                        floodHazardLayerName = floodHazardLayerName.Substring(floodHazardLayerName.IndexOf("::") + 2);
 
-                    IFeatureClass arFldHazarFeatureClass = LayerManager.GetFirstFeatureLayerByName(arFldHazar).FeatureClass;
-                    IFeatureClass fldHazardAreaFeatureClass = LayerManager.GetFirstFeatureLayerByName(fldHazARed).FeatureClass;
+                    IFeatureClass inundationFeatureClass = LayerManager.GetFirstFeatureLayerByName(inundationLayerName).FeatureClass;
+                    IFeatureClass fldHazardAreaFeatureClass = LayerManager.GetFirstFeatureLayerByName(floodHazardLayerName).FeatureClass;
 
                     uxStatusToolStripStatusLabel.Text = "Populate residual risk feature class";
 
                     ProcessStatusEvent(sender, new ProcessStatusEventArgs("Risk MAP datasets", ProcessStatus.Started, "Populate residual risk feature class"));                     
-                    ProductService.PopulateResidualRiskFeatureClass(arFldHazarFeatureClass, fldHazardAreaFeatureClass);
+                    ProductService.PopulateResidualRiskFeatureClass(inundationFeatureClass, fldHazardAreaFeatureClass);
 
                     ProcessStatusEvent(sender, new ProcessStatusEventArgs("Risk MAP datasets", ProcessStatus.Succeeded, "Populate residual risk feature class"));                    
                     LayerManager.AddLayer(_activeProject.DatabaseService.OpenResidualRiskFeatureClass());

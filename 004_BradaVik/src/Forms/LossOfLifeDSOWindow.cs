@@ -1164,18 +1164,18 @@ namespace BradaVik.Forms
 
             try
             {
-                using (ComReleaser comRevereler = new ComReleaser())
+                using (ComReleaser comReleaser = new ComReleaser())
                 {
                     IFeatureCursor fatalityFC = fatalityFeatureClass.Search(null, false);
-                    comRevereler.ManageLifetime(fatalityFC);
+                    comReleaser.ManageLifetime(fatalityFC);
                     IFeature fatalityFeature;                    
                     while ((fatalityFeature = fatalityFC.NextFeature()) != null)
                     {                       
                         pSpatialFilter.Geometry = fatalityFeature.ShapeCopy;
-                        using (ComReleaser comRevereler2 = new ComReleaser())
+                        using (ComReleaser comReleaser2 = new ComReleaser())
                         {
                             IFeatureCursor buildingFC = this._buildinFeatureLayer.FeatureClass.Search(pSpatialFilter, true);
-                            comRevereler2.ManageLifetime(buildingFC);
+                            comReleaser2.ManageLifetime(buildingFC);
                             IFeature buildingFeature = null;
                             while ((buildingFeature = buildingFC.NextFeature()) != null)
                             {
@@ -1379,8 +1379,8 @@ namespace BradaVik.Forms
                 wordApplication.Application.Quit(ref defaultValue, ref defaultValue, ref defaultValue);
                 if (System.Runtime.InteropServices.Marshal.IsComObject(wordApplication.Application)) System.Runtime.InteropServices.Marshal.ReleaseComObject(wordApplication.Application);
             }
-            string msg = System.IO.Path.Combine(pathToStore, reportName);
-            return msg;
+            string reportPath = System.IO.Path.Combine(pathToStore, reportName);
+            return reportPath;
         }
 
         /// <summary>

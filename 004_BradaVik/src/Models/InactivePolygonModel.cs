@@ -134,18 +134,18 @@ namespace BradaVik.Models
                 for (int i = 0; i < (int)xs.SimplifiedActiveWidthCollection.Count; i++)
                 {
                     double wholeWidth = Convert.ToDouble(xs.SimplifiedActiveWidthCollection.ToArray()[i]) + Convert.ToDouble(xs.SimplifiedInactiveWidthCollection.ToArray()[i]);
-                    double newActiveWidial, newInactiveWidialh;
+                    double newActiveWidth, newInactiveWidth;
                     if (wholeWidth > activeAreaTopWidth)
                     {
-                        newActiveWidial = activeAreaTopWidth;
+                        newActiveWidth = activeAreaTopWidth;
                     }
                     else
                     {
-                        newActiveWidial = wholeWidth;
+                        newActiveWidth = wholeWidth;
                     }
-                    newInactiveWidialh = wholeWidth - newActiveWidial;
-                    xs.SimplifiedActiveWidthCollection[i] = newActiveWidial;
-                    xs.SimplifiedInactiveWidthCollection[i] = newInactiveWidialh;
+                    newInactiveWidth = wholeWidth - newActiveWidth;
+                    xs.SimplifiedActiveWidthCollection[i] = newActiveWidth;
+                    xs.SimplifiedInactiveWidthCollection[i] = newInactiveWidth;
                 }
             }            
         }

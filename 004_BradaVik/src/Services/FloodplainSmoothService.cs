@@ -125,13 +125,13 @@ namespace BradaVik.Services
             {
                 if (curfe.Shape != null)
                 {
-                    IPolyline periperi = (IPolyline)curfe.ShapeCopy;
-                    if (!periperi.IsEmpty)
+                    IPolyline perimeter = (IPolyline)curfe.ShapeCopy;
+                    if (!perimeter.IsEmpty)
                     {
 
-                        if (periperi.IsClosed)   //Every feature in the floodplain feature is a polyline feature
+                        if (perimeter.IsClosed)   //Every feature in the floodplain feature is a polyline feature
                         {
-                            IPolygon polygon = ConvertPolylineToPolygonUsingPointCollection(periperi);
+                            IPolygon polygon = ConvertPolylineToPolygonUsingPointCollection(perimeter);
                             IArea area = ((IArea)polygon);
                             if (area.Area < _areaRemovalThreshold)
                                 curfe.Delete();
@@ -166,10 +166,10 @@ namespace BradaVik.Services
             IFeature curfe = cursor.NextFeature();
             while (curfe != null)
             {
-                IPolygon periperi = (IPolygon)curfe.ShapeCopy;
-                if (!periperi.IsEmpty)
+                IPolygon polygon = (IPolygon)curfe.ShapeCopy;
+                if (!polygon.IsEmpty)
                 {
-                    IArea area = ((IArea)periperi);
+                    IArea area = ((IArea)polygon);
 
                     area.QueryLabelPoint(temporaryPoint);
                     if (area.Area < _areaRemovalThreshold && area.Area >= 0)
