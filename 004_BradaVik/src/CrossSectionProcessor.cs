@@ -344,21 +344,21 @@ namespace BradaVik
         {
             IGeometry pGeometry = pFeature.Shape;
             IProjectedCoordinateSystem projectedCoordinateSystem = pGeometry.SpatialReference as IProjectedCoordinateSystem;
-            ILinearUnit linearUnit = projectedCoordinateSystem.CoordinateUnit as ILinearUnit;
+            ILinearUnit linearUnit = projectedCoordinateSystem.CoordinateUnit;
             return linearUnit.MetersPerUnit * 3.2808399;
 
         }
         public static double getHorizontalMeasurementUnitFactor(IPolyline pPL)
         {
             IProjectedCoordinateSystem projectedCoordinateSystem = pPL.SpatialReference as IProjectedCoordinateSystem;
-            ILinearUnit linearUnit = projectedCoordinateSystem.CoordinateUnit as ILinearUnit;
+            ILinearUnit linearUnit = projectedCoordinateSystem.CoordinateUnit;
             return linearUnit.MetersPerUnit * 3.2808399;
 
         }
         private static double getHorizontalMeasurementUnitFactor(IPoint pPt)
         {
             IProjectedCoordinateSystem projectedCoordinateSystem = pPt.SpatialReference as IProjectedCoordinateSystem;
-            ILinearUnit linearUnit = projectedCoordinateSystem.CoordinateUnit as ILinearUnit;
+            ILinearUnit linearUnit = projectedCoordinateSystem.CoordinateUnit;
             return linearUnit.MetersPerUnit * 3.2808399;
         }
 

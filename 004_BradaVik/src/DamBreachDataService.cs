@@ -785,7 +785,7 @@ namespace BradaVik {
                 IFeature feature;
                 IFeatureClass featureClass = OpenDamPointFeatureClass();
                 feature = featureClass.CreateFeature();
-                feature.Shape = (IGeometry)damPoint;
+                feature.Shape = damPoint;
                 int indexOfNid = feature.Fields.FindField(ResidualRiskArNidIdFieldName);
                 int indexOfName = feature.Fields.FindField("NAME");
 

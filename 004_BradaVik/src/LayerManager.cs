@@ -244,7 +244,7 @@ namespace BradaVik
             IGroupLayer returnLayer = null;
             for (int i = 0; i < activeView.FocusMap.LayerCount; i++)
             {
-                ILayer tempLayer = (ILayer)activeView.FocusMap.get_Layer(i);
+                ILayer tempLayer = activeView.FocusMap.get_Layer(i);
                 if (tempLayer.Name == groupLayerName)
                 {
                     if (tempLayer is IGroupLayer)
@@ -451,7 +451,7 @@ namespace BradaVik
                 string rasterDatasetName = System.IO.Path.GetFileName(RasterFileNameWithFullPath);
                 
                 IRasterWorkspaceEx workspace120 = (IRasterWorkspaceEx)WorkspaceHelper.OpenFileGDBWorkspace(gdbFullPath);
-                rasterDataset = (IRasterDataset)workspace120.OpenRasterDataset(rasterDatasetName);
+                rasterDataset = workspace120.OpenRasterDataset(rasterDatasetName);
             }
             else 
             {
@@ -459,7 +459,7 @@ namespace BradaVik
                 workspaceFactory = new RasterWorkspaceFactory();
                 IRasterWorkspace workspace;
                 workspace = (IRasterWorkspace)workspaceFactory.OpenFromFile(System.IO.Path.GetDirectoryName(RasterFileNameWithFullPath), 0);
-                rasterDataset = (IRasterDataset)workspace.OpenRasterDataset(System.IO.Path.GetFileNameWithoutExtension(RasterFileNameWithFullPath));
+                rasterDataset = workspace.OpenRasterDataset(System.IO.Path.GetFileNameWithoutExtension(RasterFileNameWithFullPath));
             }
 
             IRasterLayer rasterLayer = new RasterLayer();
@@ -488,7 +488,7 @@ namespace BradaVik
                 string rasterDatasetName = System.IO.Path.GetFileName(RasterFileNameWithFullPath);
                 
                 IRasterWorkspaceEx workspace120 = (IRasterWorkspaceEx)WorkspaceHelper.OpenFileGDBWorkspace(gdbFullPath);
-                rasterDataset = (IRasterDataset)workspace120.OpenRasterDataset(rasterDatasetName);
+                rasterDataset = workspace120.OpenRasterDataset(rasterDatasetName);
             }
             else 
             {
@@ -496,7 +496,7 @@ namespace BradaVik
                 workspaceFactory = new RasterWorkspaceFactory();
                 IRasterWorkspace workspace;
                 workspace = (IRasterWorkspace)workspaceFactory.OpenFromFile(System.IO.Path.GetDirectoryName(RasterFileNameWithFullPath), 0);
-                rasterDataset = (IRasterDataset)workspace.OpenRasterDataset(System.IO.Path.GetFileNameWithoutExtension(RasterFileNameWithFullPath));
+                rasterDataset = workspace.OpenRasterDataset(System.IO.Path.GetFileNameWithoutExtension(RasterFileNameWithFullPath));
             }
 
             IRasterLayer rasterLayer = new RasterLayer();
@@ -529,7 +529,7 @@ namespace BradaVik
             {
             if (System.IO.File.Exists(shapefileFullFilepath))
             {
-                IWorkspaceFactory2 workspaceFactory = new ShapefileWorkspaceFactoryClass() as IWorkspaceFactory2;
+                IWorkspaceFactory2 workspaceFactory = new ShapefileWorkspaceFactoryClass();
                 IFeatureWorkspace workspace = (IFeatureWorkspace)
                     workspaceFactory.OpenFromFile(System.IO.Path.GetDirectoryName(shapefileFullFilepath), 0);
 
@@ -635,7 +635,7 @@ namespace BradaVik
                 }
 
 
-                IWorkspaceFactory2 workspaceFactory = new ShapefileWorkspaceFactoryClass() as IWorkspaceFactory2;
+                IWorkspaceFactory2 workspaceFactory = new ShapefileWorkspaceFactoryClass();
                 IFeatureWorkspace workspaceStart = (IFeatureWorkspace)
                     workspaceFactory.OpenFromFile(System.IO.Path.GetDirectoryName(SourceFullPath), 0);
                 IFeatureClass sourceFC = workspaceStart.OpenFeatureClass(System.IO.Path.GetFileNameWithoutExtension(SourceFullPath));
@@ -762,7 +762,7 @@ namespace BradaVik
         {
             IRasterBandCollection pRasterBandCol = (IRasterBandCollection)inRaster;
             IRasterBand pRasterband = pRasterBandCol.Item(0);
-            IRasterDataset pQRDS = (IRasterDataset)pRasterband.RasterDataset;
+            IRasterDataset pQRDS = pRasterband.RasterDataset;
 
             pRasterBandCol = (IRasterBandCollection)pQRDS;
             pRasterband = pRasterBandCol.Item(0);
@@ -789,14 +789,14 @@ namespace BradaVik
 
             for (int i = 0; i < activeView.FocusMap.LayerCount; i++)
             {
-                ILayer tLayer = (ILayer)activeView.FocusMap.get_Layer(i);
+                ILayer tLayer = activeView.FocusMap.get_Layer(i);
                 if (tLayer is ICompositeLayer)
                 {
                     tempGroupLayer = (ICompositeLayer)tLayer;
                     int LayerCount = 0;
                     for (int icC = 0; icC < tempGroupLayer.Count; icC++)
                     {
-                        ILayer cLayer = (ILayer)tempGroupLayer.get_Layer(icC);
+                        ILayer cLayer = tempGroupLayer.get_Layer(icC);
 
                         if (cLayer.Name == "S_RM_Dams_Pt" || cLayer.Name == "S_Dams_XS_Ln" || cLayer.Name == "S_US_Inundation_Ar" || cLayer.Name == "S_DS_River_Ln")
                         {
@@ -832,7 +832,7 @@ namespace BradaVik
 
             for (int i = 0; i < activeView.FocusMap.LayerCount; i++)
             {
-                ILayer tLayer = (ILayer)activeView.FocusMap.get_Layer(i);
+                ILayer tLayer = activeView.FocusMap.get_Layer(i);
                 if (tLayer is ICompositeLayer)
                 {
                     if (tLayer.Name == groupLayerName)

@@ -166,7 +166,7 @@ namespace BradaVik
             project.DatabaseService.StartEditing();
 
             // Open floodplain
-            pFeatureClass = (IFeatureClass)project.DatabaseService.OpenDSInundationArFeatureClass();
+            pFeatureClass = project.DatabaseService.OpenDSInundationArFeatureClass();
             fieldIndex = pFeatureClass.FindField("SCENAR_ID");
             
             // Check for previous inundation area and delete it
@@ -283,7 +283,7 @@ namespace BradaVik
                     {
                         double z = XSModel.FloodElevation * factor;
                         object data = z;
-                        pTinEdit.AddShape((IGeometry)(XSModel.XSGeometry), esriTinSurfaceType.esriTinMassPoint, 0, ref data);
+                        pTinEdit.AddShape(XSModel.XSGeometry, esriTinSurfaceType.esriTinMassPoint, 0, ref data);
                     }
                 }
                 catch (System.Exception ex)
@@ -308,7 +308,7 @@ namespace BradaVik
                 try
                 {
                     object data = System.Reflection.Missing.Value;
-                    pTinEdit.AddShapeZ((IGeometry)pLine, esriTinSurfaceType.esriTinMassPoint, 0, ref data);
+                    pTinEdit.AddShapeZ(pLine, esriTinSurfaceType.esriTinMassPoint, 0, ref data);
                 }
                 catch (System.Exception ex)
                 { }
@@ -318,7 +318,7 @@ namespace BradaVik
             try
             {
                 object data = System.Reflection.Missing.Value;
-                pTinEdit.AddShape((IGeometry)(boundingPolygon), esriTinSurfaceType.esriTinHardLine, 0, ref data);
+                pTinEdit.AddShape(boundingPolygon, esriTinSurfaceType.esriTinHardLine, 0, ref data);
             }
             catch (System.Exception ex)
             { }
@@ -396,7 +396,7 @@ namespace BradaVik
                         {
 
                             object data = z;
-                            pTinEdit.AddShape((IGeometry)(XSModel.XSGeometry), esriTinSurfaceType.esriTinSoftReplace, 0, ref data);
+                            pTinEdit.AddShape(XSModel.XSGeometry, esriTinSurfaceType.esriTinSoftReplace, 0, ref data);
                         }
                     }
                     catch (System.Exception ex)
@@ -440,7 +440,7 @@ namespace BradaVik
                 try
                 {
                     object data = System.Reflection.Missing.Value;
-                    pTinEdit.AddShapeZ((IGeometry)pLine, esriTinSurfaceType.esriTinMassPoint, 0, ref data);
+                    pTinEdit.AddShapeZ(pLine, esriTinSurfaceType.esriTinMassPoint, 0, ref data);
                 }
                 catch (System.Exception ex)
                 { }
@@ -450,7 +450,7 @@ namespace BradaVik
             try
             {
                 object data = System.Reflection.Missing.Value;
-                pTinEdit.AddShape((IGeometry)(boundingPolygon), esriTinSurfaceType.esriTinHardLine, 0, ref data);
+                pTinEdit.AddShape(boundingPolygon, esriTinSurfaceType.esriTinHardLine, 0, ref data);
             }
             catch (System.Exception ex)
             { }

@@ -186,7 +186,7 @@ namespace BradaVik
                             mainChannelWidth = String.Format("{0,10:0.00}", (double) mainChannelWidthCollection[i]);
                         }
                         string inactiveChannelWidth = String.Format("{0,10:0.00}", inactiveChannelWidthCollection[i]);
-                        string manningN = String.Format("{0,10:0.000}", (double) ManningNCollection);
+                        string manningN = String.Format("{0,10:0.000}", ManningNCollection);
                         string C7 = "C7-" + String.Format("{0,2:0}", _rowCount);
                         tw.WriteLine(C7 + "     " + elevation + mainChannelWidth + inactiveChannelWidth + manningN);
                     }

@@ -131,7 +131,7 @@ namespace BradaVik.Models
                 //if active width is 0, which means that the depth is not less than the deepest point of the xs, so there is no limit for inactive width at this depth
 
                 double activeAreaTopWidth = CalculateActiveAreaTopWidth(xs);
-                for (int i = 0; i < (int)xs.SimplifiedActiveWidthCollection.Count; i++)
+                for (int i = 0; i < xs.SimplifiedActiveWidthCollection.Count; i++)
                 {
                     double wholeWidth = Convert.ToDouble(xs.SimplifiedActiveWidthCollection.ToArray()[i]) + Convert.ToDouble(xs.SimplifiedInactiveWidthCollection.ToArray()[i]);
                     double newActiveWidth, newInactiveWidth;
@@ -245,7 +245,7 @@ namespace BradaVik.Models
             {
                 for (int i = 0; i < xs.SimplifiedDepthCollection.Count; i++)
                 {
-                    areas.Add((double)0.0);
+                    areas.Add(0.0);
                 }
             }
 

@@ -104,7 +104,7 @@ namespace BradaVik.Services
             IGeoProcessorResult gpResult = new GeoProcessorResultClass();
             GP.OverwriteOutput = true;
             GP.ClearMessages();
-            gpResult = (IGeoProcessorResult)GP.Execute(toolName, vArr, null);
+            gpResult = GP.Execute(toolName, vArr, null);
 
             return gpResult.GetResultMessages();
         }
