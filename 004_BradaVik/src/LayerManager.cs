@@ -734,15 +734,7 @@ namespace BradaVik
             sourceRow = sourceCursor.NextRow();
             while (sourceRow != null)
             {
-                object sourceValue = sourceRow.get_Value(sourceFieldID);
-                if (sourceValue is string)
-                {
-                    queryFilter.WhereClause = ColumnName + " = '" + ((string)sourceValue).Replace("'", "''") + "'";
-                }
-                else
-                {
-                    queryFilter.WhereClause = ColumnName + " = " + sourceValue;
-                }
+                queryFilter.WhereClause = targetTable.OIDFieldName + " = " + sourceRow.OID;
                 targetCursor = targetTable.Search(queryFilter, false);
                 targetRow = targetCursor.NextRow();
                 if (targetRow == null)

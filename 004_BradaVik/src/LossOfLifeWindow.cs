@@ -1044,7 +1044,7 @@ namespace BradaVik
                 {
                     minAT = 0;
                     IQueryFilter qfZonalStatTable = new QueryFilterClass();
-                    qfZonalStatTable.WhereClause = System.Convert.ToString(zonalStatTable.OIDFieldName) + "= " + System.Convert.ToString(sourceFeat.OID);
+                    qfZonalStatTable.WhereClause = System.Convert.ToString(zonalStatTable.Fields.get_Field(1).Name) + "= " + System.Convert.ToString(sourceFeat.OID);
                     ICursor q1Cursor = zonalStatTable.Search(qfZonalStatTable, false);
                     IRow q1Row = q1Cursor.NextRow();
 

@@ -135,13 +135,14 @@ namespace EAP.Tests
                 string.Concat(rows.Select((r, i) => r.Split('|')).Select((r, i) => "<row FID=\"" + i + "\" Shape=\"" + r[0] + "\" " + dayField + "=\"" + r[1] + "\" " + nightField + "=\"" + r[2] + "\" />")) + "</table>");
         }
 
-        void AddUserLayer(string name)
+        IFeatureLayer AddUserLayer(string name)
         {
             IFeatureWorkspace ws = (IFeatureWorkspace)new ShapefileWorkspaceFactoryClass().OpenFromFile(_userData, 0);
             IFeatureLayer layer = new FeatureLayerClass();
             layer.FeatureClass = ws.OpenFeatureClass(name);
             layer.Name = name;
             Map.AddLayer(layer);
+            return layer;
         }
 
         static T Control<T>(Form window, string name)
@@ -477,6 +478,21 @@ namespace EAP.Tests
             Assert.Equal(new[] { "50", "" }, Column(table, "LOLNt"));
             Assert.Equal(new[] { Math.Pow(100, 0.6).ToString(CultureInfo.InvariantCulture), "50" }, Column(table, "LOLDyEy"));
             Assert.Equal(new[] { Math.Pow(100, 0.6).ToString(CultureInfo.InvariantCulture), "" }, Column(table, "LOLNtEy"));
+        }
+
+        // Brown & Graham arrival time: the least arrival minutes of each polygon, 0 for one that the grid does not cover
+        // (zonal statistics gives it no row)
+        [Fact]
+        public void BrownAndGraham_ArrivalTimeOfEachPolygonWhenOneHasNoData()
+        {
+            LossOfLifeWindow window = BrownAndGrahamWindow();
+            WriteShapefile("Zones", "ArTime", "PARDy", Rect(0, 0, 1000, 1000) + "|0|0", Rect(5000, 0, 6000, 1000) + "|0|0", Rect(2000, 0, 3000, 1000) + "|0|0");
+            IFeatureLayer zones = AddUserLayer("Zones");
+
+            Call(window, "MinArrivalTimeOnPopulationFootPrint_UsingZonalStat", zones, window.ArrLoadedRasLayer, Path.Combine(_userData, "zones.dbf"));
+            Call(window, "CalculationArrivalTime", zones, ((IFeatureWorkspace)new ShapefileWorkspaceFactoryClass().OpenFromFile(_userData, 0)).OpenTable("zones.dbf"));
+
+            Assert.Equal(new[] { "10", "0", "90" }, Column((ITable)zones.FeatureClass, "ArTime"));
         }
 
         // DSO fatality rate by flood severity, warning time (minutes) and whether the severity is understood

@@ -14,11 +14,13 @@ namespace BradaVik.Services
         public GeoProcessingService()
         {
             _gp = new GeoProcessorClass();
+            _arcMapApplication = ArcMap.Application;
         }
 
         public GeoProcessingService(IApplication arcMapApplication)
         {
             _arcMapApplication = arcMapApplication;
+            _gp = new GeoProcessorClass();
         }
 
         public IGPMessages Execute(string gpToolName, params object[] @params)
